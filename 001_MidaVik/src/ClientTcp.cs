@@ -1,0 +1,57 @@
+using System;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace MidaVik
+{
+    static class ClientTcp
+    {
+        public static string Request(string ip, int port, string request)
+        {
+            var h = "[H3LLO]";
+            try
+            {
+                var tcpClient = new TcpClient();
+                var asyncResult = tcpClient.BeginConnect(ip, port, null, null);
+                if (!asyncResult.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(5)))
+                {
+                    return null;
+                }
+
+                tcpClient.EndConnect(asyncResult);
+
+                var bytes = Encoding.Unicode.GetBytes(h + request);
+                var ns = tcpClient.GetStream();
+                string incomingMessage = string.Empty;
+                try
+                {
+                    ns.Write(bytes, 0, bytes.Length);
+                    byte[] bytesr = new byte[256];
+                    int read = 0;
+                    do
+                    {
+                        read = ns.Read(bytesr, 0, bytesr.Length);
+                        incomingMessage += Encoding.Unicode.GetString(bytesr, 0, read);
+                        Thread.Sleep(10);
+                    } while (ns.DataAvailable);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Log(ex);
+                    incomingMessage = null;
+                }
+
+
+                tcpClient.Close();
+                ns.Close();
+                return incomingMessage;
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(ex);
+                return null;
+            }
+        }
+    }
+}

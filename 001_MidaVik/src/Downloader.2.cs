@@ -1,0 +1,59 @@
+using System;
+using System.Net;
+
+namespace MidaVik
+{
+    /// <summary>
+    /// Класс, обеспечивающий загрузку файлов на клиентской стороне уделенного обновления.
+    /// </summary>
+    public class Downloader
+    {
+        /// <summary>
+        /// Класс хранит в себе информацию для работы FTP.
+        /// </summary>
+        public class FtpUser
+        {
+            public string NAME { get; set; }
+            public string PASSWORD { get; set; }
+            public FtpUser() { }
+            public FtpUser(string user,string password)
+            {
+                NAME = user;
+                PASSWORD = password;
+            }
+        }
+
+        public static bool DownloadFTP(string ftpFile, string destination, FtpUser user)
+        {
+            try
+            {
+                using (WebClient client = new WebClient())
+                {
+                    client.Credentials = new NetworkCredential(user.NAME, user.PASSWORD);
+                    client.DownloadFile(ftpFile, destination);
+                }
+            }
+            catch(Exception)
+            {
+                return false;
+            }
+            return true;
+        }
+
+
+
+        public static bool DownloadHTTP(string url, string localName)
+        {
+            try
+            {
+                using (WebClient _WebClient = new WebClient())
+                {
+                    _WebClient.DownloadFile(url, localName);
+                    _WebClient.Dispose();
+                }
+            }
+            catch { return false; }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System.IO.Compression;
+using System.IO;
+
+namespace MidaVik
+{
+    public class Zipper
+    {
+        /// <summary>
+        /// Extract compressed zip files
+        /// </summary>
+        public static void Extract(string sourceZipPath, string extractPath, bool overwrite = false)
+        {
+            try
+            {
+                // With overwrite the whole target folder is removed first, together with any files
+                // not in the archive.
+                if(overwrite && Directory.Exists(extractPath)) Directory.Delete(extractPath, true);
+                // Any failure, including a missing archive, is ignored without a signal to the
+                // caller.
+                if (File.Exists(sourceZipPath) && !File.Exists(extractPath)) ZipFile.ExtractToDirectory(sourceZipPath, extractPath);
+
+            }
+            catch { }
+        }
+        /// <summary>
+        /// Packing files to zip
+        /// </summary>
+        public static void Pack(string sourcePath, string destinationPath)
+        {
+            ZipFile.CreateFromDirectory(sourcePath, destinationPath);
+        }
+    }
+}
