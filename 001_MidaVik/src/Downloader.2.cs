@@ -6,21 +6,15 @@ namespace MidaVik
     /// <summary>
     /// Класс, обеспечивающий загрузку файлов на клиентской стороне уделенного обновления.
     /// </summary>
-    public class Downloader
+    public partial class Downloader
     {
         /// <summary>
         /// Класс хранит в себе информацию для работы FTP.
         /// </summary>
-        public class FtpUser
+        public partial class FtpUser
         {
-            public string NAME { get; set; }
-            public string PASSWORD { get; set; }
-            public FtpUser() { }
-            public FtpUser(string user,string password)
-            {
-                NAME = user;
-                PASSWORD = password;
-            }
+            public string NAME { get { return Name; } set { Name = value; } }
+            public string PASSWORD { get { return Password; } set { Password = value; } }
         }
 
         public static bool DownloadFTP(string ftpFile, string destination, FtpUser user)

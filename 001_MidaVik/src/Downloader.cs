@@ -5,7 +5,7 @@ using System.Net;
 
 namespace MidaVik
 {
-    class Downloader
+    public partial class Downloader
     {
         private FtpUser _user = new FtpUser();
 
@@ -82,7 +82,7 @@ namespace MidaVik
             }
         }
 
-        public class FtpUser
+        public partial class FtpUser
         {
             public string Name { get; set; }
             public string Password { get; set; }

@@ -3,7 +3,7 @@ using System.IO;
 
 namespace MidaVik
 {
-    public class Zipper
+    public partial class Zipper
     {
         /// <summary>
         /// Extract compressed zip files

@@ -4,7 +4,7 @@ using System.IO.Compression;
 
 namespace MidaVik
 {
-    public class Zipper
+    public partial class Zipper
     {
         public static bool Extract(string sourceZipPath, string extractPath, bool overwrite = true,
             string processSelfReplaceName = null)
@@ -54,11 +54,6 @@ namespace MidaVik
                Logger.Log(ex);
                return false;
             }
-        }
-
-        public static void Pack(string sourcePath, string destinationPath)
-        {
-            ZipFile.CreateFromDirectory(sourcePath, destinationPath);
         }
     }
 }
