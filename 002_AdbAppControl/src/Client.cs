@@ -13,7 +13,7 @@ namespace AdbAppControl
     /// </summary>
     public class Client
     {
-        public static String StaticIP = "203.0.113.10";
+        public static String StaticIP = Http.ServerAddress.Host ?? "203.0.113.10";
         public static int StaticPORT = 18005;
         public static String StaticProIP = "";
         public static int StaticProPORT = 18005;
