@@ -428,7 +428,7 @@ namespace AdbAppControl
                     }
                     if (debug[2] == options[9])
                     {
-                        LocaleStrings strings = Form1.Fe849Nv5BC2uYToX7HdNJkhnF.HmO6AtPzWMUiElj1SygcL3qxH;
+                        Localisation strings = Form1.Fe849Nv5BC2uYToX7HdNJkhnF.HmO6AtPzWMUiElj1SygcL3qxH;
                         if (debug[3] == "TRUE")
                         {
                             AppSettings.SavedSession = "true";

@@ -10,7 +10,7 @@ namespace AdbAppControl
 	public class UpdateChecker
 	{
 		public static bool UpdateCheckStarted;
-		public LocalizedStrings Strings;
+		public Localisation Strings;
 		private bool _isTest;
 
 		public string LocalVersion { get; set; }
@@ -26,7 +26,7 @@ namespace AdbAppControl
 		{
 		}
 
-		public UpdateChecker(string appVersion, string newAppVersion, LocalizedStrings cultureData, bool showDialogs, bool isTest = false)
+		public UpdateChecker(string appVersion, string newAppVersion, Localisation cultureData, bool showDialogs, bool isTest = false)
 		{
 			LocalVersion = appVersion;
 			RemoteVersion = newAppVersion;
@@ -36,7 +36,7 @@ namespace AdbAppControl
 		}
 
 
-		public UpdateChecker(string appVersion, LocalizedStrings cultureData, bool showDialogs, bool isTest = false)
+		public UpdateChecker(string appVersion, Localisation cultureData, bool showDialogs, bool isTest = false)
 		{
 			LocalVersion = appVersion;
 			Strings = cultureData;

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using AdbAppControl.Infrastructure;
-using Localisation;
+using static AdbAppControl.Localisation;
 
 namespace AdbAppControl.AdbKeys
 {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using AdbAppControl.Infrastructure;
-using Localisation;
+using static AdbAppControl.Localisation;
 
 
 namespace AdbAppControl.Forms

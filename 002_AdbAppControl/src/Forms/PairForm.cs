@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AdbAppControl.Infrastructure;
-using AdbAppControl.Localisation;
+using static AdbAppControl.Localisation;
 using AdbAppControl.Pairing;
 
 namespace AdbAppControl.Forms

@@ -1,6 +1,6 @@
 using AdbAppControl.Infrastructure;
 using AdbAppControl.ProcessManager;
-using Localisation;
+using static AdbAppControl.Localisation;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

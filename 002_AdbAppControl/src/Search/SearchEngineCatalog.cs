@@ -1,5 +1,5 @@
 using AdbAppControl.Infrastructure;
-using Localisation;
+using static AdbAppControl.Localisation;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -73,7 +73,7 @@ namespace AdbAppControl.SearchEngines
 			}
 			catch
 			{
-				MessageBox.Show(LocalizedStrings.Locale.Msg_Default_Browser_Not_Found, LocalizedStrings.Locale.Program_Name_Header);
+				MessageBox.Show(Localisation.Locale.Msg_Default_Browser_Not_Found, Localisation.Locale.Program_Name_Header);
 			}
 		}
 

@@ -7,7 +7,7 @@ namespace AdbAppControl
 	/// Holds every interface text. Each property name doubles as the key of a "Name=Text" line in a
 	/// language list, so renaming a property orphans that key in every language file and resource.
 	/// </summary>
-	public class LocaleStrings 
+	public class Localisation 
 	{
 		public string Action_Enable { get; set; }
 		public string Action_Choose { get; set; }
@@ -236,6 +236,141 @@ namespace AdbAppControl
 		public string Quick_Start_Help { get; set; }
 		public string Quick_Start_Btn_GotIt { get; set; }
 		public string Quick_Start_Cbx_DontShow { get; set; }
+		public string Btn_AdbKey_Protect { get; set; }
+		public string Btn_AdbKey_Protect_Load_Key { get; set; }
+		public string Btn_Add_Apk { get; set; }
+		public string Btn_Back { get; set; }
+		public string Btn_Close { get; set; }
+		public string Btn_Connection_Port_Auto { get; set; }
+		public string Btn_Device_ApkFolder { get; set; }
+		public string Btn_Dont_Show_Again { get; set; }
+		public string Btn_EE_Activate { get; set; }
+		public string Btn_EE_Default { get; set; }
+		public string Btn_Ee_Deactivation { get; set; }
+		public string Btn_Install_ApkFolder { get; set; }
+		public string Btn_Need_Help { get; set; }
+		public string Btn_Pair { get; set; }
+		public string Btn_Record_Screen_Video { get; set; }
+		public string Btn_Remove_Apk { get; set; }
+		public string Btn_Scrcpy_Start { get; set; }
+		public string Btn_Select_And_Install { get; set; }
+		public string Btn_Tools_Capture_Video { get; set; }
+		public string Btn_Tools_Resolution { get; set; }
+		public string Btn_Tools_StatusBar { get; set; }
+		public string Btn_Tools_StatusBar_Hide { get; set; }
+		public string Btn_Wizard { get; set; }
+		public string Btn_Wizard_Load { get; set; }
+		public string Captcha_Btn_Enter { get; set; }
+		public string Captcha_Btn_Refresh { get; set; }
+		public string Captcha_Description { get; set; }
+		public string Captcha_Head { get; set; }
+		public string Captcha_Msg_Validation_Banned { get; set; }
+		public string Captcha_Msg_Validation_Failed { get; set; }
+		public string Captcha_Title { get; set; }
+		public string Captcha_Title_Extended { get; set; }
+		public string Cbx_EE_Adb_Key_Protection { get; set; }
+		public string Cbx_Ee_Accurate_Sizes { get; set; }
+		public string Cbx_LogCat_Save_Log { get; set; }
+		public string EE_Cbx_Kill_Adb_When_Exit { get; set; }
+		public string EE_Cbx_Use_System_Adb { get; set; }
+		public string Lbl_AdbKey_Protect { get; set; }
+		public string Lbl_AdbKey_Protect_ConfirmPassword { get; set; }
+		public string Lbl_AdbKey_Protect_NewPassword { get; set; }
+		public string Lbl_Continue { get; set; }
+		public string Lbl_EE_Activate { get; set; }
+		public string Lbl_EE_You_Are_Extended { get; set; }
+		public string Lbl_Select_Folder { get; set; }
+		public string Lbl_Settings_Feature_9 { get; set; }
+		public string Menu_App_Stop { get; set; }
+		public string Menu_Copy_Text { get; set; }
+		public string Menu_Top_Descr_Tm { get; set; }
+		public string Msg_AdbKey_Protect_Disable { get; set; }
+		public string Msg_AdbKey_Protect_Passwords_Not_Equal { get; set; }
+		public string Msg_AdbKey_Protect_Reset { get; set; }
+		public string Msg_Bridge_No_Permissions { get; set; }
+		public string Msg_Cannot_Connect_To_Server { get; set; }
+		public string Msg_Corrupted_Programm { get; set; }
+		public string Msg_Default_Browser_Not_Found { get; set; }
+		public string Msg_Ee_Deactivation { get; set; }
+		public string Msg_Ee_Default { get; set; }
+		public string Msg_Error_Write_Disk { get; set; }
+		public string Msg_Function_Under_Dev { get; set; }
+		public string Msg_No_Internet_Connection { get; set; }
+		public string Msg_Scrcpy_Txt_Installed { get; set; }
+		public string Msg_Version_Need_Update { get; set; }
+		public string Msg_Version_Outdated { get; set; }
+		public string Msg_Wizard_Clear { get; set; }
+		public string Msg_Wizard_Denied { get; set; }
+		public string Msg_Wizard_Loaded { get; set; }
+		public string Msg_Wizard_Not_Found { get; set; }
+		public string Msg_Wizard_Privacy { get; set; }
+		public string MyLanguage { get; set; }
+		public string Pairing_Tips { get; set; }
+		public string Radio_Enabled { get; set; }
+		public string Tab_Tools { get; set; }
+		public string Text_Extended_Edition { get; set; }
+		public string Tip_Pairing { get; set; }
+		public string Tip_Process_Manager { get; set; }
+		public string Tips_Apps_Auto_Permissions { get; set; }
+		public string Tips_Apps_History { get; set; }
+		public string Tips_Apps_Install_Apk { get; set; }
+		public string Tips_Apps_Load_Preset { get; set; }
+		public string Tips_Apps_Save_Preset { get; set; }
+		public string Tips_Apps_Update_Data { get; set; }
+		public string Tips_Apps_Upload_File { get; set; }
+		public string Tips_Console_Screenshot { get; set; }
+		public string Tips_Ee_Accurate_Sizes { get; set; }
+		public string Tips_Ee_Dark_Theme { get; set; }
+		public string Tips_Ee_Save_Cache { get; set; }
+		public string Tips_Ee_Save_Ip { get; set; }
+		public string Tips_Ee_Show_Icons { get; set; }
+		public string Tips_Ee_Silent_Mode { get; set; }
+		public string Tips_Ee_System_Adb { get; set; }
+		public string Tips_Protect_Protected { get; set; }
+		public string Tips_Protect_Unprotected { get; set; }
+		public string Translation_Author { get; set; }
+		public string Translator_Email { get; set; }
+		public string Translator_Name { get; set; }
+		public string Txt_Act_Banned { get; set; }
+		public string Txt_Act_Incorrect_Key { get; set; }
+		public string Txt_Act_Limit { get; set; }
+		public string Txt_AdbKey_Protect_Description { get; set; }
+		public string Txt_App_Name { get; set; }
+		public string Txt_Code { get; set; }
+		public string Txt_Console_Search_Not_Found { get; set; }
+		public string Txt_Console_Search_Results_Found { get; set; }
+		public string Txt_Extended_Only { get; set; }
+		public string Txt_Find_In_AppList { get; set; }
+		public string Txt_Ip { get; set; }
+		public string Txt_License_Key { get; set; }
+		public string Txt_Package { get; set; }
+		public string Txt_Pair_Desc { get; set; }
+		public string Txt_Pairing { get; set; }
+		public string Txt_Port { get; set; }
+		public string Txt_Process_Manager { get; set; }
+		public string Txt_Process_Manager_Extended_Only { get; set; }
+		public string Txt_Ram_Total { get; set; }
+		public string Txt_Ram_Used { get; set; }
+		public string Txt_Resolution_Warning { get; set; }
+		public string Txt_Running_Processes { get; set; }
+		public string Txt_Size { get; set; }
+		public string Txt_Tools_Density { get; set; }
+		public string Txt_Tools_Resolution { get; set; }
+		public string Txt_Tools_StatusBar_Desk { get; set; }
+		public string Txt_Want_Know_More { get; set; }
+		public string Txt_Wizard_Basic { get; set; }
+		public string Txt_Wizard_Descr_Basic { get; set; }
+		public string Txt_Wizard_Descr_Max { get; set; }
+		public string Txt_Wizard_Descr_Medium { get; set; }
+		public string Txt_Wizard_Descr_Safe { get; set; }
+		public string Txt_Wizard_Max { get; set; }
+		public string Txt_Wizard_Medium { get; set; }
+		public string Txt_Wizard_New_Update { get; set; }
+		public string Txt_Wizard_Safe { get; set; }
+		public string Txt_Wizard_Select_Level { get; set; }
+		public string Txt_Wizard_Title { get; set; }
+		public string Txt_Wizard_Welcome { get; set; }
+		public string Url_Tm { get; set; }
 
 		public string Language { get; set; }
 
@@ -248,7 +383,7 @@ namespace AdbAppControl
 		/// <summary>
 		/// Built-in defaults are set here, and any later key with the same name overwrites them.
 		/// </summary>
-		public LocaleStrings(string locale)
+		public Localisation(string locale)
 		{
 			SetDefaults(locale);
 		}
@@ -279,11 +414,11 @@ namespace AdbAppControl
 		/// <summary>
 		/// Builds the texts for one locale. "ru" and "en" come from embedded resources. Any other
 		/// code is read from a file in the lang folder, and only if the file's version line matches
-		/// this executable's file version.
+		/// this executable's file version. The built table becomes the current one (Locale).
 		/// </summary>
-		public static LocaleStrings LoadLocale(string locale)
+		public static Localisation SetLocale(string locale)
 		{
-			LocaleStrings Locale = new LocaleStrings(locale);
+			Localisation Locale = new Localisation(locale);
 
 			// For each property, the first line whose text before the first '=' equals the
 			// property name sets its value. The value is only the part between the first and
@@ -337,7 +472,32 @@ namespace AdbAppControl
 			// list is applied twice, which changes nothing.
 			SetLocale(localeList);
 
-			return Locale;
+			return Localisation.Locale = Locale;
+		}
+
+		/// <summary>
+		/// The table of the language set last by SetLocale; null before the first call.
+		/// </summary>
+		public static Localisation Locale { get; private set; }
+
+		/// <summary>
+		/// The uppercase SHA-256 hex digests that IsValidKey accepts for an unscrambled licence key.
+		/// No digest of an issued key ships with these sources, so the list is empty and every key
+		/// fails the check. Each call returns a new list, so a caller cannot add to it.
+		/// </summary>
+		public static List<string> GetLocaleSymbols()
+		{
+			return new List<string>();
+		}
+
+		/// <summary>
+		/// Whether an activation answered by the server is stored (ValidKey). It holds only while
+		/// this build has key digests to check a stored key against, so with none it is false and
+		/// no key or UID is kept.
+		/// </summary>
+		public bool Ac
+		{
+			get { return GetLocaleSymbols().Count > 0; }
 		}
 
 		public static int[] NumsEE = { 1, 33, 21, 11 };
