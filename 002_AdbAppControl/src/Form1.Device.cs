@@ -1,0 +1,260 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AdbAppControl.Infrastructure;
+
+namespace AdbAppControl
+{
+    public partial class Form1 : Form
+    {
+        #region Device monitoring
+
+        private Timer deviceTimer;
+        private string lastDevicesOutput;
+
+        /// <summary>
+        /// (Re)starts the poll that keeps the device status current: every few seconds the
+        /// "devices" list is read, and the device is examined again when it changed.
+        /// </summary>
+        private void CallTimer()
+        {
+            if (deviceTimer == null)
+            {
+                deviceTimer = new Timer { Interval = 4000 };
+                deviceTimer.Tick += (s, e) =>
+                {
+                    if (!TimerActive || Adb == null || !Adb.IsIdle || !Enabled)
+                        return;
+                    if (Adb.ExecuteCommand("devices -l", false) != lastDevicesOutput)
+                        MonitoringDevices();
+                };
+            }
+            deviceTimer.Stop();
+            deviceTimer.Start();
+        }
+
+        /// <summary>
+        /// Stops the poll and forgets the connected device before a connect to a new address.
+        /// </summary>
+        private void IPandPortRestart()
+        {
+            TimerActive = false;
+            lastDevicesOutput = null;
+            ipAddressBox.Text = ipAddressBox.Text.Trim();
+            portTextBox.Text = portTextBox.Text.Trim();
+        }
+
+        /// <summary>
+        /// Reads the attached device and shows its state, name, Android version and RAM. A device
+        /// that has just come online gets its app list; one that went away clears it.
+        /// </summary>
+        private void MonitoringDevices()
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new MethodInvoker(MonitoringDevices));
+                return;
+            }
+            if (Adb == null)
+                return;
+
+            lastDevicesOutput = Adb.ExecuteCommand("devices -l", false);
+            List<string> devices = Adb.GetDevices();
+            string device = devices.Count > 0 ? devices[0] : "";
+            bool online = device != "" && !device.StartsWith("unauthorized")
+                && !device.StartsWith("authorizing") && !device.StartsWith("offline");
+
+            Hdb8w9NJQhIi0YTpXG5cD3m7w = device.EndsWith(Adb.NetworkSuffix) ? Adb.NetworkSuffix
+                : device.EndsWith(Adb.UsbSuffix) ? Adb.UsbSuffix : "";
+
+            bool wasOnline = isDeviceOnline;
+            isDeviceOnline = online;
+            isDeviceAuthorized = online;
+
+            if (device == "")
+            {
+                labelDeviceStatus.Text = Strings.Status_Disconnected;
+                labelDeviceStatus.ForeColor = Color.Gray;
+            }
+            else if (!online)
+            {
+                labelDeviceStatus.Text = (device.StartsWith("offline") ? Strings.Status_Device_Dont_Respond : Strings.Status_Waiting)
+                    + " (" + device.Trim() + ")";
+                labelDeviceStatus.ForeColor = Color.DarkOrange;
+            }
+
+            if (online && (!wasOnline || CommandText != device.Replace(Hdb8w9NJQhIi0YTpXG5cD3m7w, "")))
+            {
+                CommandText = device.Replace(Hdb8w9NJQhIi0YTpXG5cD3m7w, "");
+                ReadDeviceInfo();
+                labelDeviceStatus.Text = Strings.Status_Connected + ": " + device
+                    + (AndroidVersion != null ? ", Android " + AndroidVersion : "");
+                labelDeviceStatus.ForeColor = Color.Green;
+                WriteLog("[Info]:" + Strings.Status_Connected + ": " + device, true, true);
+                UpdateApps();
+                ShowNames(true);
+                // Names auto-update: the bridge is asked for fresh names when a device comes up.
+                if (autoUpdateCheckBox.Checked && !isAppListEmpty)
+                    GetData();
+            }
+            else if (!online && wasOnline)
+            {
+                CommandText = "";
+                AndroidVersion = null;
+                labelProgressRam.Text = "";
+                installedApps.Clear();
+                enabledApps.Clear();
+                if (!installRadio.Checked)
+                {
+                    AppsGrid.Rows.Clear();
+                    labelAppCounter.Text = "0";
+                }
+                WriteLog("[Info]:" + Strings.Status_Disconnected, true, true);
+            }
+        }
+
+        /// <summary>
+        /// Android version, device kind and memory of the connected device.
+        /// </summary>
+        private void ReadDeviceInfo()
+        {
+            string release = Adb.ExecuteCommand("shell getprop ro.build.version.release", false).Trim();
+            try
+            {
+                AndroidVersion = new Version(release.Contains(".") ? release : release + ".0");
+            }
+            catch
+            {
+                AndroidVersion = null;
+            }
+
+            string kind = Adb.ExecuteCommand("shell getprop ro.build.characteristics", false).ToLower();
+            if (kind.Contains("tv"))
+                TargetPlatform = AndroidType.Tv;
+            else if (kind.Contains("watch"))
+                TargetPlatform = AndroidType.Watch;
+            else if (kind.Contains("automotive"))
+                TargetPlatform = AndroidType.Auto;
+            else if (kind.Contains("tablet"))
+                TargetPlatform = AndroidType.Tablet;
+            else
+                TargetPlatform = AndroidType.Phone;
+
+            // "MemTotal:  5812396 kB" and "MemAvailable: 2100000 kB" give used/total in GB.
+            long total = 0, available = 0;
+            foreach (string line in Adb.ExecuteCommand("shell cat /proc/meminfo", false).Split('\n'))
+            {
+                string[] parts = line.Split(new[] { ' ', ':' }, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length < 2) continue;
+                if (parts[0] == "MemTotal") long.TryParse(parts[1], out total);
+                if (parts[0] == "MemAvailable") long.TryParse(parts[1], out available);
+            }
+            labelProgressRam.Text = total > 0
+                ? string.Format("{0:0.0}/{1:0.0} GB", (total - available) / 1048576.0, total / 1048576.0)
+                : "";
+        }
+
+        #endregion
+
+        #region Device preparation and the bridge
+
+        /// <summary>
+        /// Wakes the screen (the bridge works only while the device is awake) and reads the
+        /// current user and the storage root that the bridge writes under.
+        /// </summary>
+        private void PrepareDevice()
+        {
+            Adb.ExecuteCommand("shell input keyevent KEYCODE_WAKEUP", false);
+
+            string user = Adb.ExecuteCommand("shell am get-current-user", false).Trim();
+            UserId = user.Length > 0 && user.All(char.IsDigit) ? user : "0";
+
+            string storage = Adb.ExecuteCommand("shell echo $EXTERNAL_STORAGE", false).Trim();
+            DeviceStoragePath = storage.StartsWith("/") && !storage.Contains(" ") ? storage : "/sdcard";
+
+            BridgeFolderName = Modes.GetBridgeFileName(Modes.BridgeFile.Names);
+        }
+
+        /// <summary>
+        /// Fills grantedPermissions with the short names of the permissions the package holds
+        /// ("android.permission.X: granted=true" lines of dumpsys).
+        /// </summary>
+        private void GetPackagePermissions(string package)
+        {
+            grantedPermissions.Clear();
+            string dump = Adb.ExecuteCommand("shell dumpsys package " + package, false);
+            foreach (string line in dump.Split('\n'))
+            {
+                string text = line.Trim();
+                int colon = text.IndexOf(": granted=true", StringComparison.Ordinal);
+                if (colon <= 0) continue;
+                string name = text.Substring(0, colon);
+                name = name.Substring(name.LastIndexOf('.') + 1);
+                if (!grantedPermissions.Contains(name))
+                    grantedPermissions.Add(name);
+            }
+        }
+
+        /// <summary>
+        /// Starts the bridge's apps-info run; it writes the names, usage and icons files into
+        /// the .adac folder according to the settings file written before.
+        /// </summary>
+        private void RunBridgeAppsInfo(ref RunContext c)
+        {
+            Adb.Execute("shell am force-stop com.zalvavik.acbridge", c.LoggingEnabled);
+            Adb.Execute("shell am start -n com.zalvavik.acbridge/.MainActivity --es run appsinfo", c.LoggingEnabled);
+        }
+
+        private void EnsureIconsDirectory()
+        {
+            if (!Directory.Exists(IconsDirectory))
+                Directory.CreateDirectory(IconsDirectory);
+        }
+
+        /// <summary>
+        /// Waits (up to 30 s) until the bridge has finished icons.zip, and removes the archive of
+        /// the previous load.
+        /// </summary>
+        private void PrepareIcons(ref RunContext c)
+        {
+            try
+            {
+                if (File.Exists(IconsArchivePath))
+                    File.Delete(IconsArchivePath);
+            }
+            catch (Exception ex) { Logger.LogException(ex, null); }
+
+            string iconsFile = Modes.GetBridgeFileName(Modes.BridgeFile.Icons);
+            for (int i = 0; i < 30; i++)
+            {
+                if (Adb.Execute($"shell ls -a {DeviceStoragePath}/.adac/", c.LoggingEnabled).Contains(iconsFile))
+                    return;
+                System.Threading.Thread.Sleep(1000);
+                Application.DoEvents();
+            }
+            WriteLog("[Error]:ACBridge wrote no " + iconsFile + ".", true, true);
+        }
+
+        /// <summary>
+        /// Unpacks the pulled icons.zip ("package.png" entries) into the icons folder.
+        /// </summary>
+        private void ExtractIcons()
+        {
+            EnsureIconsDirectory();
+            if (Zipper.ExtractFiles(IconsArchivePath, IconsDirectory, true))
+                iconCache.Clear();
+            else
+                WriteLog("[Error]:icons.zip could not be unpacked.", true, true);
+        }
+
+        private void OnBridgeReadFailed()
+        {
+            WriteLog("[Error]:ACBridge data could not be read. Press \"" + Strings.Btn_Update_Names + "\" to load it again.", true, true);
+        }
+
+        #endregion
+    }
+}
