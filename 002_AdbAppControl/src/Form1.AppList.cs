@@ -126,18 +126,18 @@ namespace AdbAppControl
         }
 
         /// <summary>
-        /// The names base of the connected device: base.&lt;serial&gt;.adac in the adb folder, the
-        /// fields of the bridge's names file ('|'), four header fields then "package=label"
-        /// entries; a later entry of a package wins.
+        /// The names base of the device's language: base.&lt;locale&gt;.adac in the adb folder (the
+        /// bridge's names file merged, '|' fields): four header fields (the first is the locale),
+        /// then "package=label" entries; a later entry of a package wins.
         /// </summary>
         private Dictionary<string, string> ReadNamesDb()
         {
             var names = new Dictionary<string, string>();
             try
             {
-                string serial = Adb.ExecuteCommand("shell getprop ro.serialno", false).Trim();
-                string file = System.IO.Path.Combine(AdbFolderPath, "base." + serial + ".adac");
-                if (serial.Length == 0 || !File.Exists(file))
+                string locale = Adb.ExecuteCommand("shell getprop persist.sys.locale", false).Trim();
+                string file = System.IO.Path.Combine(AdbFolderPath, "base." + locale + ".adac");
+                if (locale.Length == 0 || !File.Exists(file))
                     return names;
                 string[] fields = File.ReadAllText(file, Encoding.UTF8).Split('|');
                 for (int i = 4; i < fields.Length; i++)
@@ -152,16 +152,19 @@ namespace AdbAppControl
         }
 
         /// <summary>
-        /// Reads the bridge's usage file: "package=bytes" entries, the size of each app.
+        /// Reads the bridge's usage file: the record count, then one record per app,
+        /// "package:apk bytes:data bytes:cache bytes:last used"; an app's size is the sum of the
+        /// three sizes.
         /// </summary>
         private void LoadUsageStats()
         {
             sizesDb.Clear();
             foreach (string entry in ReadBridgeFile(Modes.BridgeFile.Usage))
             {
-                int eq = entry.IndexOf('=');
-                if (eq > 0 && long.TryParse(entry.Substring(eq + 1).Trim(), out long bytes))
-                    sizesDb[entry.Substring(0, eq).Trim()] = bytes;
+                string[] f = entry.Trim().Split(':');
+                if (f.Length >= 4 && long.TryParse(f[1], out long apk) && long.TryParse(f[2], out long data)
+                    && long.TryParse(f[3], out long cache))
+                    sizesDb[f[0]] = apk + data + cache;
             }
         }
 

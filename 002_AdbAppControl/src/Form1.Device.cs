@@ -199,13 +199,14 @@ namespace AdbAppControl
         }
 
         /// <summary>
-        /// Starts the bridge's apps-info run; it writes the names, usage and icons files into
-        /// the .adac folder according to the settings file written before.
+        /// Starts the bridge (stopped first, so a running one starts over); it writes the names,
+        /// usage and icons files into the .adac folder according to the settings file written
+        /// before, the names file last.
         /// </summary>
         private void RunBridgeAppsInfo(ref RunContext c)
         {
             Adb.Execute("shell am force-stop com.zalvavik.acbridge", c.LoggingEnabled);
-            Adb.Execute("shell am start -n com.zalvavik.acbridge/.MainActivity --es run appsinfo", c.LoggingEnabled);
+            Adb.Execute("shell am start -n com.zalvavik.acbridge/.MainActivity", c.LoggingEnabled);
         }
 
         private void EnsureIconsDirectory()
@@ -215,8 +216,8 @@ namespace AdbAppControl
         }
 
         /// <summary>
-        /// Waits (up to 30 s) until the bridge has finished icons.zip, and removes the archive of
-        /// the previous load.
+        /// Removes the archive of the previous load and checks that the bridge wrote icons.zip
+        /// (it writes the names file last, so the icons are complete by now).
         /// </summary>
         private void PrepareIcons(ref RunContext c)
         {
@@ -228,14 +229,8 @@ namespace AdbAppControl
             catch (Exception ex) { Logger.LogException(ex, null); }
 
             string iconsFile = Modes.GetBridgeFileName(Modes.BridgeFile.Icons);
-            for (int i = 0; i < 30; i++)
-            {
-                if (Adb.Execute($"shell ls -a {DeviceStoragePath}/.adac/", c.LoggingEnabled).Contains(iconsFile))
-                    return;
-                System.Threading.Thread.Sleep(1000);
-                Application.DoEvents();
-            }
-            WriteLog("[Error]:ACBridge wrote no " + iconsFile + ".", true, true);
+            if (!Adb.Execute($"shell ls -a {DeviceStoragePath}/.adac/", c.LoggingEnabled).Contains(iconsFile))
+                WriteLog("[Error]:ACBridge wrote no " + iconsFile + ".", true, true);
         }
 
         /// <summary>
