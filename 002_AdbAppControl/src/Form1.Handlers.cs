@@ -1,0 +1,631 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using AdbAppControl.Forms;
+using AdbAppControl.Infrastructure;
+using AdbAppControl.Pairing;
+using AdbAppControl.Tools;
+
+namespace AdbAppControl
+{
+    /// <summary>
+    /// Event handlers the designer wires: the Tools tab (scrcpy, screen size, status bar, reboot,
+    /// screenshot, power key), the console search and logcat panels, and the controls whose job
+    /// other parts of Form1 already carry.
+    /// </summary>
+    public partial class Form1 : Form
+    {
+        /// <summary>
+        /// Set when the running logcat writes to a file (RunLogcat), clear when it runs in its own
+        /// window (RunShell); the stop button ends the one that was started.
+        /// </summary>
+        private bool logcatToFile;
+
+        #region Tools: scrcpy
+
+        private void button5_Click_3(object sender, EventArgs e)
+        {
+            StartScrcpy();
+        }
+
+        private void buttonDeviceScreen_Click(object sender, EventArgs e)
+        {
+            StartScrcpy();
+        }
+
+        private void buttonToolsCapture_Click(object sender, EventArgs e)
+        {
+            checkBoxScrcpyRecord.Checked = true;
+            StartScrcpy();
+        }
+
+        private void textBoxScrcpyArgs_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Enter) return;
+            e.SuppressKeyPress = true;
+            StartScrcpy();
+        }
+
+        private void textBoxScrcpyArgs_MouseClick(object sender, MouseEventArgs e)
+        {
+            textBoxScrcpyArgs.SelectAll();
+        }
+
+        /// <summary>
+        /// Starts scrcpy with the arguments typed under it; with "record" ticked the video goes to
+        /// downloads\&lt;device&gt;. Without scrcpy the install button is shown instead.
+        /// </summary>
+        private void StartScrcpy()
+        {
+            if (!ScrcpyLauncher.IsInstalled())
+            {
+                UpdateScrcpyState();
+                return;
+            }
+            if (ScrcpyLauncher.IsRunning) return;
+
+            string arguments = textBoxScrcpyArgs.Text.Replace("\r", " ").Replace("\n", " ").Trim();
+            if (checkBoxScrcpyRecord.Checked)
+            {
+                string folder = System.IO.Path.Combine(AppDirectory, "downloads", CommandText ?? "");
+                Directory.CreateDirectory(folder);
+                arguments += " --record \"" + System.IO.Path.Combine(folder, "video_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".mp4") + "\"";
+            }
+
+            try
+            {
+                isScrcpyRunning = true;
+                ScrcpyLauncher.StartAndMonitor(arguments, () => BeginInvoke(new MethodInvoker(() => isScrcpyRunning = false)));
+            }
+            catch (Exception ex)
+            {
+                isScrcpyRunning = false;
+                Logger.LogException(ex, null);
+                MessageBox.Show(ex.Message, Strings.Status_Error);
+            }
+        }
+
+        /// <summary>
+        /// Shows whether scrcpy is installed and which version: the version panel and the start
+        /// button when it is, the install button when it is not.
+        /// </summary>
+        private async void UpdateScrcpyState()
+        {
+            isScrcpyInstalled = ScrcpyLauncher.IsInstalled();
+            panelScrcpyVersion.Visible = isScrcpyInstalled;
+            buttonScrcpy.Enabled = isScrcpyInstalled;
+            buttonScrcpyInstall.Visible = !isScrcpyInstalled;
+            if (!isScrcpyInstalled) return;
+            try
+            {
+                labelScrcpyPath.Text = "version: " + await ScrcpyLauncher.GetInstalledVersionAsync();
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex, null);
+            }
+        }
+
+        private void tabPageTools_Enter(object sender, EventArgs e)
+        {
+            UpdateScrcpyState();
+        }
+
+        /// <summary>
+        /// Installs scrcpy from a release archive the user picks.
+        /// </summary>
+        private void button22_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new OpenFileDialog { Filter = "scrcpy (*.zip)|*.zip" })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK) return;
+                if (!ScrcpyLauncher.InstallFromArchive(dialog.FileName))
+                    MessageBox.Show(Strings.Status_Error, Strings.Program_Name_Header);
+            }
+            UpdateScrcpyState();
+        }
+
+        /// <summary>
+        /// Compares the installed version with the latest release and offers to install the new
+        /// archive.
+        /// </summary>
+        private async void buttonUpdateScrcpy_Click(object sender, EventArgs e)
+        {
+            string installed = await ScrcpyLauncher.GetInstalledVersionAsync();
+            string latest = null;
+            try
+            {
+                latest = await ScrcpyLauncher.GetLatestReleaseVersionAsync() ?? await ScrcpyLauncher.GetLatestTagVersionAsync();
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex, null);
+            }
+
+            if (latest == null)
+            {
+                MessageBox.Show(Strings.Msg_Version_Check_Failed, Strings.Program_Name_Header);
+                return;
+            }
+            if (latest == installed)
+            {
+                MessageBox.Show(Strings.Msg_Version_Dont_Need, Strings.Program_Name_Header);
+                return;
+            }
+            if (MessageBox.Show(Strings.Note_Version_New_Found + "\r\nscrcpy " + installed + " -> " + latest,
+                    Strings.Program_Name_Header, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                button22_Click(sender, e);
+        }
+
+        private void buttonScrcpyDelete_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("scrcpy " + labelScrcpyPath.Text + ": " + Strings.Loading_Uninstall.TrimEnd('.') + "?",
+                    Strings.Msg_Warning_Title, MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            if (!ScrcpyLauncher.Uninstall())
+                MessageBox.Show(Strings.Status_Error, Strings.Program_Name_Header);
+            UpdateScrcpyState();
+        }
+
+        #endregion
+
+        #region Tools: screen resolution and density
+
+        /// <summary>
+        /// Opens the resolution panel filled with the device's current size and density. The
+        /// boxes are used by position (S29 in the notes): textBoxDensity and
+        /// textBoxResolutionHeight are the width and height row, textBoxResolutionWidth is the
+        /// density under its label.
+        /// </summary>
+        private void button15_Click(object sender, EventArgs e)
+        {
+            panelStatusBar.Visible = false;
+            ReadScreenSize();
+            panelScreenRes.Visible = true;
+            panelScreenRes.BringToFront();
+        }
+
+        private void ReadScreenSize()
+        {
+            // "Physical size: 1080x2400" and, when set, "Override size: ..."; the last one is in force.
+            MatchCollection sizes = Regex.Matches(Adb.ExecuteCommand("shell wm size", false), @"(\d+)x(\d+)");
+            if (sizes.Count > 0)
+            {
+                textBoxDensity.Text = sizes[sizes.Count - 1].Groups[1].Value;
+                textBoxResolutionHeight.Text = sizes[sizes.Count - 1].Groups[2].Value;
+            }
+            MatchCollection densities = Regex.Matches(Adb.ExecuteCommand("shell wm density", false), @"\d+");
+            if (densities.Count > 0)
+                textBoxResolutionWidth.Text = densities[densities.Count - 1].Value;
+        }
+
+        private void buttonToolSetScreenResolution_Click(object sender, EventArgs e)
+        {
+            string width = textBoxDensity.Text.Trim();
+            string height = textBoxResolutionHeight.Text.Trim();
+            string density = textBoxResolutionWidth.Text.Trim();
+
+            if (width.Length > 0 && height.Length > 0 && width.All(char.IsDigit) && height.All(char.IsDigit))
+                Adb.ExecuteCommand("shell wm size " + width + "x" + height, true);
+            if (density.Length > 0 && density.All(char.IsDigit))
+                Adb.ExecuteCommand("shell wm density " + density, true);
+            ReadScreenSize();
+        }
+
+        private void button11_Click(object sender, EventArgs e)
+        {
+            Adb.ExecuteCommand("shell wm size reset", true);
+            Adb.ExecuteCommand("shell wm density reset", true);
+            ReadScreenSize();
+        }
+
+        private void buttonCloseScrResPanel_Click(object sender, EventArgs e)
+        {
+            panelScreenRes.Visible = false;
+        }
+
+        #endregion
+
+        #region Tools: status bar icons
+
+        private void buttonToolsStatusBar_Click(object sender, EventArgs e)
+        {
+            panelScreenRes.Visible = false;
+            panelStatusBar.Visible = true;
+            panelStatusBar.BringToFront();
+        }
+
+        /// <summary>
+        /// Hides the ticked icons: the list shows slot names with spaces, the system setting takes
+        /// them with underscores, comma-separated.
+        /// </summary>
+        private void button11_Click_2(object sender, EventArgs e)
+        {
+            var slots = checkedListStatusItems.CheckedItems.Cast<object>().Select(i => i.ToString().Replace(' ', '_')).ToList();
+            if (slots.Count == 0) return;
+            Adb.ExecuteCommand("shell settings put secure icon_blacklist " + string.Join(",", slots), true);
+            isStatusBarHidden = true;
+        }
+
+        private void buttonToolStatusBarReset_Click(object sender, EventArgs e)
+        {
+            Adb.ExecuteCommand("shell settings delete secure icon_blacklist", true);
+            for (int i = 0; i < checkedListStatusItems.Items.Count; i++)
+                checkedListStatusItems.SetItemChecked(i, false);
+            isStatusBarHidden = false;
+        }
+
+        private void buttonToolStatusBarClose_Click(object sender, EventArgs e)
+        {
+            panelStatusBar.Visible = false;
+        }
+
+        #endregion
+
+        #region Tools: reboot, screenshot, keys
+
+        /// <summary>
+        /// Reboots into the mode chosen in comboBoxReboot (system, recovery, bootloader, download,
+        /// power off), after a confirmation.
+        /// </summary>
+        private void buttonReboot_Click(object sender, EventArgs e)
+        {
+            string[] commands = { "reboot", "reboot recovery", "reboot bootloader", "reboot download", "shell reboot -p" };
+            int mode = comboBoxReboot.SelectedIndex < 0 ? 0 : comboBoxReboot.SelectedIndex;
+            if (MessageBox.Show(Strings.Btn_Reboot + ": " + comboBoxReboot.Text + "?", Strings.Program_Name_Header,
+                    MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            StatusLabelText = Strings.Loading_Rebooting;
+            AddResult(">> adb " + commands[mode] + "\r\n" + Strings.Msg_Console_Reboot + "\r\n");
+            Adb.ExecuteCommand(commands[mode], true);
+        }
+
+        private void comboBoxReboot_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            toolTip1.SetToolTip(buttonReboot, comboBoxReboot.Text);
+        }
+
+        /// <summary>
+        /// Takes a screenshot on the device and pulls it into downloads\&lt;device&gt;.
+        /// </summary>
+        private void buttonScreenshot_Click(object sender, EventArgs e)
+        {
+            string folder = System.IO.Path.Combine(AppDirectory, "downloads", CommandText ?? "");
+            Directory.CreateDirectory(folder);
+            string file = System.IO.Path.Combine(folder, "screenshot_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".png");
+            string deviceFile = DeviceStoragePath + "/adac_screenshot.png";
+
+            Adb.ExecuteCommand("shell screencap -p " + deviceFile, true);
+            Adb.ExecuteCommand("pull " + deviceFile + " \"" + file + "\"", true);
+            Adb.ExecuteCommand("shell rm " + deviceFile, false);
+
+            if (File.Exists(file))
+                AddResult(Strings.Btn_Take_Screenshot + ": " + file + "\r\n");
+            else
+                MessageBox.Show(Strings.Status_Error, Strings.Program_Name_Header);
+        }
+
+        private void button6_Click_1(object sender, EventArgs e)
+        {
+            Adb.ExecuteCommand("shell input keyevent 26", true);
+        }
+
+        #endregion
+
+        #region Console search and logcat
+
+        private void buttonConsoleSearchApply_Click(object sender, EventArgs e)
+        {
+            QueueSearchInConsole();
+        }
+
+        private void buttonConsoleSearchNext_Click(object sender, EventArgs e)
+        {
+            GoToNextSearchResult();
+        }
+
+        private void buttonConsoleSearchPrev_Click(object sender, EventArgs e)
+        {
+            GoToPreviousSearchResult();
+        }
+
+        private void buttonConsoleSearchClose_Click(object sender, EventArgs e)
+        {
+            HideConsoleSearch();
+        }
+
+        private void textBoxConsoleSearch_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                e.SuppressKeyPress = true;
+                QueueSearchInConsole();
+            }
+            else if (e.KeyCode == Keys.Escape)
+            {
+                e.SuppressKeyPress = true;
+                HideConsoleSearch();
+            }
+        }
+
+        private void buttonConsoleSearch_Click(object sender, EventArgs e)
+        {
+            ShowConsoleSearch(consoleOutput.SelectedText);
+        }
+
+        /// <summary>
+        /// Frames the floating console panels (search, logcat) on the dark console.
+        /// </summary>
+        private void panelLogCat_Paint_1(object sender, PaintEventArgs e)
+        {
+            ControlPaint.DrawBorder(e.Graphics, ((Control)sender).ClientRectangle, Color.Gray, ButtonBorderStyle.Solid);
+        }
+
+        private void buttonShowLogcat_Click(object sender, EventArgs e)
+        {
+            panelLogCat.Visible = !panelLogCat.Visible;
+            if (panelLogCat.Visible)
+                panelLogCat.BringToFront();
+        }
+
+        /// <summary>
+        /// Starts logcat with the ticked keys: in its own window, or into logs\logcat_*.txt when
+        /// "save to file" is ticked.
+        /// </summary>
+        private void buttonLogCat_Click(object sender, EventArgs e)
+        {
+            if (IsLogcatRunning) return;
+            LogCatChecksUpdate();
+            string command = ("logcat " + string.Join(" ", logcatFilters)).Trim();
+            logcatToFile = checkBoxLogCatToFile.Checked;
+            if (logcatToFile)
+            {
+                string folder = System.IO.Path.Combine(AppDirectory, "logs");
+                Directory.CreateDirectory(folder);
+                command += " > \"" + System.IO.Path.Combine(folder, "logcat_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".txt") + "\"";
+            }
+            IsLogcatRunning = true;
+            AddResult(">> adb " + command + "\r\n");
+            Adb.ExecuteCommand(command, true);
+        }
+
+        /// <summary>
+        /// Stops the running logcat: RunLogcat ends on LogcatStopRequested (it kills the server),
+        /// the logcat window is closed.
+        /// </summary>
+        private void button2_Click(object sender, EventArgs e)
+        {
+            if (!IsLogcatRunning) return;
+            if (logcatToFile)
+            {
+                Adb.LogcatStopRequested = true;
+            }
+            else
+            {
+                Adb.ShellStopRequested = true;
+                try
+                {
+                    if (Adb.ShellProcess != null && !Adb.ShellProcess.HasExited)
+                        Adb.ShellProcess.Kill();
+                }
+                catch (Exception ex)
+                {
+                    Logger.LogException(ex, null);
+                }
+            }
+            IsLogcatRunning = false;
+        }
+
+        #endregion
+
+        #region Controls whose job the existing code carries
+
+        private void buttonDeviceConnect_Click(object sender, EventArgs e)
+        {
+            ConnectToDevice();
+        }
+
+        private void buttonEnableDebug_Click(object sender, EventArgs e)
+        {
+            EnableWirelessDebug();
+        }
+
+        private void buttonEnter_Click(object sender, EventArgs e)
+        {
+            ExecuteConsoleCommand();
+        }
+
+        /// <summary>
+        /// Enter runs the command; Up and Down walk the command history.
+        /// </summary>
+        private void commandBox_KeyDown(object sender, KeyEventArgs e)
+        {
+            switch (e.KeyCode)
+            {
+                case Keys.Enter:
+                    e.SuppressKeyPress = true;
+                    ExecuteConsoleCommand();
+                    break;
+                case Keys.Up:
+                    e.Handled = true;
+                    ShowNextHistoryItem();
+                    break;
+                case Keys.Down:
+                    e.Handled = true;
+                    ShowPreviousHistoryItem();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Switches the console between adb and fastboot commands.
+        /// </summary>
+        private void buttonConsoleMode_Click(object sender, EventArgs e)
+        {
+            IsFastbootEnabled = !IsFastbootEnabled;
+            buttonConsoleMode.Text = IsFastbootEnabled ? "fastboot" : "adb";
+            label1ADB.Text = buttonConsoleMode.Text;
+            LayoutControls();
+        }
+
+        private void buttonIPHistory_Click(object sender, EventArgs e)
+        {
+            PopulateRecentList();
+            // The list is shown only where ApplyStoredOptionState allowed it.
+            if (comboBoxAppFilter.Visible && comboBoxAppFilter.Items.Count > 0)
+                comboBoxAppFilter.DroppedDown = true;
+        }
+
+        private void buttonClearIP_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show(Strings.Msg_Clear_Ip_History, Strings.Program_Name_Header, MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            Settings.CustomCommand = "";
+            PopulateRecentList();
+        }
+
+        private void buttonScreenApply_Click(object sender, EventArgs e)
+        {
+            SaveSettingsFromUi();
+        }
+
+        private void buttonIpConnect_Click(object sender, EventArgs e)
+        {
+            GetData();
+        }
+
+        private void buttonRefresh_Click(object sender, EventArgs e)
+        {
+            MonitoringDevices();
+        }
+
+        private void checkBoxAutoStart_Click(object sender, EventArgs e)
+        {
+            SetAllChecked(checkBoxAutoStart.Checked);
+            UpdateCheckedCounter();
+        }
+
+        private void buttonGetExtended_Click(object sender, EventArgs e)
+        {
+            StartExtended("settings");
+        }
+
+        private async void buttonCloseSearch_Click(object sender, EventArgs e)
+        {
+            if (await CheckForUpdateAsync())
+                MessageBox.Show(Strings.Msg_Version_Dont_Need, Strings.Program_Name_Header);
+        }
+
+        private void buttonScrcpyWifi_Click(object sender, EventArgs e)
+        {
+            if (ProcessManagerForm.IsFormOpen) return;
+            new ProcessManagerForm(new ProcessService(), IsLicensed).Show(this);
+        }
+
+        private void buttonPair_Click(object sender, EventArgs e)
+        {
+            isPairingActive = true;
+            using (var form = new PairForm(new PairingManager()))
+                form.ShowDialog(this);
+            isPairingActive = false;
+            MonitoringDevices();
+        }
+
+        private void buttonLocale_Click(object sender, EventArgs e)
+        {
+            contextMenuStrip3.Show(buttonLocale, new Point(0, buttonLocale.Height));
+        }
+
+        private void englishToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SwitchLanguage("en");
+        }
+
+        private void russianToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SwitchLanguage("ru");
+        }
+
+        /// <summary>
+        /// Applies and stores the language, then the edition again: ApplyLocalisation writes the
+        /// free-edition texts (S15 in the notes).
+        /// </summary>
+        private void SwitchLanguage(string locale)
+        {
+            Settings.Locale = locale;
+            ApplyLocalisation(locale);
+            ApplyExtendedState();
+        }
+
+        /// <summary>
+        /// Runs the chosen action on the ticked rows: install in install mode, restore in the
+        /// deleted list, enable in the disabled list, otherwise disable, uninstall (keep data when
+        /// ticked) or save the APKs as the action combo says.
+        /// </summary>
+        private void buttonCheckSelected_Click(object sender, EventArgs e)
+        {
+            var rows = AppsGrid.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToBoolean(r.Cells["ColumnCheck"].Value)).ToList();
+            var packages = rows.Select(r => Convert.ToString(r.Cells["ColumnPackage"].Value)).ToList();
+            if (packages.Count == 0) return;
+
+            int done = 0;
+            string message;
+            if (installRadio.Checked)
+            {
+                StatusLabelText = Strings.Loading_Install;
+                done = Adb.InstallApk(packages, lastError);
+                message = Strings.Msg_ActionComplete_Installed;
+            }
+            else if (radioLocaleAuto.Checked)
+            {
+                StatusLabelText = Strings.Loading_Restoring;
+                done = Adb.RestoreDeleted(packages);
+                message = Strings.Msg_ActionComplete_Restored;
+            }
+            else if (radioAppTypeAll.Checked)
+            {
+                StatusLabelText = Strings.Loading_Enable;
+                done = packages.Count(p => Adb.Enable(p));
+                message = Strings.Msg_ActionComplete_Enabled;
+            }
+            else
+            {
+                switch (comboBoxSearchHistory.SelectedIndex)
+                {
+                    case 1:
+                        if (MessageBox.Show(Strings.Msg_DisableOrUninstallConfirm, Strings.Msg_Warning_Title, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
+                        StatusLabelText = Strings.Loading_Disable;
+                        done = packages.Count(p => Adb.Disable(p));
+                        message = Strings.Msg_ActionComplete_Disabled;
+                        break;
+                    case 2:
+                        if (MessageBox.Show(Strings.Msg_DisableOrUninstallConfirm, Strings.Msg_Warning_Title, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
+                        StatusLabelText = Strings.Loading_Uninstall;
+                        done = packages.Count(p => Adb.Uninstall(p, deleteDataAndCache));
+                        message = Strings.Msg_ActionComplete_Uninstalled;
+                        break;
+                    case 3:
+                        StatusLabelText = Strings.Loading_Saving;
+                        done = Adb.SaveApks(packages, rows.Select(r => Convert.ToString(r.Cells["ColumnAppName"].Value)).ToList());
+                        message = Strings.Msg_ActionComplete_Saved;
+                        break;
+                    default:
+                        MessageBox.Show(Strings.Msg_Action_Choose, Strings.Program_Name_Header);
+                        return;
+                }
+            }
+
+            MessageBox.Show(message + " " + done, Strings.Msg_ActionComplete_Title);
+            if (installRadio.Checked)
+                RefreshFileList();
+            else
+                UpdateApps();
+        }
+
+        #endregion
+    }
+}
