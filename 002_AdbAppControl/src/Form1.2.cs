@@ -25,9 +25,9 @@ namespace AdbAppControl
             context.Form = this;
             ShowWaitCursor();
 
-            // A missing AppSizes setting or the text "false" turns app sizes off, and any other
+            // A missing bridgeSizes setting or the text "false" turns app sizes off, and any other
             // value turns them on.
-            if (Settings.AppSizes == null || Settings.AppSizes == "false")
+            if (Settings.bridgeSizes == null || Settings.bridgeSizes == "false")
                 IsAdbConnected = false;
             else
                 IsAdbConnected = true;
@@ -54,12 +54,12 @@ namespace AdbAppControl
             else
                 bridgeSettings += "showicons=true";
 
-            if (Settings.CacheIcons != null)
+            if (Settings.forceStop != null)
             {
-                bridgeSettings += "iconscache=" + Settings.CacheIcons.ToLower() + newLine;
+                bridgeSettings += "iconscache=" + Settings.forceStop.ToLower() + newLine;
                 // Convert.ToBoolean accepts only "true" or "false" in any letter case and throws
                 // for other text.
-                IconsCache = Convert.ToBoolean(Settings.CacheIcons);
+                IconsCache = Convert.ToBoolean(Settings.forceStop);
             }
 
             if (IsAdbConnected)
@@ -533,7 +533,7 @@ namespace AdbAppControl
             FormWizard wizard = new FormWizard(this.Strings, this.IsLicensed, this.WizardBrand);
             wizard.Owner = this;
             wizard.ShowDialog();
-            if (!wizard.ExecStatus)
+            if (!wizard.LoadRequested)
             {
                 CloseLoading();
                 return;
@@ -551,7 +551,7 @@ namespace AdbAppControl
             catch (Exception ex) { Logger.LogException(ex, null); }
 
             ServerResult<ItemList<string>> serverResult
-                = await RequestInfoAsync(wizard.SelectedBrand);
+                = await RequestInfoAsync(wizard.SelectedLevel);
             // Close loading
             CloseLoading();
 
@@ -573,7 +573,7 @@ namespace AdbAppControl
                 MessageBox.Show(this.Strings.Msg_Wizard_Not_Found, this.Strings.Program_Name_Header);
                 return;
             }
-            int loadedCount = ProcessWizardResult(wizard.SelectedBrand, serverResult.Message, serverResult.Data.List);
+            int loadedCount = ProcessWizardResult(wizard.SelectedLevel, serverResult.Message, serverResult.Data.List);
 
             SortAppsByCheck();
 

@@ -41,7 +41,7 @@ namespace AdbAppControl
 				}   
 			}
             // The authorized URL is used only when an account key is set.
-            ServerResult<ItemList<string>> serverResult = await ApiClient.Post<ItemList<string>>((Settings.AccountKey != null) ? ApiClient.BuildAuthorizedUrl("avada-kedavra-v2") : ApiClient.BuildPublicUrl("avada-kedavra-v2"), request);
+            ServerResult<ItemList<string>> serverResult = await ApiClient.Post<ItemList<string>>((Settings.LicenseKey != null) ? ApiClient.BuildAuthorizedUrl("avada-kedavra-v2") : ApiClient.BuildPublicUrl("avada-kedavra-v2"), request);
 			return serverResult;
 		}
 

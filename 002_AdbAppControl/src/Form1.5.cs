@@ -24,7 +24,7 @@ namespace AdbAppControl
         public string Description { get; set; }
         public string Signature { get; set; }
         public int Timeout { get; set; }
-        public string Path { get; set; }
+        public string FilePath { get; set; }
         public string Output { get; private set; }
         public Version AndroidVersion { get; set; }
 

@@ -231,7 +231,7 @@ namespace AdbAppControl
             StatusLabelText = Strings.Loading_Connecting;
             ShowHideLoadingPanel();
 
-            Settings.DeviceIP = ipAddressBox.Text;
+            Settings.LastIp = ipAddressBox.Text;
 
             // The connect output is matched by substring. The codes 10061, 10060 and 10013 are
             // Windows socket errors for connection refused, timed out and access denied.
@@ -250,7 +250,7 @@ namespace AdbAppControl
             // "connected" branch stores the port as the last good one.
             if (cmdResult.Contains("connected"))
             {
-                Settings.DeviceEnterPort = portTextBox.Text;
+                Settings.WifiAdbPort = portTextBox.Text;
                 MonitoringDevices();
                 return;
             }

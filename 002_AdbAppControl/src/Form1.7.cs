@@ -354,11 +354,11 @@ namespace AdbAppControl
                 ResetAdbKeyProtection();
             // The label and export button are refreshed only when a key path is stored; a path of
             // one character or less keeps export hidden.
-            if (Settings.AdbBinPath2 != null)
+            if (Settings.EncryptedKeyPath != null)
             {
                 labelKeyFile.ForeColor = Color.Gray;
-                labelKeyFile.Text = Settings.AdbBinPath2;
-                JjvEZ5F5pQQGLa6JikIegucaW.SetToolTip(labelKeyFile, Settings.AdbBinPath2);
+                labelKeyFile.Text = Settings.EncryptedKeyPath;
+                JjvEZ5F5pQQGLa6JikIegucaW.SetToolTip(labelKeyFile, Settings.EncryptedKeyPath);
                 labelKeyFile.Visible = true;
                 if (labelKeyFile.Text.Length > 1)
                     buttonExportKey.Visible = true;
@@ -370,7 +370,7 @@ namespace AdbAppControl
 
         private void Button12_Click_2(object sender, EventArgs e)
         {
-            if (!AdbKeyStore.IsProtected)
+            if (!AdbKeyStore.ProtectionEnabled)
             {
                 var frm_key = new AdbKeyDialog();
                 frm_key.ShowDialog();
@@ -389,7 +389,7 @@ namespace AdbAppControl
 
                 if (rs == DialogResult.OK)
                 {
-                    AdbKeyStore.IsProtected = false;
+                    AdbKeyStore.ProtectionEnabled = false;
                     Adb.RunCommand("kill-server", false);
                     // Also sets the force-kill flag so later adb calls restart the server and do
                     // not reuse the killed one.
@@ -471,7 +471,7 @@ namespace AdbAppControl
         public bool IsValidKey(string key, bool checkUid = true)
         {
             if (key == null || key == "") return false;
-            if (Localisation.GetLocaleSymbols().Contains(ComputeSha256Hex(StringUnscrambler.UnCrypt(key, Settings.toString(CachedPath)))))
+            if (Localisation.GetLocaleSymbols().Contains(ComputeSha256Hex(StringUnscrambler.UnCrypt(key, Logger.toString(CachedPath)))))
             {
                 if (checkUid)
                     if (Settings.MainSSAID != EncodeEightByteKey(DeviceId)) return false;
@@ -516,7 +516,7 @@ namespace AdbAppControl
                 MessageBox.Show(Strings.Msg_Cannot_Connect_To_Server, Localisation.Locale.Status_Error);
                 return;
             }
-            if (key == Settings.toString("77 65 6C 63 6F 6D 65"))
+            if (key == Logger.toString("77 65 6C 63 6F 6D 65"))
             {
                 MessageBox.Show(Localisation.Locale.Txt_Act_Incorrect_Key, Localisation.Locale.Status_Error);
                 return;
@@ -526,17 +526,17 @@ namespace AdbAppControl
                 MessageBox.Show(Strings.Txt_Act_Limit, Localisation.Locale.Status_Error);
                 return;
             }
-            if (key == Settings.toString("62 61 6E 6E 65 64"))
+            if (key == Logger.toString("62 61 6E 6E 65 64"))
             {
                 MessageBox.Show(Strings.Txt_Act_Banned, Localisation.Locale.Status_Error);
                 return;
             }
-            if (key == Settings.toString("6E 6F 6B 65 79"))
+            if (key == Logger.toString("6E 6F 6B 65 79"))
             {
                 MessageBox.Show(Localisation.Locale.Txt_Act_Incorrect_Key, Localisation.Locale.Status_Error);
                 return;
             }
-            if (key.StartsWith(Settings.toString("61 63 63 65 70 74")))
+            if (key.StartsWith(Logger.toString("61 63 63 65 70 74")))
             {
                 MessageBox.Show(Strings.Msg_Welcome_to_EE, Strings.Program_Name_Header);
                 return;
@@ -578,7 +578,7 @@ namespace AdbAppControl
             // Strips the same prefix that ShowActivationResult checks with StartsWith, then trims,
             // so MainSSAID holds only the remaining identifier.
             Settings.MainSSAID =
-                Strings.Ac ? uid.Replace(Settings.toString("61 63 63 65 70 74"), "").Trim() : null;
+                Strings.Ac ? uid.Replace(Logger.toString("61 63 63 65 70 74"), "").Trim() : null;
 
             // A failed session reset is ignored so the app list reload and state update below
             // still run.
@@ -630,10 +630,10 @@ namespace AdbAppControl
             {
                 // Only the first successful run sets this option, so a value the user later
                 // changed is kept.
-                if (Settings.StartUpOnBootCheckState2 == null)
+                if (Settings.terminalEnabled == null)
                 {
                     activatedCheckBox.Checked = true;
-                    Settings.StartUpOnBootCheckState2 = "true";
+                    Settings.terminalEnabled = "true";
                 }
                 IsLicensed = true;
                 labelDeviceModel.Text = Strings.Lbl_EE_You_Are_Extended;
@@ -653,7 +653,7 @@ namespace AdbAppControl
                     pictureBox.BackgroundImage = Resources.ok3;
                 Text = AppName + " " + AppVersion + " " +
                        Strings.Text_Extended_Edition;
-                if (Settings.AppsSortingUseDateTimeLastUpdateCheckState3 == "true")
+                if (Settings.darkMode == "true")
                     ApplyDarkTheme();
                 AppsGrid.Columns["ColumnCheck"].SortMode = DataGridViewColumnSortMode.Programmatic;
                 AppsGrid.Columns["ColumnAppName"].SortMode = DataGridViewColumnSortMode.Automatic;
@@ -692,7 +692,7 @@ namespace AdbAppControl
         {
             try
             {
-                if (bool.Parse(Settings.StartUpOnBootCheckState2))
+                if (bool.Parse(Settings.terminalEnabled))
                 {
                     comboBoxAppFilter.Enabled = true;
                     comboBoxAppFilter.Visible = true;

@@ -1,6 +1,6 @@
 using AdbAppControl.AdbKeys;
 using AdbAppControl.Infrastructure;
-using AdbAppControl.Infrastructure.Modes;
+using static AdbAppControl.Infrastructure.Modes;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -98,7 +98,7 @@ namespace AdbAppControl
             Settings.AutoUpdateCheck = autoUpdateCheckBox.Checked ? "true" : "false";
 
             Settings.terminalEnabled = activatedCheckBox.Checked ? "true" : "false";
-            Settings.useMd5Hashing = comboBoxUseMd5.Checked ? "true" : "false";
+            Settings.ShowIcons = comboBoxUseMd5.Checked ? "true" : "false";
 
             if (adbSettingsChanged)
                 MessageBox.Show(Strings.Msg_EE_Restart_Program, Strings.Program_Name_Header);
@@ -169,8 +169,8 @@ namespace AdbAppControl
             }
 
 
-            if (Settings.useMd5Hashing != null)
-                comboBoxUseMd5.Checked = Convert.ToBoolean(Settings.useMd5Hashing);
+            if (Settings.ShowIcons != null)
+                comboBoxUseMd5.Checked = Convert.ToBoolean(Settings.ShowIcons);
             else
                 comboBoxUseMd5.Checked = true;
 
@@ -506,7 +506,7 @@ namespace AdbAppControl
                 Settings.ADBProtectionEnabled = "false";
                 UpdateKeyIndicator();
                 // The stored key is cleared only after the flags are off.
-                Settings.ADBProtKey = "";
+                Settings.EncryptedKeyPath = "";
             }
         }
 

@@ -79,7 +79,7 @@ namespace AdbAppControl
 			}
 			catch (Exception ex)
 			{
-				Infrastructure.Logger.Log(ex);
+				Infrastructure.Logger.LogException(ex);
 				return null;
 			}
 
@@ -98,7 +98,7 @@ namespace AdbAppControl
 			}
 			catch (Exception ex)
 			{
-				Infrastructure.Logger.Log(ex);
+				Infrastructure.Logger.LogException(ex);
 			}
 
 			return serverInfo;
@@ -146,7 +146,7 @@ namespace AdbAppControl
 			}
 			catch (Exception ex)
 			{
-				Infrastructure.Logger.Log(ex);
+				Infrastructure.Logger.LogException(ex);
 			}
 
 			return serverInfo;
@@ -235,7 +235,7 @@ namespace AdbAppControl
 				}
 				catch (Exception ex)
 				{
-					Infrastructure.Logger.Log(ex);
+					Infrastructure.Logger.LogException(ex);
 				}
 			}
 			else

@@ -9,7 +9,7 @@ using System.Linq;
 namespace AdbAppControl
 {
     /// <summary>
-    /// Static helpers that log failures through D.Log instead of throwing, except Read and
+    /// Static helpers that log failures through Logger.LogException instead of throwing, except Read and
     /// GetFileListFromZip.
     /// </summary>
     public class Zipper
@@ -36,7 +36,7 @@ namespace AdbAppControl
             }
             catch (Exception e)
             {
-                D.Log(e);
+                Logger.LogException(e);
             }
 
         }
@@ -103,7 +103,7 @@ namespace AdbAppControl
             }
             catch (Exception e)
             {
-                D.Log(e);
+                Logger.LogException(e);
                 return false;
             }
 
@@ -138,7 +138,7 @@ namespace AdbAppControl
             }
             catch (Exception e)
             {
-                D.Log(e);
+                Logger.LogException(e);
             }
         }
         static List<ZipArchiveEntry> Read(string zipPath)
@@ -205,7 +205,7 @@ namespace AdbAppControl
                     }
                     catch (Exception e)
                     {
-                        D.Log(e);
+                        Logger.LogException(e);
                     }
                 }
             }

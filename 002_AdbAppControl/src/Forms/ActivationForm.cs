@@ -15,7 +15,7 @@ namespace AdbAppControl.Forms
         private TextBox textBoxEEActivate;
         private Button buttonEEActivate;
 
-        public string ActivationKey { get; set; }
+        public string EnteredKey { get; set; }
         public ActivationForm()
         {
             InitializeComponent();
@@ -28,10 +28,10 @@ namespace AdbAppControl.Forms
 
         private void ApplyTheme()
         {
-            this.BackColor = ThemeColors.ColorScheme.BackgroundColor2;
-            labelEEActivate.ForeColor = ThemeColors.ColorScheme.ForegroundColor;
-            buttonEEActivate.BackColor = ThemeColors.ColorScheme.BackgroundColor2;
-            buttonEEActivate.ForeColor = ThemeColors.ColorScheme.ForegroundColor;
+            this.BackColor = ThemeColors.Instance.PanelBackColor;
+            labelEEActivate.ForeColor = ThemeColors.Instance.ForeColor;
+            buttonEEActivate.BackColor = ThemeColors.Instance.PanelBackColor;
+            buttonEEActivate.ForeColor = ThemeColors.Instance.ForeColor;
         }
 
         private void buttonEEActivate_Click(object sender, EventArgs e)
@@ -47,8 +47,8 @@ namespace AdbAppControl.Forms
             // text is kept. A trailing colon leaves an empty key, so "abcdef:" stores "".
             var arr = textBoxEEActivate.Text.Split(':');
             var str = arr[arr.Length - 1];
-            this.ActivationKey = str;
-            // ActivationKey is set only on this path, so it stays null if the dialog is closed any
+            this.EnteredKey = str;
+            // EnteredKey is set only on this path, so it stays null if the dialog is closed any
             // other way.
             Close();
         }

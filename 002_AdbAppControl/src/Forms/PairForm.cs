@@ -47,14 +47,14 @@ namespace AdbAppControl.Forms
 
             panel1.BackColor = ThemeColors.Instance.HeaderBackColor;
             buttonPair.FlatAppearance.MouseOverBackColor = ThemeColors.Instance.HoverColor;
-            buttonPair.FlatAppearance.MouseDownBackColor = ThemeColors.Instance.PressedBackColor;
+            buttonPair.FlatAppearance.MouseDownBackColor = ThemeColors.Instance.PressedColor;
             buttonPair.BackColor = ThemeColors.Instance.ControlBackColor;
             buttonPair.ForeColor = ThemeColors.Instance.HeaderTextColor;
-            buttonPair.FlatAppearance.BorderColor = ThemeColors.Instance.BorderColor;
+            buttonPair.FlatAppearance.BorderColor = ThemeColors.Instance.ControlBorderColor;
 
             buttonHelp.ForeColor = ThemeColors.Instance.HeaderTextColor;
             buttonHelp.FlatAppearance.MouseOverBackColor = ThemeColors.Instance.HoverColor;
-            buttonHelp.FlatAppearance.MouseDownBackColor = ThemeColors.Instance.PressedBackColor;
+            buttonHelp.FlatAppearance.MouseDownBackColor = ThemeColors.Instance.PressedColor;
 
             labelTips.ForeColor = ThemeColors.Instance.HeaderTextColor;
 

@@ -335,7 +335,7 @@ namespace AdbAppControl.Forms
                 if (b != null)
                 {
                     b.FlatAppearance.MouseOverBackColor = ThemeColors.Instance.PressedColor;
-                    b.FlatAppearance.MouseDownBackColor = ThemeColors.Instance.ClickedColor;
+                    b.FlatAppearance.MouseDownBackColor = ThemeColors.Instance.ButtonDownColor;
                 }
             }
         }

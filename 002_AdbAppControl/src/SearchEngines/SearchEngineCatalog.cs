@@ -146,7 +146,7 @@ namespace AdbAppControl.SearchEngines
 					}
 					catch (Exception ex)
 					{
-						Logger.Log(ex, null);
+						Logger.LogException(ex, null);
 					}
 				}
 			}

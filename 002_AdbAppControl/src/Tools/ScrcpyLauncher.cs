@@ -61,7 +61,7 @@ namespace AdbAppControl.Tools
                     // </Create Destination Folder>
 
                     // <Extracting Zip File>
-                    ArchiveExtractor.iYm4PlC9Ih3DLMwC61H67POdO(archivePath, destinationPath, false);
+                    Zipper.Extract(archivePath, destinationPath, false);
                     // </Extracting Zip File>
 
                     // <Organize scrcpy Folder>

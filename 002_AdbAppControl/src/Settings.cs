@@ -10,17 +10,17 @@ namespace AdbAppControl
 	/// Every preference is a string value under HKCU\Software\AdbAppControl. Reads return null when
 	/// the key or value is absent, so callers must handle null as "never set".
 	/// </summary>
-	public class AppSettings
+	public class Settings
 	{
 		private const string RegistryPath = @"Software\AdbAppControl";
 
-		public static string SilentMode
+		public static string ipSaveOnExit
 		{
 			get { return ReadValue("SilentMode"); }
 			set { WriteValue("SilentMode", value); }
 		}
 
-		public static string LicenseAgreement
+		public static string PrivacyConsent
 		{ 
 			get { return ReadValue("LicenseAgreement"); }
 			set { WriteValue("LicenseAgreement", value); }
@@ -48,19 +48,19 @@ namespace AdbAppControl
 			set { WriteValue("CheckUpdates", value); }
 		}
 
-		public static string ExtendedEdition
+		public static string LicenseKey
 		{ 
 			get { return ReadValue("EE"); }
 			set { WriteValue("EE", value); }
 		}
 
-		public static string SaveIp
+		public static string terminalEnabled
 		{ 
 			get { return ReadValue("SaveIP"); }
 			set { WriteValue("SaveIP", value); }
 		}
 
-		public static string Version
+		public static string LastSeenVersion
 		{ 
 			get { return ReadValue("Version"); }
 			set { WriteValue("Version", value); }
@@ -78,7 +78,7 @@ namespace AdbAppControl
 			set { WriteValue("SS", value); }
 		}
 
-		public static string DeviceId
+		public static string MainSSAID
 		{ 
 			get { return ReadValue("ID"); }
 			set { WriteValue("ID", value); }
@@ -102,10 +102,112 @@ namespace AdbAppControl
 			set { WriteValue("Locale", value); }
 		}
 
-		public static string IpHistory
+		public static string CustomCommand
 		{ 
 			get { return ReadValue("IpHistory"); }
 			set { WriteValue("IpHistory", value); }
+		}
+
+		public static string ActivationCode
+		{ 
+			get { return ReadValue("ActivationCode"); }
+			set { WriteValue("ActivationCode", value); }
+		}
+
+		public static string ADBProtectionEnabled
+		{ 
+			get { return ReadValue("ADBProtectionEnabled"); }
+			set { WriteValue("ADBProtectionEnabled", value); }
+		}
+
+		/// <summary>
+		/// The encrypted adb key file. Switching key protection off stores "", which AdbKeyStore
+		/// treats like no file.
+		/// </summary>
+		public static string EncryptedKeyPath
+		{ 
+			get { return ReadValue("EncryptedKeyPath"); }
+			set { WriteValue("EncryptedKeyPath", value); }
+		}
+
+		public static string AnimIconAPK
+		{ 
+			get { return ReadValue("AnimIconAPK"); }
+			set { WriteValue("AnimIconAPK", value); }
+		}
+
+		public static string bridgeSizes
+		{ 
+			get { return ReadValue("BridgeSizes"); }
+			set { WriteValue("BridgeSizes", value); }
+		}
+
+		public static string fontSize
+		{ 
+			get { return ReadValue("FontSize"); }
+			set { WriteValue("FontSize", value); }
+		}
+
+		public static string logcatAutoScroll
+		{ 
+			get { return ReadValue("LogcatAutoScroll"); }
+			set { WriteValue("LogcatAutoScroll", value); }
+		}
+
+		public static string useSystemAdb
+		{ 
+			get { return ReadValue("UseSystemAdb"); }
+			set { WriteValue("UseSystemAdb", value); }
+		}
+
+		public static string WifiAdbPort
+		{ 
+			get { return ReadValue("WifiAdbPort"); }
+			set { WriteValue("WifiAdbPort", value); }
+		}
+
+		public static string DataLoaded
+		{ 
+			get { return ReadValue("DataLoaded"); }
+			set { WriteValue("DataLoaded", value); }
+		}
+
+		public static string chkHugeList
+		{ 
+			get { return ReadValue("chkHugeList"); }
+			set { WriteValue("chkHugeList", value); }
+		}
+
+		/// <summary>
+		/// The search engines' state, "id,enabled,position|..." (Search/SearchEngineCatalog).
+		/// </summary>
+		public static string O2kEHWB0dr0XA0pW7h23YXFxE
+		{ 
+			get { return ReadValue("SearchEngines"); }
+			set { WriteValue("SearchEngines", value); }
+		}
+
+		/// <summary>
+		/// Ids of the info messages the user closed for good, each followed by a comma.
+		/// </summary>
+		public static string OeSgbgZDoG7mVudfC8dSz5YZ6
+		{ 
+			get { return ReadValue("InfoHidden"); }
+			set { WriteValue("InfoHidden", value); }
+		}
+
+		/// <summary>
+		/// Not null once any preference has been stored, i.e. the settings key exists.
+		/// </summary>
+		public static object LoadedSettings
+		{
+			get
+			{
+				using (RegistryKey reg = Registry.CurrentUser.OpenSubKey(RegistryPath))
+				{
+					return reg?.Name;
+				}
+			}
 		}
 
 		/// <summary>
@@ -118,25 +220,25 @@ namespace AdbAppControl
 			set { WriteValue("CLFS", value); }
 		}
 
-		public static string DarkTheme
+		public static string darkMode
 		{ 
 			get { return ReadValue("DarkTheme", true); }
 			set { WriteValue("DarkTheme", value); }
 		}
 
-		public static string FormOpacity
+		public static string Opacity
 		{ 
 			get { return ReadValue("FormOpacity", true); }
 			set { WriteValue("FormOpacity", value); }
 		}
 
-		public static string NamesAutoUpdate
+		public static string AutoUpdateCheck
 		{ 
 			get { return ReadValue("NamesAutoUpdate", true); }
 			set { WriteValue("NamesAutoUpdate", value); }
 		}
 
-		public static string IconsSize
+		public static string iconSize
 		{ 
 			get { return ReadValue("IconsSize", true); }
 			set { WriteValue("IconsSize", value); }
@@ -148,7 +250,7 @@ namespace AdbAppControl
 			set { WriteValue("ShowIcons", value); }
 		}
 
-		public static string UseCache
+		public static string forceStop
 		{ 
 			get { return ReadValue("useCache", true); }
 			set { WriteValue("useCache", value); }
@@ -172,7 +274,7 @@ namespace AdbAppControl
 			string value = null;
 			if (EEOnly)
 			{
-				if (ExtendedEdition == null)
+				if (LicenseKey == null)
 				{
 					return null;
 				}
@@ -180,7 +282,7 @@ namespace AdbAppControl
 				{
 					try
 					{
-						if (!Form1.Fe849Nv5BC2uYToX7HdNJkhnF.EDjm7ydbLkKnAtPzWMU5Blj1S(ExtendedEdition, true))
+						if (!Form1.Fe849Nv5BC2uYToX7HdNJkhnF.EDjm7ydbLkKnAtPzWMU5Blj1S(LicenseKey, true))
 						{
 							return null;
 						}
@@ -236,7 +338,7 @@ namespace AdbAppControl
 		/// If the key is absent, OpenSubKey returns null and the call throws. DeleteValue also
 		/// throws when the value is missing.
 		/// </summary>
-		public static void DeleteKey(string key)
+		public static void Remove(string key)
 		{
 			var reg = Registry.CurrentUser.OpenSubKey(RegistryPath, true);
 			reg.DeleteValue(key);
@@ -247,7 +349,7 @@ namespace AdbAppControl
 		/// Returns the first dash-separated group of MachineGuid, e.g. "1a2b3c4d-..." gives
 		/// "1a2b3c4d". Returns null when the Cryptography key cannot be opened.
 		/// </summary>
-		public static string GetGUID()
+		public static string GetUid()
 		{
 			string serial = null;
 

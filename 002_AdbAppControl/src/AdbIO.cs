@@ -11,7 +11,7 @@ using System.Text.RegularExpressions;
 
 namespace AdbAppControl
 {
-    public class AdbClient
+    public class AdbIO
     {
         private struct Input
         {
@@ -45,10 +45,34 @@ namespace AdbAppControl
         public Process AdbProcess { get; set; }
         public Process LogcatProcess { get; set; }
         public Process ShellProcess { get; set; }
+
+        /// <summary>
+        /// False while the main form loads the app list, so the device watch sends nothing in
+        /// between.
+        /// </summary>
+        public bool IsIdle { get; set; } = true;
+
+        /// <summary>
+        /// True when adb could not be run for the last command or ended it with a non-zero exit
+        /// code (e.g. a pull of a file that is not there).
+        /// </summary>
+        public bool HasError { get; set; }
+
+        /// <summary>
+        /// A second client for the key-protection screens, which restart the adb server while
+        /// the main form's client may be busy.
+        /// </summary>
+        public static AdbIO AdbShell = new AdbIO();
+
+        // Flags the screens set after they stopped the adb server or changed its key.
+        public static bool FirstTimeStart = false;
+        public static bool ForceKillAdbServerBool = false;
+        public static bool FormAlreadyOpen = false;
+        public static bool KeyRestored = false;
 		
-        public AdbClient()
+        public AdbIO()
         {
-            AdbFolder = "adb";
+            AdbFolder = Form1.AdbFolder;
             DownloadsFolder = "downloads";
             UsbSuffix = " [usb]";
             NetworkSuffix = " [ip]";
@@ -99,10 +123,15 @@ namespace AdbAppControl
         /// </summary>
         private string RunAdb(string args)
         {
+            if (AdbProcess == null) { StartAdbProcess(); }
             // Arguments must be set before Start, because Start reads StartInfo at launch.
             AdbProcess.StartInfo.Arguments = args;
+            HasError = true;
             AdbProcess.Start();
-            return AdbProcess.StandardOutput.ReadToEnd();
+            string output = AdbProcess.StandardOutput.ReadToEnd();
+            AdbProcess.WaitForExit();
+            HasError = AdbProcess.ExitCode != 0;
+            return output;
         }
 
         private bool timer_already_run = false;
@@ -161,7 +190,7 @@ namespace AdbAppControl
         /// own cmd window and return an empty string, and only the remaining commands are run
         /// through RunAdb and return adb output.
         /// </summary>
-        public string ExecuteCommand(string command, bool writeLog = true)
+        public string ExecuteCommand(string command, bool writeLog = true, bool onDevice = false)
         {
             // Text starting with "###:" is an internal settings command and is never sent to adb.
             if (command.StartsWith("###:"))
@@ -190,7 +219,7 @@ namespace AdbAppControl
                 Form1.Fe849Nv5BC2uYToX7HdNJkhnF.WMU5Bl21SygbLZqDHtOzWRUaK = true;
                 return "";
             }
-            else if (command.Contains(">"))
+            else if (command.Contains(">") && !onDevice)
             {
                 RunShell(command);
                 Log("[Info]:command output redirected");
@@ -249,6 +278,36 @@ namespace AdbAppControl
             }
 
             return r;
+        }
+
+        /// <summary>
+        /// For the bridge steps: the command goes to adb as it is, so a redirection in a shell
+        /// command ("shell echo x > file") writes the file on the device, not on the PC.
+        /// </summary>
+        public string Execute(string command, bool writeLog = true)
+        {
+            return ExecuteCommand(command, writeLog, true);
+        }
+
+        /// <summary>
+        /// A command typed in the console (or sent by the connect buttons), routed like any other.
+        /// </summary>
+        public string CMD_LIN_WIN(string command, bool writeLog = true)
+        {
+            return ExecuteCommand(command, writeLog);
+        }
+
+        /// <summary>
+        /// Used by the key-protection and emergency paths to stop the adb server.
+        /// </summary>
+        public string RunCommand(string command, bool writeLog = true)
+        {
+            return ExecuteCommand(command, writeLog);
+        }
+
+        public string StartAdbCommand(string command, bool writeLog = true)
+        {
+            return ExecuteCommand(command, writeLog);
         }
         
         /// <summary>
@@ -322,32 +381,32 @@ namespace AdbAppControl
                     }
                     if (debug[2] == options[4])
                     {
-                        Log("adb.exe md5:" + FileHasher.grLZEDjo76WRfaK7ydm8wdNhn("adb\\adb.exe"));
-                        Log("com.zalvavik.acbridge.apk md5:" + FileHasher.grLZEDjo76WRfaK7ydm8wdNhn("adb\\com.zalvavik.acbridge.apk"));
-                        Log("AdbWinApi.dll md5:" + FileHasher.grLZEDjo76WRfaK7ydm8wdNhn("adb\\AdbWinApi.dll"));
-                        Log("AdbWinUsbApi.dll md5:" + FileHasher.grLZEDjo76WRfaK7ydm8wdNhn("adb\\AdbWinUsbApi.dll"));
-                        Log("MidaVik.exe md5:" + FileHasher.grLZEDjo76WRfaK7ydm8wdNhn("adb\\midavik.exe"));
-                        Log("DriverInstaller md5:" + FileHasher.grLZEDjo76WRfaK7ydm8wdNhn("adb\\driverinstaller.exe"));
+                        Log("adb.exe md5:" + FileVerifier.ComputeFileHash("adb\\adb.exe"));
+                        Log("com.zalvavik.acbridge.apk md5:" + FileVerifier.ComputeFileHash("adb\\com.zalvavik.acbridge.apk"));
+                        Log("AdbWinApi.dll md5:" + FileVerifier.ComputeFileHash("adb\\AdbWinApi.dll"));
+                        Log("AdbWinUsbApi.dll md5:" + FileVerifier.ComputeFileHash("adb\\AdbWinUsbApi.dll"));
+                        Log("MidaVik.exe md5:" + FileVerifier.ComputeFileHash("adb\\midavik.exe"));
+                        Log("DriverInstaller md5:" + FileVerifier.ComputeFileHash("adb\\driverinstaller.exe"));
                     }
                     if (debug[2] == options[5])
                     {
-                        Log("NamesAutoUpdate = " + AppSettings.NamesAutoUpdate);
+                        Log("NamesAutoUpdate = " + Settings.AutoUpdateCheck);
                     }
                     if (debug[2] == options[6])
                     {
-                        Log("ShowIcons = " + AppSettings.ShowIcons);
+                        Log("ShowIcons = " + Settings.ShowIcons);
                     }
                     if (debug[2] == options[7])
                     {
-                        Log("useCache = " + AppSettings.UseCache);
+                        Log("useCache = " + Settings.forceStop);
                     }
                     if (debug[2] == options[8])
                     {
-                        Log("CheckUpdatesOnStartup = " + AppSettings.CheckUpdates);
+                        Log("CheckUpdatesOnStartup = " + Settings.CheckUpdates);
                     }
                     if (debug[2] == options[9])
                     {
-                        Log("SS = " + AppSettings.SavedSession);
+                        Log("SS = " + Settings.SavedSession);
                     }
                 }
 
@@ -371,19 +430,19 @@ namespace AdbAppControl
                     }
                     if (debug[2] == options[3] && debug[3] == "CLEAR")
                     {
-                        AppSettings.RegistryClear();
+                        Settings.RegistryClear();
                         Log("[Info]:Registry was cleared!");
                     }
                     if (debug[2] == options[5])
                     {
                         if (debug[3] == "TRUE")
                         {
-                            AppSettings.NamesAutoUpdate = "true";
+                            Settings.AutoUpdateCheck = "true";
                             Log("[Info]:NamesAutoUpdate enabled");
                         }
                         if (debug[3] == "FALSE")
                         {
-                            AppSettings.NamesAutoUpdate = "false";
+                            Settings.AutoUpdateCheck = "false";
                             Log("[Info]:NamesAutoUpdate disabled");
                         }
                     }
@@ -391,12 +450,12 @@ namespace AdbAppControl
                     {
                         if (debug[3] == "TRUE")
                         {
-                            AppSettings.ShowIcons = "true";
+                            Settings.ShowIcons = "true";
                             Log("[Info]:Icons enabled");
                         }
                         if (debug[3] == "FALSE")
                         {
-                            AppSettings.ShowIcons = "false";
+                            Settings.ShowIcons = "false";
                             Log("[Info]:Icons disabled");
                         }
                     }
@@ -404,12 +463,12 @@ namespace AdbAppControl
                     {
                         if (debug[3] == "TRUE")
                         {
-                            AppSettings.UseCache = "true";
+                            Settings.forceStop = "true";
                             Log("[Info]:Icons cache enabled");
                         }
                         if (debug[3] == "FALSE")
                         {
-                            AppSettings.UseCache = "false";
+                            Settings.forceStop = "false";
                             Log("[Info]:Icons cache disabled");
                         }
                     }
@@ -417,12 +476,12 @@ namespace AdbAppControl
                     {
                         if (debug[3] == "TRUE")
                         {
-                            AppSettings.CheckUpdates = "true";
+                            Settings.CheckUpdates = "true";
                             Log("[Info]:CheckUpdatesOnStartup enabled");
                         }
                         if (debug[3] == "FALSE")
                         {
-                            AppSettings.CheckUpdates = "false";
+                            Settings.CheckUpdates = "false";
                             Log("[Info]:CheckUpdatesOnStartup disabled");
                         }
                     }
@@ -431,14 +490,14 @@ namespace AdbAppControl
                         Localisation strings = Form1.Fe849Nv5BC2uYToX7HdNJkhnF.HmO6AtPzWMUiElj1SygcL3qxH;
                         if (debug[3] == "TRUE")
                         {
-                            AppSettings.SavedSession = "true";
+                            Settings.SavedSession = "true";
                             Log("[Info]:Send Statistic enabled");
                         }
                         // Unlike the other switches, the "off" value here is compared with a
                         // localized string, not "FALSE".
                         if (debug[3] == strings.DonateDeclineText)
                         {
-                            AppSettings.SavedSession = "false";
+                            Settings.SavedSession = "false";
                             Log("[Info]:Send Statistic disabled");
                         }
                     }
@@ -465,6 +524,14 @@ namespace AdbAppControl
         public string ListPackages(string mode = "-e")
         {
             return ExecuteCommand("shell pm list packages " + mode);
+        }
+
+        /// <summary>
+        /// The packages of one Android user, e.g. flags "-3" (third-party) or "-d" (disabled).
+        /// </summary>
+        public string ListPackages(string userId, string flags)
+        {
+            return ExecuteCommand("shell pm list packages --user " + userId + " " + flags);
         }
 
         /// <summary>
