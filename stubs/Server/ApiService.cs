@@ -11,7 +11,7 @@
 //            without regard to case); "outdated" (AppVersion below minVersion), "brand not found",
 //            "under_dev", "denied" (Mode not below freeLevels), "not found" (no such level),
 //            each with an empty list
-//   GET  update                        200 data {"Version","MinVersion"} message "ok"
+//   GET  update                        200 data {"MinVersion"} (oldest version served) message "ok"
 //   GET  info?lang=xx                  200 data "id|title|text|url|iconUrl|language|enabled*..."
 //        (messages of that language or of every language) message "ok"; "none" when there are none
 //   POST activation  body {"Key","UID"}  403 data null message "refused" (licence: always refused)

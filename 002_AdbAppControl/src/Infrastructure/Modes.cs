@@ -8,7 +8,6 @@ namespace AdbAppControl.Infrastructure
     {
         public enum BridgeFile
         {
-            Settings,
             Names,
             Icons,
             Usage
@@ -34,8 +33,6 @@ namespace AdbAppControl.Infrastructure
         {
             switch (bridgeFile)
             {
-                case BridgeFile.Settings:
-                    return "settings";
                 case BridgeFile.Names:
                     return "names";
                 case BridgeFile.Icons:
