@@ -14,6 +14,7 @@ namespace AdbAppControl
 
         private Timer deviceTimer;
         private string lastDevicesOutput;
+        private string androidRelease = "";
 
         /// <summary>
         /// (Re)starts the poll that keeps the device status current: every few seconds the
@@ -91,11 +92,12 @@ namespace AdbAppControl
                 CommandText = device.Replace(Hdb8w9NJQhIi0YTpXG5cD3m7w, "");
                 ReadDeviceInfo();
                 labelDeviceStatus.Text = Strings.Status_Connected + ": " + device
-                    + (AndroidVersion != null ? ", Android " + AndroidVersion : "");
+                    + (androidRelease != "" ? ", Android " + androidRelease : "");
                 labelDeviceStatus.ForeColor = Color.Green;
                 WriteLog("[Info]:" + Strings.Status_Connected + ": " + device, true, true);
+                namesDb.Clear();
+                sizesDb.Clear();
                 UpdateApps();
-                ShowNames(true);
                 // Names auto-update: the bridge is asked for fresh names when a device comes up.
                 if (autoUpdateCheckBox.Checked && !isAppListEmpty)
                     GetData();
@@ -122,6 +124,7 @@ namespace AdbAppControl
         private void ReadDeviceInfo()
         {
             string release = Adb.ExecuteCommand("shell getprop ro.build.version.release", false).Trim();
+            androidRelease = release;
             try
             {
                 AndroidVersion = new Version(release.Contains(".") ? release : release + ".0");

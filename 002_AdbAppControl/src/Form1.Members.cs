@@ -215,7 +215,7 @@ namespace AdbAppControl
 
         private void donated_Click(object sender, EventArgs e)
         {
-            MessageBox.Show(Strings.Lbl_EE_You_Are_Extended, Strings.Program_Name_Header);
+            MessageBox.Show(Strings.Menu_Top_Descr_Donate_King, Strings.Program_Name_Header);
         }
 
         #endregion

@@ -36,6 +36,8 @@ namespace AdbAppControl
 
             Adb = new AdbIO();
             Adb.AdbFolder = AdbFolder;
+            Adb.StartAdbProcess();
+            Adb.IsIdle = true;
             loadingForm = new FormLoading();
 
             string locale = Settings.Locale;
