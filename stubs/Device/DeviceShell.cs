@@ -4,7 +4,7 @@
 // and echo turns \n into a new line, so the program's `echo "a=1\\nb=2\\n" > file` writes two lines
 // both from Windows and from Mono (which already turns \\ into \).
 // Commands: ls, mkdir, rm, cat, echo, cp, mv, grep, getprop, setprop, ip, pm, cmd package, am, monkey,
-// dumpsys package, screencap, wm, settings, input, reboot, logcat, ps, sleep; cat /proc/meminfo; $NAME of
+// dumpsys package and battery, top, screencap, wm, settings, input, reboot, logcat, ps, sleep; cat /proc/meminfo; $NAME of
 // the shell's environment (EXTERNAL_STORAGE=/sdcard...).
 using System;
 using System.Collections.Generic;
@@ -239,6 +239,7 @@ namespace DeviceStub
                     return 0;
                 case "logcat": return Logcat(a, io, follow);
                 case "ps": return Ps(io);
+                case "top": return Top(a, io, follow);
                 case "sleep":
                     Thread.Sleep((int)(double.Parse(a.Count > 0 ? a[0] : "0", System.Globalization.CultureInfo.InvariantCulture) * 1000));
                     return 0;
@@ -666,6 +667,23 @@ namespace DeviceStub
 
         static int Dumpsys(List<string> a, Io io)
         {
+            if (a.Count > 0 && a[0] == "battery")
+            {
+                bool usb = phone.Get("state") != "detached";
+                io.Out.WriteLine("Current Battery Service state:");
+                io.Out.WriteLine("  AC powered: false");
+                io.Out.WriteLine($"  USB powered: {usb.ToString().ToLower()}");
+                io.Out.WriteLine("  Wireless powered: false");
+                io.Out.WriteLine($"  status: {(usb ? "2" : "3")}");
+                io.Out.WriteLine("  health: 2");
+                io.Out.WriteLine("  present: true");
+                io.Out.WriteLine($"  level: {phone.Get("battery.level", "78")}");
+                io.Out.WriteLine("  scale: 100");
+                io.Out.WriteLine("  voltage: 4123");
+                io.Out.WriteLine("  temperature: 301");
+                io.Out.WriteLine("  technology: Li-ion");
+                return 0;
+            }
             if (a.Count == 0 || a[0] != "package")
                 return Fail(io, "Can't find service: " + (a.Count > 0 ? a[0] : ""));
             var packages = a.Count > 1 ? phone.Packages.Where(p => p.Name == a[1]).ToList() : phone.Packages;
@@ -895,6 +913,38 @@ namespace DeviceStub
                 }
                 return 0;
             };
+            return 0;
+        }
+
+        /// <summary>
+        /// top: -n N snapshots of the process table, one each -d seconds (default 3); without -n,
+        /// when its output goes straight to the console, it goes on until it is ended.
+        /// </summary>
+        static int Top(List<string> a, Io io, bool follow)
+        {
+            int count = a.Contains("-n") && a.IndexOf("-n") + 1 < a.Count && int.TryParse(a[a.IndexOf("-n") + 1], out int n) ? n : follow ? -1 : 1;
+            double delay = a.Contains("-d") && a.IndexOf("-d") + 1 < a.Count && double.TryParse(a[a.IndexOf("-d") + 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double d) ? d : 3;
+            for (int i = 0; i < Math.Max(1, count); i++)
+            {
+                if (i > 0) Thread.Sleep((int)(delay * 1000));
+                io.Out.WriteLine($"Tasks: {3 + phone.Running.Count} total,   1 running");
+                Ps(io);
+            }
+            string serial = phone.Serial;
+            if (count < 0)
+                Adb.After = () =>
+                {
+                    while (true)
+                    {
+                        Thread.Sleep((int)(delay * 1000));
+                        using (Host h = Host.Open())
+                        {
+                            Phone p = h.Phones.FirstOrDefault(x => x.Serial == serial && x.Get("mode") == "device");
+                            if (p == null) return 1;
+                            Execute(h, p, "top -n 1", false);
+                        }
+                    }
+                };
             return 0;
         }
 
