@@ -22,10 +22,10 @@ namespace AdbAppControl
             checkedListBoxLogcatKeys.ForeColor = Color.Cyan;
             checkedListBoxLogcatKeys.FormattingEnabled = true;
             checkedListBoxLogcatKeys.Items.AddRange(new object[] { "*:V", "*:D", "*:I", "*:W", "*:E", "*:F" });
-            checkedListBoxLogcatKeys.Location = new Point(16, 8);
+            checkedListBoxLogcatKeys.Location = new Point(8, 4);
             checkedListBoxLogcatKeys.MultiColumn = true;
             checkedListBoxLogcatKeys.Name = "checkedListBoxLogcatKeys";
-            checkedListBoxLogcatKeys.Size = new Size(225, 50);
+            checkedListBoxLogcatKeys.Size = new Size(240, 56);
             checkedListBoxLogcatKeys.TabIndex = 14;
             comboBoxReboot.SelectedIndex = 0;
             // 
@@ -657,10 +657,9 @@ namespace AdbAppControl
             // 
             buttonHelp.BackColor = Color.White;
             buttonHelp.FlatStyle = FlatStyle.Flat;
-            buttonHelp.Font = new Font("Calibri", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
             buttonHelp.Location = new Point(95, 6);
             buttonHelp.Name = "buttonHelp";
-            buttonHelp.Size = new Size(58, 42);
+            buttonHelp.Size = new Size(89, 38);
             buttonHelp.TabIndex = 1;
             buttonHelp.Text = "Help";
             buttonHelp.UseVisualStyleBackColor = false;
@@ -669,10 +668,9 @@ namespace AdbAppControl
             // 
             buttonConsoleEnter.BackColor = Color.White;
             buttonConsoleEnter.FlatStyle = FlatStyle.Flat;
-            buttonConsoleEnter.Font = new Font("Calibri", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            buttonConsoleEnter.Location = new Point(157, 6);
+            buttonConsoleEnter.Location = new Point(188, 6);
             buttonConsoleEnter.Name = "buttonConsoleEnter";
-            buttonConsoleEnter.Size = new Size(58, 42);
+            buttonConsoleEnter.Size = new Size(89, 38);
             buttonConsoleEnter.TabIndex = 2;
             buttonConsoleEnter.Text = "Folder";
             buttonConsoleEnter.UseVisualStyleBackColor = false;
@@ -681,10 +679,9 @@ namespace AdbAppControl
             // 
             buttonCloseSearch.BackColor = Color.White;
             buttonCloseSearch.FlatStyle = FlatStyle.Flat;
-            buttonCloseSearch.Font = new Font("Calibri", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            buttonCloseSearch.Location = new Point(219, 6);
+            buttonCloseSearch.Location = new Point(281, 6);
             buttonCloseSearch.Name = "buttonCloseSearch";
-            buttonCloseSearch.Size = new Size(58, 42);
+            buttonCloseSearch.Size = new Size(89, 38);
             buttonCloseSearch.TabIndex = 3;
             buttonCloseSearch.Text = "Version";
             buttonCloseSearch.UseVisualStyleBackColor = false;
@@ -695,10 +692,9 @@ namespace AdbAppControl
             buttonLocale.BackColor = Color.White;
             buttonLocale.ContextMenuStrip = contextMenuStrip3;
             buttonLocale.FlatStyle = FlatStyle.Flat;
-            buttonLocale.Font = new Font("Calibri", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            buttonLocale.Location = new Point(281, 6);
+            buttonLocale.Location = new Point(374, 6);
             buttonLocale.Name = "buttonLocale";
-            buttonLocale.Size = new Size(58, 42);
+            buttonLocale.Size = new Size(89, 38);
             buttonLocale.TabIndex = 4;
             buttonLocale.Text = "Language";
             buttonLocale.UseVisualStyleBackColor = false;
@@ -709,10 +705,9 @@ namespace AdbAppControl
             buttonPortConfirm.BackColor = Color.White;
             buttonPortConfirm.BackgroundImageLayout = ImageLayout.Zoom;
             buttonPortConfirm.FlatStyle = FlatStyle.Flat;
-            buttonPortConfirm.Font = new Font("Calibri", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            buttonPortConfirm.Location = new Point(343, 6);
+            buttonPortConfirm.Location = new Point(95, 52);
             buttonPortConfirm.Name = "buttonPortConfirm";
-            buttonPortConfirm.Size = new Size(58, 42);
+            buttonPortConfirm.Size = new Size(89, 38);
             buttonPortConfirm.TabIndex = 5;
             buttonPortConfirm.Text = "Donate";
             buttonPortConfirm.UseVisualStyleBackColor = false;
@@ -722,10 +717,9 @@ namespace AdbAppControl
             // 
             buttonTel.BackColor = Color.White;
             buttonTel.FlatStyle = FlatStyle.Flat;
-            buttonTel.Font = new Font("Calibri", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            buttonTel.Location = new Point(405, 6);
+            buttonTel.Location = new Point(188, 52);
             buttonTel.Name = "buttonTel";
-            buttonTel.Size = new Size(58, 42);
+            buttonTel.Size = new Size(89, 38);
             buttonTel.TabIndex = 6;
             buttonTel.Text = "Telegram";
             buttonTel.UseVisualStyleBackColor = false;
@@ -735,9 +729,9 @@ namespace AdbAppControl
             // 
             buttonScrcpyWifi.BackColor = Color.White;
             buttonScrcpyWifi.FlatStyle = FlatStyle.Flat;
-            buttonScrcpyWifi.Location = new Point(95, 52);
+            buttonScrcpyWifi.Location = new Point(281, 52);
             buttonScrcpyWifi.Name = "buttonScrcpyWifi";
-            buttonScrcpyWifi.Size = new Size(180, 36);
+            buttonScrcpyWifi.Size = new Size(182, 38);
             buttonScrcpyWifi.TabIndex = 7;
             buttonScrcpyWifi.Text = "Process manager";
             buttonScrcpyWifi.UseVisualStyleBackColor = false;
@@ -745,14 +739,13 @@ namespace AdbAppControl
             // 
             // labelDescriptionMenu
             // 
-            labelDescriptionMenu.Font = new Font("Segoe UI", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
             labelDescriptionMenu.ForeColor = Color.Gray;
-            labelDescriptionMenu.Location = new Point(280, 52);
+            labelDescriptionMenu.Location = new Point(95, 90);
             labelDescriptionMenu.Name = "labelDescriptionMenu";
-            labelDescriptionMenu.Size = new Size(185, 36);
+            labelDescriptionMenu.Size = new Size(368, 4);
             labelDescriptionMenu.TabIndex = 8;
             labelDescriptionMenu.Text = "";
-            labelDescriptionMenu.TextAlign = ContentAlignment.MiddleLeft;
+            labelDescriptionMenu.Visible = false;
             // 
             // panelDeviceStatus
             // 
@@ -1161,6 +1154,12 @@ namespace AdbAppControl
             // 
             // tabPageTools
             // 
+            tabPageTools.Controls.Add(buttonToolsStatusBar);
+            tabPageTools.Controls.Add(buttonToolsShowScreenRes);
+            tabPageTools.Controls.Add(buttonToolsCapture);
+            tabPageTools.Controls.Add(buttonScreenshot);
+            tabPageTools.Controls.Add(comboBoxReboot);
+            tabPageTools.Controls.Add(buttonReboot);
             tabPageTools.Controls.Add(panelStatusBar);
             tabPageTools.Controls.Add(panelScreenRes);
             tabPageTools.Controls.Add(buttonScreenClose);
@@ -1174,12 +1173,6 @@ namespace AdbAppControl
             tabPageTools.Controls.Add(buttonScrcpyCam);
             tabPageTools.Controls.Add(buttonScrcpyAudio);
             tabPageTools.Controls.Add(buttonScrcpyDeviceBody);
-            tabPageTools.Controls.Add(buttonToolsStatusBar);
-            tabPageTools.Controls.Add(buttonToolsShowScreenRes);
-            tabPageTools.Controls.Add(buttonToolsCapture);
-            tabPageTools.Controls.Add(buttonScreenshot);
-            tabPageTools.Controls.Add(comboBoxReboot);
-            tabPageTools.Controls.Add(buttonReboot);
             tabPageTools.Controls.Add(panelScrcpyControls);
             tabPageTools.Controls.Add(button20);
             tabPageTools.Controls.Add(buttonScrcpyInstall);
@@ -1700,13 +1693,13 @@ namespace AdbAppControl
             panel2.Controls.Add(label3);
             panel2.Location = new Point(3, 3);
             panel2.Name = "panel2";
-            panel2.Size = new Size(840, 36);
+            panel2.Size = new Size(840, 62);
             panel2.TabIndex = 3;
             // 
             // labelAppsCountTitle
             // 
             labelAppsCountTitle.AutoSize = true;
-            labelAppsCountTitle.Location = new Point(3, 9);
+            labelAppsCountTitle.Location = new Point(3, 8);
             labelAppsCountTitle.Name = "labelAppsCountTitle";
             labelAppsCountTitle.Size = new Size(120, 20);
             labelAppsCountTitle.TabIndex = 0;
@@ -1715,7 +1708,7 @@ namespace AdbAppControl
             // labelAppCounter
             // 
             labelAppCounter.Font = new Font("Segoe UI", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 204);
-            labelAppCounter.Location = new Point(130, 9);
+            labelAppCounter.Location = new Point(130, 8);
             labelAppCounter.Name = "labelAppCounter";
             labelAppCounter.Size = new Size(50, 20);
             labelAppCounter.TabIndex = 1;
@@ -1724,7 +1717,7 @@ namespace AdbAppControl
             // checkBoxAutoStart
             // 
             checkBoxAutoStart.AutoSize = true;
-            checkBoxAutoStart.Location = new Point(185, 8);
+            checkBoxAutoStart.Location = new Point(3, 36);
             checkBoxAutoStart.Name = "checkBoxAutoStart";
             checkBoxAutoStart.TabIndex = 2;
             checkBoxAutoStart.Text = "Select all";
@@ -1734,7 +1727,7 @@ namespace AdbAppControl
             // checkBox1
             // 
             checkBox1.AutoSize = true;
-            checkBox1.Location = new Point(285, 8);
+            checkBox1.Location = new Point(110, 36);
             checkBox1.Name = "checkBox1";
             checkBox1.TabIndex = 3;
             checkBox1.Text = "Full names";
@@ -1748,9 +1741,9 @@ namespace AdbAppControl
             panelAppList.Controls.Add(radioThemeLight);
             panelAppList.Controls.Add(radioAppTypeAll);
             panelAppList.Controls.Add(radioLocaleAuto);
-            panelAppList.Location = new Point(355, 2);
+            panelAppList.Location = new Point(275, 2);
             panelAppList.Name = "panelAppList";
-            panelAppList.Size = new Size(480, 32);
+            panelAppList.Size = new Size(560, 30);
             panelAppList.TabIndex = 4;
             // 
             // installRadio
@@ -1822,12 +1815,12 @@ namespace AdbAppControl
             AppsGrid.DefaultCellStyle.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 204);
             AppsGrid.DefaultCellStyle.SelectionBackColor = Color.PaleTurquoise;
             AppsGrid.DefaultCellStyle.SelectionForeColor = Color.Black;
-            AppsGrid.Location = new Point(3, 42);
+            AppsGrid.Location = new Point(3, 68);
             AppsGrid.Name = "AppsGrid";
             AppsGrid.RowHeadersVisible = false;
             AppsGrid.RowTemplate.Height = 50;
             AppsGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            AppsGrid.Size = new Size(840, 460);
+            AppsGrid.Size = new Size(840, 434);
             AppsGrid.TabIndex = 4;
             // ComboActions (Form1.6.cs) reads this tag as an integer offset into Separators.
             AppsGrid.Tag = "3";
@@ -3054,9 +3047,9 @@ namespace AdbAppControl
             panel5.Controls.Add(linkLabelAbout3);
             panel5.Controls.Add(labelAboutGoodDay);
             panel5.Controls.Add(panelLinks);
-            panel5.Controls.Add(buttonQr);
             panel5.Controls.Add(buttonTm);
             panel5.Controls.Add(linkLabelTm);
+            panel5.Controls.Add(buttonQr);
             panel5.Controls.Add(labelTransAuthor);
             panel5.Controls.Add(linkLabelTransName);
             panel5.Controls.Add(linkLabelTransEmail);
@@ -3070,83 +3063,72 @@ namespace AdbAppControl
             // labelAbout0
             // 
             labelAbout0.Font = new Font("Segoe UI", 20F, FontStyle.Bold, GraphicsUnit.Point, 204);
-            labelAbout0.Location = new Point(0, 10);
+            labelAbout0.Location = new Point(40, 10);
             labelAbout0.Name = "labelAbout0";
-            labelAbout0.Size = new Size(600, 40);
+            labelAbout0.Size = new Size(560, 40);
             labelAbout0.TabIndex = 0;
             labelAbout0.Text = "ADB AppControl";
-            labelAbout0.TextAlign = ContentAlignment.MiddleCenter;
+            labelAbout0.TextAlign = ContentAlignment.MiddleLeft;
             // 
             // labelAbout1
             // 
-            labelAbout1.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            labelAbout1.Location = new Point(0, 52);
+            labelAbout1.Location = new Point(40, 52);
             labelAbout1.Name = "labelAbout1";
-            labelAbout1.Size = new Size(600, 22);
+            labelAbout1.Size = new Size(560, 22);
             labelAbout1.TabIndex = 1;
             labelAbout1.Text = "Android application manager over ADB";
-            labelAbout1.TextAlign = ContentAlignment.MiddleCenter;
+            labelAbout1.TextAlign = ContentAlignment.MiddleLeft;
             // 
             // labelAboutVersion
             // 
-            labelAboutVersion.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            labelAboutVersion.Location = new Point(0, 76);
+            labelAboutVersion.Location = new Point(40, 76);
             labelAboutVersion.Name = "labelAboutVersion";
-            labelAboutVersion.Size = new Size(600, 22);
+            labelAboutVersion.Size = new Size(560, 22);
             labelAboutVersion.TabIndex = 2;
             labelAboutVersion.Text = "Version";
-            labelAboutVersion.TextAlign = ContentAlignment.MiddleCenter;
+            labelAboutVersion.TextAlign = ContentAlignment.MiddleLeft;
             // 
             // linkLabelAbout1
             // 
-            linkLabelAbout1.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            linkLabelAbout1.Location = new Point(0, 100);
+            linkLabelAbout1.AutoSize = true;
+            linkLabelAbout1.Location = new Point(40, 102);
             linkLabelAbout1.Name = "linkLabelAbout1";
-            linkLabelAbout1.Size = new Size(600, 20);
             linkLabelAbout1.TabIndex = 3;
             linkLabelAbout1.Text = "";
-            linkLabelAbout1.TextAlign = ContentAlignment.MiddleCenter;
             // 
             // linkLabelAbout2
             // 
-            linkLabelAbout2.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            linkLabelAbout2.Location = new Point(0, 124);
+            linkLabelAbout2.AutoSize = true;
+            linkLabelAbout2.Location = new Point(40, 126);
             linkLabelAbout2.Name = "linkLabelAbout2";
-            linkLabelAbout2.Size = new Size(600, 20);
             linkLabelAbout2.TabIndex = 4;
             linkLabelAbout2.Text = "Discussion topic";
-            linkLabelAbout2.TextAlign = ContentAlignment.MiddleCenter;
             // 
             // linkLabelAboutWeb
             // 
-            linkLabelAboutWeb.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            linkLabelAboutWeb.Location = new Point(0, 148);
+            linkLabelAboutWeb.AutoSize = true;
+            linkLabelAboutWeb.Location = new Point(40, 150);
             linkLabelAboutWeb.Name = "linkLabelAboutWeb";
-            linkLabelAboutWeb.Size = new Size(600, 20);
             linkLabelAboutWeb.TabIndex = 5;
             linkLabelAboutWeb.Text = "Official site";
-            linkLabelAboutWeb.TextAlign = ContentAlignment.MiddleCenter;
             // 
             // linkLabelAbout3
             // 
-            linkLabelAbout3.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            linkLabelAbout3.Location = new Point(0, 172);
+            linkLabelAbout3.AutoSize = true;
+            linkLabelAbout3.Location = new Point(40, 174);
             linkLabelAbout3.Name = "linkLabelAbout3";
-            linkLabelAbout3.Size = new Size(600, 40);
             linkLabelAbout3.TabIndex = 6;
             linkLabelAbout3.Text = "";
-            linkLabelAbout3.TextAlign = ContentAlignment.MiddleCenter;
             linkLabelAbout3.LinkClicked += linkLabelAbout3_LinkClicked;
             // 
             // labelAboutGoodDay
             // 
-            labelAboutGoodDay.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            labelAboutGoodDay.Location = new Point(0, 216);
+            labelAboutGoodDay.Location = new Point(40, 200);
             labelAboutGoodDay.Name = "labelAboutGoodDay";
-            labelAboutGoodDay.Size = new Size(600, 22);
+            labelAboutGoodDay.Size = new Size(560, 22);
             labelAboutGoodDay.TabIndex = 7;
             labelAboutGoodDay.Text = "Have a good day!";
-            labelAboutGoodDay.TextAlign = ContentAlignment.MiddleCenter;
+            labelAboutGoodDay.TextAlign = ContentAlignment.MiddleLeft;
             // 
             // panelLinks
             // 
@@ -3154,7 +3136,7 @@ namespace AdbAppControl
             panelLinks.Controls.Add(buttonUrl4pda);
             panelLinks.Controls.Add(buttonUrlSite);
             panelLinks.Controls.Add(buttonUrlXda);
-            panelLinks.Location = new Point(150, 244);
+            panelLinks.Location = new Point(40, 230);
             panelLinks.Name = "panelLinks";
             panelLinks.Size = new Size(300, 40);
             panelLinks.TabIndex = 8;
@@ -3203,89 +3185,85 @@ namespace AdbAppControl
             buttonUrlXda.Text = "XDA";
             buttonUrlXda.UseVisualStyleBackColor = false;
             // 
-            // buttonQr
-            // 
-            buttonQr.BackColor = Color.White;
-            buttonQr.FlatStyle = FlatStyle.Flat;
-            buttonQr.Font = new Font("Calibri", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            buttonQr.Location = new Point(10, 292);
-            buttonQr.Name = "buttonQr";
-            buttonQr.Size = new Size(29, 29);
-            buttonQr.TabIndex = 9;
-            buttonQr.Text = "QR";
-            buttonQr.UseVisualStyleBackColor = false;
-            buttonQr.Click += ButtonQr_Click_1;
-            // 
             // buttonTm
             // 
             buttonTm.BackColor = Color.White;
             buttonTm.FlatStyle = FlatStyle.Flat;
             buttonTm.Font = new Font("Calibri", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            buttonTm.Location = new Point(135, 292);
+            buttonTm.Location = new Point(40, 282);
             buttonTm.Name = "buttonTm";
             buttonTm.Size = new Size(28, 28);
-            buttonTm.TabIndex = 10;
+            buttonTm.TabIndex = 9;
             buttonTm.Text = "TG";
             buttonTm.UseVisualStyleBackColor = false;
             buttonTm.Click += Button11_Click_1;
             // 
             // linkLabelTm
             // 
-            linkLabelTm.Location = new Point(170, 296);
+            linkLabelTm.AutoSize = true;
+            linkLabelTm.Location = new Point(76, 288);
             linkLabelTm.Name = "linkLabelTm";
-            linkLabelTm.Size = new Size(260, 20);
-            linkLabelTm.TabIndex = 11;
+            linkLabelTm.TabIndex = 10;
             linkLabelTm.Text = "t.me";
-            linkLabelTm.TextAlign = ContentAlignment.MiddleCenter;
             linkLabelTm.LinkClicked += LinkLabel1_LinkClicked_1;
+            // 
+            // buttonQr
+            // 
+            buttonQr.BackColor = Color.White;
+            buttonQr.FlatStyle = FlatStyle.Flat;
+            buttonQr.Font = new Font("Calibri", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
+            buttonQr.Location = new Point(40, 318);
+            buttonQr.Name = "buttonQr";
+            buttonQr.Size = new Size(29, 29);
+            buttonQr.TabIndex = 11;
+            buttonQr.Text = "QR";
+            buttonQr.UseVisualStyleBackColor = false;
+            buttonQr.Click += ButtonQr_Click_1;
             // 
             // labelTransAuthor
             // 
-            labelTransAuthor.Location = new Point(200, 340);
+            labelTransAuthor.Location = new Point(40, 360);
             labelTransAuthor.Name = "labelTransAuthor";
-            labelTransAuthor.Size = new Size(400, 20);
+            labelTransAuthor.Size = new Size(560, 20);
             labelTransAuthor.TabIndex = 12;
             labelTransAuthor.Text = "Translation author:";
-            labelTransAuthor.TextAlign = ContentAlignment.MiddleCenter;
+            labelTransAuthor.TextAlign = ContentAlignment.MiddleLeft;
             // 
             // linkLabelTransName
             // 
-            linkLabelTransName.Location = new Point(200, 362);
+            linkLabelTransName.AutoSize = true;
+            linkLabelTransName.Location = new Point(40, 382);
             linkLabelTransName.Name = "linkLabelTransName";
-            linkLabelTransName.Size = new Size(400, 20);
             linkLabelTransName.TabIndex = 13;
             linkLabelTransName.Text = "";
-            linkLabelTransName.TextAlign = ContentAlignment.MiddleCenter;
             // 
             // linkLabelTransEmail
             // 
-            linkLabelTransEmail.Location = new Point(200, 384);
+            linkLabelTransEmail.AutoSize = true;
+            linkLabelTransEmail.Location = new Point(40, 404);
             linkLabelTransEmail.Name = "linkLabelTransEmail";
-            linkLabelTransEmail.Size = new Size(400, 20);
             linkLabelTransEmail.TabIndex = 14;
             linkLabelTransEmail.Text = "";
-            linkLabelTransEmail.TextAlign = ContentAlignment.MiddleCenter;
             linkLabelTransEmail.LinkClicked += linkLabelTransEmail_LinkClicked;
             // 
             // labelLangName
             // 
-            labelLangName.Location = new Point(200, 406);
+            labelLangName.Location = new Point(40, 426);
             labelLangName.Name = "labelLangName";
-            labelLangName.Size = new Size(400, 20);
+            labelLangName.Size = new Size(560, 20);
             labelLangName.TabIndex = 15;
             labelLangName.Text = "";
-            labelLangName.TextAlign = ContentAlignment.MiddleCenter;
+            labelLangName.TextAlign = ContentAlignment.MiddleLeft;
             // 
             // labelCopyright
             // 
-            labelCopyright.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 204);
             labelCopyright.ForeColor = Color.Gray;
-            labelCopyright.Location = new Point(0, 525);
+            labelCopyright.Location = new Point(40, 525);
             labelCopyright.Name = "labelCopyright";
-            labelCopyright.Size = new Size(600, 20);
+            labelCopyright.Size = new Size(560, 20);
             labelCopyright.TabIndex = 16;
             labelCopyright.Text = "ADB AppControl";
-            labelCopyright.TextAlign = ContentAlignment.MiddleCenter;
+            labelCopyright.TextAlign = ContentAlignment.MiddleLeft;
             // 
             // panelTemp
             // 
