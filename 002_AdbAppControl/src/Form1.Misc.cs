@@ -266,7 +266,7 @@ namespace AdbAppControl
         /// </summary>
         private async void FetchInfoMessages()
         {
-            ServerResult<string> result = await ApiClient.Get<string>(ApiClient.BuildUrl("info"), new { lang = DefaultLanguage, version = AppVersion });
+            ServerResult<string> result = await ApiClient.Get<string>(ApiClient.BuildUrl("info"), new { lang = DefaultLanguage });
             if (result?.Data == null || IsDisposed)
                 return;
             BeginInvoke(new MethodInvoker(() => LoadInfoMessages(result.Data)));
