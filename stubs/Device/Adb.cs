@@ -15,7 +15,6 @@
 //   adb stub mode <device|recovery|bootloader|download|off> [serial] sets what a phone runs
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -29,7 +28,7 @@ namespace DeviceStub
     {
         static int Main(string[] args)
         {
-            string self = Path.GetFileNameWithoutExtension(Environment.GetCommandLineArgs()[0]).ToLowerInvariant();
+            string self = Path.GetFileNameWithoutExtension(Adb.PcPath(Environment.GetCommandLineArgs()[0])).ToLowerInvariant();
             try
             {
                 if (self == "fastboot") return FastbootTool.Run(args);

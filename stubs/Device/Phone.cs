@@ -190,7 +190,7 @@ namespace DeviceStub
     /// </summary>
     public class Host : IDisposable
     {
-        public static string ExeFolder => Path.GetDirectoryName(Path.GetFullPath(Environment.GetCommandLineArgs()[0]));
+        public static string ExeFolder => Path.GetDirectoryName(Path.GetFullPath(Adb.PcPath(Environment.GetCommandLineArgs()[0])));
         public static string Root
         {
             get
