@@ -1409,6 +1409,7 @@ namespace AdbAppControl
             buttonAddApk.TabIndex = 3;
             buttonAddApk.Text = "Add APK";
             buttonAddApk.UseVisualStyleBackColor = false;
+            buttonAddApk.Click += buttonAddApk_Click;
             // 
             // buttonRemoveApk
             // 
@@ -1431,6 +1432,7 @@ namespace AdbAppControl
             buttonInstallLoadPreset.TabIndex = 5;
             buttonInstallLoadPreset.Text = "Load preset";
             buttonInstallLoadPreset.UseVisualStyleBackColor = false;
+            buttonInstallLoadPreset.Click += buttonLoad_Click;
             // 
             // buttonInstallSavePreset
             // 
@@ -1442,6 +1444,7 @@ namespace AdbAppControl
             buttonInstallSavePreset.TabIndex = 6;
             buttonInstallSavePreset.Text = "Save preset";
             buttonInstallSavePreset.UseVisualStyleBackColor = false;
+            buttonInstallSavePreset.Click += buttonSave_Click;
             // 
             // buttonInstallBack
             // 
@@ -1453,6 +1456,7 @@ namespace AdbAppControl
             buttonInstallBack.TabIndex = 7;
             buttonInstallBack.Text = "Back";
             buttonInstallBack.UseVisualStyleBackColor = false;
+            buttonInstallBack.Click += buttonInstallBack_Click;
             // 
             // RefreshButton
             // 
@@ -1516,6 +1520,7 @@ namespace AdbAppControl
             buttonLoad.TabIndex = 5;
             buttonLoad.Text = "Load preset";
             buttonLoad.UseVisualStyleBackColor = false;
+            buttonLoad.Click += buttonLoad_Click;
             // 
             // buttonSave
             // 
@@ -1527,6 +1532,7 @@ namespace AdbAppControl
             buttonSave.TabIndex = 6;
             buttonSave.Text = "Save preset";
             buttonSave.UseVisualStyleBackColor = false;
+            buttonSave.Click += buttonSave_Click;
             // 
             // buttonAutoPermissions
             // 

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using AdbAppControl.Forms;
 using AdbAppControl.Infrastructure;
 using AdbAppControl.Pairing;
+using AdbAppControl.ProcessManager;
 using AdbAppControl.Tools;
 
 namespace AdbAppControl
@@ -523,13 +524,18 @@ namespace AdbAppControl
         private void buttonScrcpyWifi_Click(object sender, EventArgs e)
         {
             if (ProcessManagerForm.IsFormOpen) return;
-            new ProcessManagerForm(new ProcessService(), IsLicensed).Show(this);
+            new ProcessManagerForm(new ProcessService(Adb), IsLicensed).Show(this);
         }
 
         private void buttonPair_Click(object sender, EventArgs e)
         {
             isPairingActive = true;
-            using (var form = new PairForm(new PairingManager()))
+            var manager = new PairingManager(Adb, result =>
+            {
+                AddResult(">> adb pair\r\n" + result + "\r\n");
+                MessageBox.Show(result, Strings.Program_Name_Header);
+            });
+            using (var form = new PairForm(manager))
                 form.ShowDialog(this);
             isPairingActive = false;
             MonitoringDevices();
@@ -559,6 +565,61 @@ namespace AdbAppControl
             Settings.Locale = locale;
             ApplyLocalisation(locale);
             ApplyExtendedState();
+        }
+
+        /// <summary>
+        /// Ticks the packages of a preset file (one package per line) through the same reader as a
+        /// dropped list.
+        /// </summary>
+        private void buttonLoad_Click(object sender, EventArgs e)
+        {
+            Directory.CreateDirectory(PresetsFolder);
+            openFileDialogPreset.InitialDirectory = PresetsFolder;
+            if (openFileDialogPreset.ShowDialog(this) != DialogResult.OK) return;
+            ProcessProtecteListFile(openFileDialogPreset.FileName);
+            MessageBox.Show(Strings.Msg_PresetLoaded_0 + "\r\n" + Strings.Msg_PresetLoaded_1 + " " + CountChecked(), Strings.Msg_PresetLoaded_Title);
+        }
+
+        /// <summary>
+        /// Writes the packages of the ticked rows, one per line, into a preset file.
+        /// </summary>
+        private void buttonSave_Click(object sender, EventArgs e)
+        {
+            var packages = AppsGrid.Rows.Cast<DataGridViewRow>()
+                .Where(r => Convert.ToBoolean(r.Cells["ColumnCheck"].Value))
+                .Select(r => Convert.ToString(r.Cells["ColumnPackage"].Value)).ToList();
+            if (packages.Count == 0) return;
+            Directory.CreateDirectory(PresetsFolder);
+            using (var dialog = new SaveFileDialog { Filter = openFileDialogPreset.Filter, InitialDirectory = PresetsFolder, FileName = Strings.Preset_Title + ".txt" })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK) return;
+                File.WriteAllLines(dialog.FileName, packages);
+            }
+            MessageBox.Show(Strings.Msg_PresetSaved, Strings.Msg_PresetSavedTitle);
+        }
+
+        /// <summary>
+        /// Adds APK files to the install list the way a drop does.
+        /// </summary>
+        private void buttonAddApk_Click(object sender, EventArgs e)
+        {
+            apkOpenDialog.Filter = "APK|*.apk;*.apks";
+            if (apkOpenDialog.ShowDialog(this) != DialogResult.OK) return;
+            foreach (string file in apkOpenDialog.FileNames)
+                AddApkFileToListView(file);
+            RefreshFileList();
+            SortDataGridViewListColumn(addedNewApks, "ColumnPackage");
+            SortAppsByCheck();
+            UpdateButtonCount();
+            addedNewApks.Clear();
+        }
+
+        /// <summary>
+        /// Leaves install mode for the list of enabled apps.
+        /// </summary>
+        private void buttonInstallBack_Click(object sender, EventArgs e)
+        {
+            AutoRadio.Checked = true;
         }
 
         /// <summary>
