@@ -411,6 +411,8 @@ namespace AdbAppControl
                     {
                         storedNames = File.ReadAllText(namesFilePath ?? "", Encoding.UTF8).Split('|').ToList();
                     }
+                    else
+                        storedNames.AddRange(receivedNames.Take(4));
                     // The first four fields are a header and not names. Only fields from index 4
                     // on are compared against stored names, and unseen ones are appended.
                     for (int i = 4; i < receivedNames.Count; i++)

@@ -3,17 +3,8 @@ using System.Media;
 using System.Security.Cryptography;
 using System.Web;
 using System.Windows.Forms;
-using AdbAppControl.Core;
-using AdbAppControl.Core.Localization;
-using AdbAppControl.Core.Utilities;
 using AdbAppControl.Forms;
 using AdbAppControl.Infrastructure;
-using AdbAppControl.Managers;
-using AdbCommands;
-using AdbCommands.Core;
-using AdbCommands.Models;
-using AdbCommands.Utilities;
-using AdbCommands.Services;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 namespace AdbAppControl

@@ -61,10 +61,9 @@ namespace AdbAppControl
             if (cmdResult.Contains("connected to ") || cmdResult.Contains("disconnected"))
                 MonitoringDevices();
 
-            // The box is cleared before the history is updated, so the next command starts from an
-            // empty input.
-            commandBox.Text = "";
+            // The history takes the command from the box, then the box is cleared for the next one.
             AdbConsoleCommandHistory();
+            commandBox.Text = "";
         }
         #endregion
 

@@ -541,7 +541,8 @@ namespace AdbAppControl
         private void StartQueueWorker()
         {
             var Thread1 = new Thread(ProcessQueue);
-
+            // A background thread, so that the endless queue loop ends with the window.
+            Thread1.IsBackground = true;
             Thread1.Start();
         }
 

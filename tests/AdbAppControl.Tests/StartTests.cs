@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using AdbAppControl;
+using Xunit;
+
+namespace AdbAppControl.Tests
+{
+    public class StartTests
+    {
+        /// <summary>
+        /// Builds Form1 as Program.Main does, on an STA thread; message boxes of the startup are
+        /// closed and their captions collected.
+        /// </summary>
+        static void WithForm(Action<Form1> check, List<string> boxes)
+        {
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                var closer = new System.Windows.Forms.Timer { Interval = 300 };
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1) && f.Visible).ToList())
+                    {
+                        boxes.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                closer.Start();
+                try
+                {
+                    using (var form = new Form1())
+                        check(form);
+                }
+                catch (Exception ex) { error = ex; }
+                closer.Stop();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null) throw new Exception("startup failed", error);
+        }
+
+        [Fact]
+        public void StartBuildsEveryTabWithTheStoredLanguageAndRestoresTheIpHistory()
+        {
+            string locale = Settings.Locale, history = Settings.CustomCommand;
+            Settings.Locale = "ru";
+            Settings.CustomCommand = "192.168.1.20 Pixel 7|";
+            var boxes = new List<string>();
+            try
+            {
+                WithForm(form =>
+                {
+                    Assert.Same(form, Form1.Instance);
+                    var tabs = form.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>().Select(t => t.Text).ToList();
+                    Assert.Equal(new[] { "Приложения", "Консоль", "Инструменты", "Настройки", "О программе" }.OrderBy(t => t), tabs.OrderBy(t => t));
+                    Assert.Equal("ru", form.Strings.Language);
+                    // A free start: the settings page stays locked, the IP of the history is not shown.
+                    Assert.False(form.IsLicensed);
+                    var history = (ComboBox)form.Controls.Find("comboBoxAppFilter", true).Single();
+                    Assert.Equal(new[] { " Pixel 7" }, history.Items.Cast<string>());
+                }, boxes);
+                // The integrity warning of the stand-in build was shown, and startup went on.
+                Assert.Contains("ADB AppControl", boxes);
+            }
+            finally
+            {
+                if (locale == null) Settings.Remove("Locale"); else Settings.Locale = locale;
+                if (history == null) Settings.Remove("IpHistory"); else Settings.CustomCommand = history;
+            }
+        }
+    }
+}
