@@ -1194,13 +1194,13 @@ namespace AdbAppControl
             // 
             // tabPageSettings
             // 
+            tabPageSettings.Controls.Add(panel6);
             tabPageSettings.Controls.Add(labelDeviceModel);
             tabPageSettings.Controls.Add(labelOnlyFreeVersion);
             tabPageSettings.Controls.Add(buttonGetExtended);
             tabPageSettings.Controls.Add(buttonEeApplyIcons);
             tabPageSettings.Controls.Add(labelCaptureHint);
             tabPageSettings.Controls.Add(licensePanel);
-            tabPageSettings.Controls.Add(panel6);
             tabPageSettings.Controls.Add(panel4);
             tabPageSettings.Controls.Add(panel7);
             tabPageSettings.Controls.Add(panelProductKey);

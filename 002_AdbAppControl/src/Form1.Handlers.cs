@@ -136,10 +136,10 @@ namespace AdbAppControl
         /// </summary>
         private async void buttonUpdateScrcpy_Click(object sender, EventArgs e)
         {
-            string installed = await ScrcpyLauncher.GetInstalledVersionAsync();
-            string latest = null;
+            string installed = null, latest = null;
             try
             {
+                installed = await ScrcpyLauncher.GetInstalledVersionAsync();
                 latest = await ScrcpyLauncher.GetLatestReleaseVersionAsync() ?? await ScrcpyLauncher.GetLatestTagVersionAsync();
             }
             catch (Exception ex)
@@ -164,8 +164,8 @@ namespace AdbAppControl
 
         private void buttonScrcpyDelete_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show("scrcpy " + labelScrcpyPath.Text + ": " + Strings.Loading_Uninstall.TrimEnd('.') + "?",
-                    Strings.Msg_Warning_Title, MessageBoxButtons.YesNo) != DialogResult.Yes)
+            if (MessageBox.Show("scrcpy " + labelScrcpyPath.Text + "\r\n" + Strings.Loading_Uninstall,
+                    Strings.Msg_Warning_Title, MessageBoxButtons.OKCancel) != DialogResult.OK)
                 return;
             if (!ScrcpyLauncher.Uninstall())
                 MessageBox.Show(Strings.Status_Error, Strings.Program_Name_Header);
@@ -633,51 +633,66 @@ namespace AdbAppControl
             var packages = rows.Select(r => Convert.ToString(r.Cells["ColumnPackage"].Value)).ToList();
             if (packages.Count == 0) return;
 
-            int done = 0;
-            string message;
+            string loading, message;
+            Func<int> action;
             if (installRadio.Checked)
             {
-                StatusLabelText = Strings.Loading_Install;
-                done = Adb.InstallApk(packages, lastError);
+                loading = Strings.Loading_Install;
                 message = Strings.Msg_ActionComplete_Installed;
+                action = () => Adb.InstallApk(packages, lastError);
             }
             else if (radioLocaleAuto.Checked)
             {
-                StatusLabelText = Strings.Loading_Restoring;
-                done = Adb.RestoreDeleted(packages);
+                loading = Strings.Loading_Restoring;
                 message = Strings.Msg_ActionComplete_Restored;
+                action = () => Adb.RestoreDeleted(packages);
             }
             else if (radioAppTypeAll.Checked)
             {
-                StatusLabelText = Strings.Loading_Enable;
-                done = packages.Count(p => Adb.Enable(p));
+                loading = Strings.Loading_Enable;
                 message = Strings.Msg_ActionComplete_Enabled;
+                action = () => packages.Count(p => Adb.Enable(p));
             }
             else
             {
                 switch (comboBoxSearchHistory.SelectedIndex)
                 {
                     case 1:
-                        if (MessageBox.Show(Strings.Msg_DisableOrUninstallConfirm, Strings.Msg_Warning_Title, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
-                        StatusLabelText = Strings.Loading_Disable;
-                        done = packages.Count(p => Adb.Disable(p));
+                        loading = Strings.Loading_Disable;
                         message = Strings.Msg_ActionComplete_Disabled;
+                        action = () => packages.Count(p => Adb.Disable(p));
                         break;
                     case 2:
-                        if (MessageBox.Show(Strings.Msg_DisableOrUninstallConfirm, Strings.Msg_Warning_Title, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
-                        StatusLabelText = Strings.Loading_Uninstall;
-                        done = packages.Count(p => Adb.Uninstall(p, deleteDataAndCache));
+                        loading = Strings.Loading_Uninstall;
                         message = Strings.Msg_ActionComplete_Uninstalled;
+                        // deleteDataAndCache is set while "keep data" is ticked.
+                        action = () => packages.Count(p => Adb.Uninstall(p, deleteDataAndCache));
                         break;
                     case 3:
-                        StatusLabelText = Strings.Loading_Saving;
-                        done = Adb.SaveApks(packages, rows.Select(r => Convert.ToString(r.Cells["ColumnAppName"].Value)).ToList());
+                        loading = Strings.Loading_Saving;
                         message = Strings.Msg_ActionComplete_Saved;
+                        var names = rows.Select(r => Convert.ToString(r.Cells["ColumnAppName"].Value)).ToList();
+                        action = () => Adb.SaveApks(packages, names);
                         break;
                     default:
                         MessageBox.Show(Strings.Msg_Action_Choose, Strings.Program_Name_Header);
                         return;
                 }
+                if (comboBoxSearchHistory.SelectedIndex != 3 &&
+                    MessageBox.Show(Strings.Msg_DisableOrUninstallConfirm, Strings.Msg_Warning_Title, MessageBoxButtons.YesNo) != DialogResult.Yes)
+                    return;
+            }
+
+            int done;
+            ShowLoading(loading);
+            Enabled = false;
+            try
+            {
+                done = action();
+            }
+            finally
+            {
+                CloseLoading();
             }
 
             MessageBox.Show(message + " " + done, Strings.Msg_ActionComplete_Title);
