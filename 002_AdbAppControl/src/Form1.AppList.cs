@@ -30,6 +30,15 @@ namespace AdbAppControl
         }
 
         /// <summary>
+        /// The packages of the current user with the given pm flags, read without a console log
+        /// (the list is read again on every filter change).
+        /// </summary>
+        private List<string> ListPackagesQuiet(string flags)
+        {
+            return ParsePackages(Adb.ExecuteCommand("shell pm list packages --user " + UserId + " " + flags, false));
+        }
+
+        /// <summary>
         /// Reads the device's package lists again and, outside install mode, fills the grid with
         /// the packages of the chosen filter: enabled, system, user, disabled, or removed for the
         /// user (still on the device, restorable with install-existing).
@@ -51,20 +60,20 @@ namespace AdbAppControl
                 return;
             }
 
-            installedApps = ParsePackages(Adb.ListPackages(UserId, ""));
-            enabledApps = ParsePackages(Adb.ListPackages(UserId, "-e"));
+            installedApps = ListPackagesQuiet("");
+            enabledApps = ListPackagesQuiet("-e");
             if (installRadio.Checked)
                 return;
 
             List<string> packages;
             if (radioAppTypeSystem.Checked)
-                packages = ParsePackages(Adb.ListPackages(UserId, "-s"));
+                packages = ListPackagesQuiet("-s");
             else if (radioThemeLight.Checked)
-                packages = ParsePackages(Adb.ListPackages(UserId, "-3"));
+                packages = ListPackagesQuiet("-3");
             else if (radioAppTypeAll.Checked)
-                packages = ParsePackages(Adb.ListPackages(UserId, "-d"));
+                packages = ListPackagesQuiet("-d");
             else if (radioLocaleAuto.Checked)
-                packages = ParsePackages(Adb.ListPackages(UserId, "-u")).Except(installedApps).ToList();
+                packages = ListPackagesQuiet("-u").Except(installedApps).ToList();
             else
                 packages = enabledApps;
 

@@ -85,8 +85,6 @@ namespace AdbAppControl
             buttonAddApk.Visible = true;
             buttonRemoveApk.Visible = true;
             labelAppCounter.Text = "0";
-            AppsGrid.Columns["ColumnAppName"].HeaderText = Strings.Lbl_Select_Folder;
-            AppsGrid.Columns["ColumnPackage"].HeaderText = Strings.Txt_Package;
         }
 
         private string InstallFolderPath()

@@ -66,6 +66,8 @@ namespace AdbAppControl
             radioAppTypeAll.CheckedChanged += AppFilter_CheckedChanged;
             radioLocaleAuto.CheckedChanged += AppFilter_CheckedChanged;
             SearchBox.TextChanged += (s, e) => ApplySearchFilter();
+            SearchBox.Enter += (s, e) => { if (SearchBox.Text == GetSearchPlaceholder()) SearchBox.Text = ""; };
+            SearchBox.Leave += (s, e) => { if (SearchBox.Text.Trim() == "") SearchBox.Text = GetSearchPlaceholder(); };
             AppsGrid.CellValueChanged += (s, e) => UpdateCheckedCounter();
 
             StartQueueWorker();
@@ -105,7 +107,6 @@ namespace AdbAppControl
                 return;
             panelSelectFolder.Visible = false;
             checkBoxUseSystemAdb.Visible = true;
-            AppsGrid.Columns["ColumnAppName"].HeaderText = Strings.Txt_App_Name;
             UpdateApps();
         }
     }
