@@ -67,7 +67,8 @@ namespace AdbAppControl
         }
 
         /// <summary>
-        /// Closes the loading view and gives the window back to the user.
+        /// Closes the loading view and gives the window back to the user; the operation has ended,
+        /// so adb counts as idle again (the device watch resumes).
         /// </summary>
         private void CloseLoading()
         {
@@ -76,6 +77,7 @@ namespace AdbAppControl
                 BeginInvoke(new MethodInvoker(CloseLoading));
                 return;
             }
+            Adb.IsIdle = true;
             loadingForm.SetProgressVisible(false, 0);
             UnlockForm();
         }
