@@ -28,6 +28,19 @@ namespace AdbAppControl
             checkedListBoxLogcatKeys.Size = new Size(240, 56);
             checkedListBoxLogcatKeys.TabIndex = 14;
             comboBoxReboot.SelectedIndex = 0;
+            // The keys of the phone mock-up send their key codes.
+            buttonToolsBack.Tag = "4";
+            buttonToolsBack.Click += buttonPhoneKey_Click;
+            buttonToolsHome.Tag = "3";
+            buttonToolsHome.Click += buttonPhoneKey_Click;
+            buttonToolsMenu.Tag = "82";
+            buttonToolsMenu.Click += buttonPhoneKey_Click;
+            buttonScrcpyVolUp.Tag = "24";
+            buttonScrcpyVolUp.Click += buttonPhoneKey_Click;
+            buttonScrcpyVolDown.Tag = "25";
+            buttonScrcpyVolDown.Click += buttonPhoneKey_Click;
+            buttonScrcpyCam.Tag = "27";
+            buttonScrcpyCam.Click += buttonPhoneKey_Click;
             // 
             // consoleOutput
             // 

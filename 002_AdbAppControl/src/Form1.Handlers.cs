@@ -315,6 +315,15 @@ namespace AdbAppControl
             Adb.ExecuteCommand("shell input keyevent 26", true);
         }
 
+        /// <summary>
+        /// The other keys of the phone mock-up (back, home, menu, volume, camera) hold their
+        /// Android key code in Tag.
+        /// </summary>
+        private void buttonPhoneKey_Click(object sender, EventArgs e)
+        {
+            Adb.ExecuteCommand("shell input keyevent " + ((Control)sender).Tag, true);
+        }
+
         #endregion
 
         #region Console search and logcat
