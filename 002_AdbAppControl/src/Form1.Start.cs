@@ -35,9 +35,6 @@ namespace AdbAppControl
             Text = AppName + " " + AppVersion;
 
             Adb = new AdbIO();
-            Adb.AdbFolder = AdbFolder;
-            Adb.StartAdbProcess();
-            Adb.IsIdle = true;
             loadingForm = new FormLoading();
 
             string locale = Settings.Locale;
