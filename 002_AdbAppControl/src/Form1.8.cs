@@ -625,6 +625,13 @@ namespace AdbAppControl
 
         private void CheckScrcpy()
         {
+            // Installed: the version panel and the start button; otherwise the install button.
+            isScrcpyInstalled = Tools.ScrcpyLauncher.IsInstalled();
+            panelScrcpyVersion.Visible = isScrcpyInstalled;
+            buttonScrcpy.Enabled = isScrcpyInstalled;
+            buttonScrcpyInstall.Visible = !isScrcpyInstalled;
+            if (isScrcpyInstalled)
+                ShowScrcpyVersion();
         }
     }
 }

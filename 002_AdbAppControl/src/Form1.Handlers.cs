@@ -64,7 +64,7 @@ namespace AdbAppControl
         {
             if (!ScrcpyLauncher.IsInstalled())
             {
-                UpdateScrcpyState();
+                CheckScrcpy();
                 return;
             }
             if (ScrcpyLauncher.IsRunning) return;
@@ -91,16 +91,10 @@ namespace AdbAppControl
         }
 
         /// <summary>
-        /// Shows whether scrcpy is installed and which version: the version panel and the start
-        /// button when it is, the install button when it is not.
+        /// Reads the installed scrcpy version into the version panel.
         /// </summary>
-        private async void UpdateScrcpyState()
+        private async void ShowScrcpyVersion()
         {
-            isScrcpyInstalled = ScrcpyLauncher.IsInstalled();
-            panelScrcpyVersion.Visible = isScrcpyInstalled;
-            buttonScrcpy.Enabled = isScrcpyInstalled;
-            buttonScrcpyInstall.Visible = !isScrcpyInstalled;
-            if (!isScrcpyInstalled) return;
             try
             {
                 labelScrcpyPath.Text = "version: " + await ScrcpyLauncher.GetInstalledVersionAsync();
@@ -113,7 +107,7 @@ namespace AdbAppControl
 
         private void tabPageTools_Enter(object sender, EventArgs e)
         {
-            UpdateScrcpyState();
+            CheckScrcpy();
         }
 
         /// <summary>
@@ -127,7 +121,7 @@ namespace AdbAppControl
                 if (!ScrcpyLauncher.InstallFromArchive(dialog.FileName))
                     MessageBox.Show(Strings.Status_Error, Strings.Program_Name_Header);
             }
-            UpdateScrcpyState();
+            CheckScrcpy();
         }
 
         /// <summary>
@@ -169,7 +163,7 @@ namespace AdbAppControl
                 return;
             if (!ScrcpyLauncher.Uninstall())
                 MessageBox.Show(Strings.Status_Error, Strings.Program_Name_Header);
-            UpdateScrcpyState();
+            CheckScrcpy();
         }
 
         #endregion
