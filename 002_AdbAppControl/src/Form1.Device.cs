@@ -94,6 +94,7 @@ namespace AdbAppControl
                 labelDeviceStatus.Text = Strings.Status_Connected + ": " + device
                     + (androidRelease != "" ? ", Android " + androidRelease : "");
                 labelDeviceStatus.ForeColor = Color.Green;
+                toolTipMain.SetToolTip(labelDeviceStatus, labelDeviceStatus.Text);
                 WriteLog("[Info]:" + Strings.Status_Connected + ": " + device, true, true);
                 namesDb.Clear();
                 sizesDb.Clear();

@@ -201,12 +201,12 @@ namespace AdbAppControl
         #region About, info messages
 
         /// <summary>
-        /// The picture of the about page: the edition's logo.
+        /// The picture of the cleared about page: the edition's logo in its middle.
         /// </summary>
         private void AboutImage()
         {
-            pictureBox1.BackgroundImage = button1.BackgroundImage;
-            pictureBox1.BackgroundImageLayout = ImageLayout.Zoom;
+            panelAbout.BackgroundImage = button1.BackgroundImage;
+            panelAbout.BackgroundImageLayout = ImageLayout.Center;
         }
 
         /// <summary>
