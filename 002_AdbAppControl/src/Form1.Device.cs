@@ -94,7 +94,6 @@ namespace AdbAppControl
                 labelDeviceStatus.Text = Strings.Status_Connected + ": " + device
                     + (androidRelease != "" ? ", Android " + androidRelease : "");
                 labelDeviceStatus.ForeColor = Color.Green;
-                toolTipMain.SetToolTip(labelDeviceStatus, labelDeviceStatus.Text);
                 WriteLog("[Info]:" + Strings.Status_Connected + ": " + device, true, true);
                 namesDb.Clear();
                 sizesDb.Clear();
@@ -117,6 +116,7 @@ namespace AdbAppControl
                 }
                 WriteLog("[Info]:" + Strings.Status_Disconnected, true, true);
             }
+            toolTipMain.SetToolTip(labelDeviceStatus, labelDeviceStatus.Text);
         }
 
         /// <summary>
