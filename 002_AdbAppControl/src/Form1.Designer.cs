@@ -27,6 +27,8 @@ namespace AdbAppControl
             checkedListBoxLogcatKeys.Name = "checkedListBoxLogcatKeys";
             checkedListBoxLogcatKeys.Size = new Size(240, 56);
             checkedListBoxLogcatKeys.TabIndex = 14;
+            // The reboot mode list covers the lower half of the reboot button (Part3), so its text sits on top.
+            buttonReboot.TextAlign = ContentAlignment.TopCenter;
             comboBoxReboot.SelectedIndex = 0;
             // The keys of the phone mock-up send their key codes.
             buttonToolsBack.Tag = "4";
