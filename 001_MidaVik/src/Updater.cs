@@ -27,7 +27,7 @@ namespace MidaVik
         /// Removing "\adb" lets an updater that runs from the adb subfolder target the main install
         /// folder.
         /// </summary>
-        string currentDir  = Path.GetDirectoryName(Application.ExecutablePath).Replace("\\adb", "");
+        string currentDir  = Path.GetDirectoryName(Application.ExecutablePath).Replace(Path.DirectorySeparatorChar + "adb", "");
         string InstallPath { get; set; }
 
         /// <summary>
@@ -40,9 +40,8 @@ namespace MidaVik
             if(MODE == "install") ACExecutable = installPath + "\\" + processName + ".exe";
             else  ACExecutable = currentDir + "\\" + processName + ".exe";
             
-            // Starts at 1, so after n copies Progress is n + 1; the copy loop sets -1 when
-            // finished.
-            this.Progress = 1;
+            // Counts the copied files; the copy loop sets -1 when finished.
+            this.Progress = 0;
 
             string[] files = GetFiles();
             if (files == null)
@@ -89,9 +88,9 @@ namespace MidaVik
         }
         private string[] GetFiles()
         {
-            if (Directory.Exists(updateDir + "\\" + folderUpdate))
+            if (Directory.Exists(updateDir + Path.DirectorySeparatorChar + folderUpdate))
             {
-                return Directory.GetFiles(updateDir + "\\" + folderUpdate, "*", SearchOption.AllDirectories);
+                return Directory.GetFiles(updateDir + Path.DirectorySeparatorChar + folderUpdate, "*", SearchOption.AllDirectories);
             }
             else
             return null;
@@ -145,15 +144,15 @@ namespace MidaVik
 
         private void RemoveUpdate()
         {
-            if(Directory.Exists(updateDir + "\\" + folderUpdate)) Directory.Delete(updateDir + "\\" + folderUpdate, true);
+            if(Directory.Exists(updateDir + Path.DirectorySeparatorChar + folderUpdate)) Directory.Delete(updateDir + Path.DirectorySeparatorChar + folderUpdate, true);
         }
 
         public int GetProgress()
         {
-            // Integer division: with 3 files each step is 33, and with more than 100 files it is
-            // 0, so progress stays 0. Zero files divide by zero, and -1 makes the result negative.
-            int procent = 100 / FilesToUpdate;
-            return Progress * procent;
+            // Percent of the files copied: 100 once the copy has finished (-1), 0 with no files.
+            if (Progress == -1) return 100;
+            if (FilesToUpdate <= 0) return 0;
+            return Progress * 100 / FilesToUpdate;
         }
     }
 }

@@ -19,7 +19,7 @@ namespace MidaVik
                         return true;
                     }
 
-                    string destinationDirectoryFullPath = extractPath;
+                    string destinationDirectoryFullPath = Path.GetFullPath(extractPath);
                     foreach (ZipArchiveEntry entry in archive.Entries)
                     {
                         string fileDestinationPath = Path.GetFullPath(Path.Combine(destinationDirectoryFullPath, entry.FullName));
@@ -42,6 +42,7 @@ namespace MidaVik
                         }
                         else
                         {
+                            Directory.CreateDirectory(Path.GetDirectoryName(fileDestinationPath));
                             entry.ExtractToFile(fileDestinationPath, true);
                         }
                     }

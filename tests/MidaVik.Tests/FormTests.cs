@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using MidaVik;
+using Xunit;
+
+namespace MidaVik.Tests
+{
+    /// <summary>
+    /// The loopback update server (stubs/Server) with the two packages the jobs ask for.
+    /// </summary>
+    public class ServerFixture
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "midavik-server-" + Guid.NewGuid().ToString("N"));
+        public readonly int Port = FreePort();
+        public readonly string Launched = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ServerFixture).Assembly.CodeBase).LocalPath), "Launched.exe");
+
+        public ServerFixture()
+        {
+            string files = Path.Combine(Dir, "files");
+            string app = Path.Combine(Dir, "app");
+            Directory.CreateDirectory(Path.Combine(app, "adb"));
+            Directory.CreateDirectory(files);
+            File.Copy(Launched, Path.Combine(app, "ADBAppControl.exe"));
+            File.WriteAllText(Path.Combine(app, "readme.txt"), "readme");
+            File.WriteAllText(Path.Combine(app, "adb", "AdbWinApi.dll"), "dll");
+            File.Copy(typeof(Form1).Assembly.Location, Path.Combine(app, "adb", "midavik.exe"));
+            ZipFile.CreateFromDirectory(app, Path.Combine(files, "ADBAppControl.zip"));
+            using (var zip = ZipFile.Open(Path.Combine(files, "driver.zip"), ZipArchiveMode.Create))
+                zip.CreateEntryFromFile(Launched, "driverinstaller.exe");
+            int httpPort = FreePort();
+            new StubServer.FileService(httpPort, files).Start();
+            new StubServer.UpdateService(Port, httpPort, files, new Version("0.0"), int.MaxValue).Start();
+        }
+
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+
+    public class FormTests : IClassFixture<ServerFixture>, IDisposable
+    {
+        readonly ServerFixture server;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "midavik-forms-" + Guid.NewGuid().ToString("N"));
+        readonly Localization loc = new Localization("en");
+        readonly List<string> asked = new List<string>();
+        readonly string updateDir = Path.Combine(Path.GetTempPath(), "adac", "update");
+
+        public FormTests(ServerFixture server)
+        {
+            this.server = server;
+            Directory.CreateDirectory(dir);
+            UsePort(server.Port);
+        }
+
+        public void Dispose() { Directory.Delete(dir, true); }
+
+        static void UsePort(int port)
+        {
+            Properties.Settings.Default["ServerIP"] = "127.0.0.1";
+            Properties.Settings.Default["ServerPort"] = port;
+        }
+
+        DialogResult Answer(string text, string caption, MessageBoxButtons buttons, DialogResult answer)
+        {
+            lock (asked) asked.Add(text);
+            return answer;
+        }
+
+        static string WaitForFile(string path)
+        {
+            for (int i = 0; i < 200 && !File.Exists(path); i++) Thread.Sleep(50);
+            Thread.Sleep(200);
+            return File.ReadAllText(path);
+        }
+
+        /// <summary>
+        /// One thread runs every form of the tests in its message loop: Mono posts the forms' await
+        /// continuations to the first thread that made a control.
+        /// </summary>
+        static readonly Control ui = StartUi();
+
+        static Control StartUi()
+        {
+            Control control = null;
+            var ready = new ManualResetEventSlim();
+            var thread = new Thread(() =>
+            {
+                control = new Control();
+                control.CreateControl();
+                ready.Set();
+                Application.Run();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.Wait();
+            return control;
+        }
+
+        static T OnUi<T>(Func<T> make) { return (T)ui.Invoke(make); }
+
+        /// <summary>
+        /// Shows the form, calls whenShown once it shows, and waits until it closes.
+        /// </summary>
+        static void RunForm(Form form, Action whenShown)
+        {
+            var closed = new ManualResetEventSlim();
+            ui.Invoke((Action)(() =>
+            {
+                form.Shown += (s, e) => form.BeginInvoke(whenShown);
+                form.FormClosed += (s, e) => closed.Set();
+                form.Show();
+            }));
+            Assert.True(closed.Wait(TimeSpan.FromSeconds(60)), "the form did not close");
+        }
+
+        static void Enter(Form2 form, string digits)
+        {
+            foreach (char digit in digits) form.keys[digit - '1'].PerformClick();
+        }
+
+        [Fact]
+        public void M1_InstallerInstallsIntoTheCurrentFolderAndStartsTheProgram()
+        {
+            string saved = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                var form = OnUi(() => new Form2("install", null, "en", false));
+                form.Ask = (t, c, b) => Answer(t, c, b, DialogResult.Yes);
+                RunForm(form, () =>
+                {
+                    Enter(form, form.code);
+                    ((Button)form.Controls["buttonInstall"]).PerformClick();
+                });
+            }
+            finally { Environment.CurrentDirectory = saved; }
+
+            Assert.Equal(new[] { loc.Install_Text, loc.Installed_Complete }, asked);
+            Assert.Equal("readme", File.ReadAllText(Path.Combine(dir, "readme.txt")));
+            Assert.Equal("dll", File.ReadAllText(Path.Combine(dir, "adb", "AdbWinApi.dll")));
+            string shortcut = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "ADB AppControl.lnk");
+            Assert.Contains("TargetPath=" + dir + "\\ADBAppControl.exe", File.ReadAllLines(shortcut));
+            Assert.StartsWith("ADBAppControl.exe", WaitForFile(Path.Combine(dir, "started.log")));
+            Assert.False(Directory.Exists(updateDir));
+        }
+
+        [Fact]
+        public void M2_UpdateModeReplacesTheProgramBesideItsAdbFolderAndRestartsIt()
+        {
+            string adb = Path.Combine(dir, "adb");
+            Directory.CreateDirectory(adb);
+            string exe = Path.Combine(adb, "midavik.exe");
+            File.Copy(typeof(Form1).Assembly.Location, exe);
+            File.WriteAllText(exe + ".config", File.ReadAllText(Path.Combine(Path.GetDirectoryName(server.Launched), "stub-midavik.exe.config")).Replace("18005", server.Port.ToString()));
+            File.WriteAllText(Path.Combine(dir, "readme.txt"), "old");
+
+            var start = new ProcessStartInfo("mono", "\"" + exe + "\" update ADBAppControl.zip en") { UseShellExecute = false };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (var process = Process.Start(start))
+            {
+                Assert.True(process.WaitForExit(60000), "midavik did not finish");
+            }
+
+            Assert.Equal("readme", File.ReadAllText(Path.Combine(dir, "readme.txt")));
+            Assert.True(File.Exists(Path.Combine(adb, "_midavik.exe")));
+            Assert.StartsWith("ADBAppControl.exe", WaitForFile(Path.Combine(dir, "started.log")));
+        }
+
+        [Fact]
+        public async Task M3_DriverModeDownloadsAndStartsTheDriverInstaller()
+        {
+            string log = Path.Combine(Path.GetTempPath(), "adac", "driver", "started.log");
+            File.Delete(log);
+            var form = OnUi(() => new Form1("driver", "driver.zip", "en", false, null));
+            form.Ask = (t, c, b) => Answer(t, c, b, DialogResult.Yes);
+
+            Assert.True(await OnUi(() => form.Run()));
+
+            Assert.Equal(new[] { loc.Download_Driver }, asked);
+            Assert.StartsWith("driverinstaller.exe", WaitForFile(log));
+        }
+    }
+}
