@@ -126,7 +126,6 @@ namespace AdbAppControl
                 AppsGrid.Height = mainTabs.Height - panel2.Height - 60;
                 AppsGrid.Width = mainTabs.Width - panel1.Width - 35;
                 panel2.Width = AppsGrid.Width;
-                panelAppList.Left = panel2.Width - panelAppList.Width - 5;
 
                 panelSelectFolder.Location = new Point(2, 0);
                 panelSelectFolder.Width = 261;
@@ -141,6 +140,7 @@ namespace AdbAppControl
                 // Позиционирование кнопок в panelAppList
                 panelAppList.Width =
                     radioLocaleAuto.Width + radioAppTypeAll.Width + radioThemeLight.Width + radioAppTypeSystem.Width + AutoRadio.Width + 70;
+                panelAppList.Left = panel2.Width - panelAppList.Width - 5;
 
                 radioLocaleAuto.Left = panelAppList.Width - radioLocaleAuto.Width - 5;
                 radioAppTypeAll.Left = radioLocaleAuto.Left - radioAppTypeAll.Width - 8;

@@ -1418,9 +1418,10 @@ namespace AdbAppControl
             // 
             buttonAddApk.BackColor = Color.White;
             buttonAddApk.FlatStyle = FlatStyle.Flat;
+            buttonAddApk.Font = new Font("Segoe UI", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
             buttonAddApk.Location = new Point(5, 135);
             buttonAddApk.Name = "buttonAddApk";
-            buttonAddApk.Size = new Size(122, 32);
+            buttonAddApk.Size = new Size(122, 36);
             buttonAddApk.TabIndex = 3;
             buttonAddApk.Text = "Add APK";
             buttonAddApk.UseVisualStyleBackColor = false;
@@ -1430,9 +1431,10 @@ namespace AdbAppControl
             // 
             buttonRemoveApk.BackColor = Color.White;
             buttonRemoveApk.FlatStyle = FlatStyle.Flat;
+            buttonRemoveApk.Font = new Font("Segoe UI", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
             buttonRemoveApk.Location = new Point(133, 135);
             buttonRemoveApk.Name = "buttonRemoveApk";
-            buttonRemoveApk.Size = new Size(122, 32);
+            buttonRemoveApk.Size = new Size(122, 36);
             buttonRemoveApk.TabIndex = 4;
             buttonRemoveApk.Text = "Remove APK";
             buttonRemoveApk.UseVisualStyleBackColor = false;
@@ -1441,9 +1443,10 @@ namespace AdbAppControl
             // 
             buttonInstallLoadPreset.BackColor = Color.White;
             buttonInstallLoadPreset.FlatStyle = FlatStyle.Flat;
-            buttonInstallLoadPreset.Location = new Point(5, 172);
+            buttonInstallLoadPreset.Font = new Font("Segoe UI", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
+            buttonInstallLoadPreset.Location = new Point(5, 175);
             buttonInstallLoadPreset.Name = "buttonInstallLoadPreset";
-            buttonInstallLoadPreset.Size = new Size(122, 32);
+            buttonInstallLoadPreset.Size = new Size(122, 36);
             buttonInstallLoadPreset.TabIndex = 5;
             buttonInstallLoadPreset.Text = "Load preset";
             buttonInstallLoadPreset.UseVisualStyleBackColor = false;
@@ -1453,9 +1456,10 @@ namespace AdbAppControl
             // 
             buttonInstallSavePreset.BackColor = Color.White;
             buttonInstallSavePreset.FlatStyle = FlatStyle.Flat;
-            buttonInstallSavePreset.Location = new Point(133, 172);
+            buttonInstallSavePreset.Font = new Font("Segoe UI", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
+            buttonInstallSavePreset.Location = new Point(133, 175);
             buttonInstallSavePreset.Name = "buttonInstallSavePreset";
-            buttonInstallSavePreset.Size = new Size(122, 32);
+            buttonInstallSavePreset.Size = new Size(122, 36);
             buttonInstallSavePreset.TabIndex = 6;
             buttonInstallSavePreset.Text = "Save preset";
             buttonInstallSavePreset.UseVisualStyleBackColor = false;
@@ -1529,9 +1533,10 @@ namespace AdbAppControl
             // 
             buttonLoad.BackColor = Color.White;
             buttonLoad.FlatStyle = FlatStyle.Flat;
+            buttonLoad.Font = new Font("Segoe UI", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
             buttonLoad.Location = new Point(10, 112);
             buttonLoad.Name = "buttonLoad";
-            buttonLoad.Size = new Size(122, 32);
+            buttonLoad.Size = new Size(122, 36);
             buttonLoad.TabIndex = 5;
             buttonLoad.Text = "Load preset";
             buttonLoad.UseVisualStyleBackColor = false;
@@ -1541,9 +1546,10 @@ namespace AdbAppControl
             // 
             buttonSave.BackColor = Color.White;
             buttonSave.FlatStyle = FlatStyle.Flat;
+            buttonSave.Font = new Font("Segoe UI", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
             buttonSave.Location = new Point(138, 112);
             buttonSave.Name = "buttonSave";
-            buttonSave.Size = new Size(122, 32);
+            buttonSave.Size = new Size(122, 36);
             buttonSave.TabIndex = 6;
             buttonSave.Text = "Save preset";
             buttonSave.UseVisualStyleBackColor = false;
@@ -1553,9 +1559,10 @@ namespace AdbAppControl
             // 
             buttonAutoPermissions.BackColor = Color.White;
             buttonAutoPermissions.FlatStyle = FlatStyle.Flat;
-            buttonAutoPermissions.Location = new Point(10, 150);
+            buttonAutoPermissions.Font = new Font("Segoe UI", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
+            buttonAutoPermissions.Location = new Point(10, 152);
             buttonAutoPermissions.Name = "buttonAutoPermissions";
-            buttonAutoPermissions.Size = new Size(122, 32);
+            buttonAutoPermissions.Size = new Size(122, 36);
             buttonAutoPermissions.TabIndex = 7;
             buttonAutoPermissions.Text = "Auto permissions";
             buttonAutoPermissions.UseVisualStyleBackColor = false;
@@ -1564,9 +1571,10 @@ namespace AdbAppControl
             // 
             buttonUpload.BackColor = Color.White;
             buttonUpload.FlatStyle = FlatStyle.Flat;
-            buttonUpload.Location = new Point(138, 150);
+            buttonUpload.Font = new Font("Segoe UI", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
+            buttonUpload.Location = new Point(138, 152);
             buttonUpload.Name = "buttonUpload";
-            buttonUpload.Size = new Size(122, 32);
+            buttonUpload.Size = new Size(122, 36);
             buttonUpload.TabIndex = 8;
             buttonUpload.Text = "Upload";
             buttonUpload.UseVisualStyleBackColor = false;
@@ -1575,9 +1583,10 @@ namespace AdbAppControl
             // 
             buttonInstallApk.BackColor = Color.White;
             buttonInstallApk.FlatStyle = FlatStyle.Flat;
-            buttonInstallApk.Location = new Point(10, 188);
+            buttonInstallApk.Font = new Font("Segoe UI", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
+            buttonInstallApk.Location = new Point(10, 192);
             buttonInstallApk.Name = "buttonInstallApk";
-            buttonInstallApk.Size = new Size(122, 32);
+            buttonInstallApk.Size = new Size(122, 36);
             buttonInstallApk.TabIndex = 9;
             buttonInstallApk.Text = "Install APK";
             buttonInstallApk.UseVisualStyleBackColor = false;
@@ -1587,9 +1596,10 @@ namespace AdbAppControl
             // 
             buttonQuickInstall.BackColor = Color.White;
             buttonQuickInstall.FlatStyle = FlatStyle.Flat;
-            buttonQuickInstall.Location = new Point(138, 188);
+            buttonQuickInstall.Font = new Font("Segoe UI", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
+            buttonQuickInstall.Location = new Point(138, 192);
             buttonQuickInstall.Name = "buttonQuickInstall";
-            buttonQuickInstall.Size = new Size(122, 32);
+            buttonQuickInstall.Size = new Size(122, 36);
             buttonQuickInstall.TabIndex = 10;
             buttonQuickInstall.Text = "Select and install";
             buttonQuickInstall.UseVisualStyleBackColor = false;
@@ -1600,7 +1610,7 @@ namespace AdbAppControl
             panelBackup.Controls.Add(button7);
             panelBackup.Controls.Add(button8);
             panelBackup.Controls.Add(button9);
-            panelBackup.Location = new Point(10, 230);
+            panelBackup.Location = new Point(10, 240);
             panelBackup.Name = "panelBackup";
             panelBackup.Size = new Size(250, 40);
             panelBackup.TabIndex = 11;
@@ -1748,7 +1758,7 @@ namespace AdbAppControl
             // checkBox1
             // 
             checkBox1.AutoSize = true;
-            checkBox1.Location = new Point(110, 36);
+            checkBox1.Location = new Point(170, 36);
             checkBox1.Name = "checkBox1";
             checkBox1.TabIndex = 3;
             checkBox1.Text = "Full names";

@@ -568,6 +568,8 @@ namespace AdbAppControl
             Settings.Locale = locale;
             ApplyLocalisation(locale);
             ApplyExtendedState();
+            // The new texts have other widths, and the filter radios are placed by theirs.
+            LayoutControls();
         }
 
         /// <summary>
