@@ -188,7 +188,8 @@ namespace AdbAppControl
         /// <summary>
         /// Routes a command by its text. Interactive, redirected and reboot commands run in their
         /// own cmd window and return an empty string, and only the remaining commands are run
-        /// through RunAdb and return adb output.
+        /// through RunAdb and return adb output. With onDevice a redirection stays in the adb
+        /// arguments, for the device shell.
         /// </summary>
         public string ExecuteCommand(string command, bool writeLog = true, bool onDevice = false)
         {
