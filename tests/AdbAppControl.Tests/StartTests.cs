@@ -10,39 +10,6 @@ namespace AdbAppControl.Tests
 {
     public class StartTests
     {
-        /// <summary>
-        /// Builds Form1 as Program.Main does, on an STA thread; message boxes of the startup are
-        /// closed and their captions collected.
-        /// </summary>
-        static void WithForm(Action<Form1> check, List<string> boxes)
-        {
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                var closer = new System.Windows.Forms.Timer { Interval = 300 };
-                closer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1) && f.Visible).ToList())
-                    {
-                        boxes.Add(box.Text);
-                        box.Close();
-                    }
-                };
-                closer.Start();
-                try
-                {
-                    using (var form = new Form1())
-                        check(form);
-                }
-                catch (Exception ex) { error = ex; }
-                closer.Stop();
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (error != null) throw new Exception("startup failed", error);
-        }
-
         [Fact]
         public void StartBuildsEveryTabWithTheStoredLanguageAndRestoresTheIpHistory()
         {
@@ -52,7 +19,7 @@ namespace AdbAppControl.Tests
             var boxes = new List<string>();
             try
             {
-                WithForm(form =>
+                FormHost.WithForm(form =>
                 {
                     Assert.Same(form, Form1.Instance);
                     var tabs = form.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>().Select(t => t.Text).ToList();
