@@ -32,7 +32,7 @@ namespace MidaVik.Tests
             Directory.CreateDirectory(target);
             File.WriteAllText(Path.Combine(target, "a.txt"), "old");
             File.WriteAllText(Path.Combine(target, "keep.txt"), "mine");
-            string zip = MakeZip("u.zip", "a.txt", "midavik.exe");
+            string zip = MakeZip("u.zip", "a.txt", "midavik.exe", "adb/AdbWinApi.dll");
 
             Assert.True(Zipper.Extract(zip, target, true, "midavik.exe"));
 
@@ -40,6 +40,7 @@ namespace MidaVik.Tests
             Assert.Equal("mine", File.ReadAllText(Path.Combine(target, "keep.txt")));
             Assert.True(File.Exists(Path.Combine(target, "_midavik.exe")));
             Assert.False(File.Exists(Path.Combine(target, "midavik.exe")));
+            Assert.Equal("new adb/AdbWinApi.dll", File.ReadAllText(Path.Combine(target, "adb", "AdbWinApi.dll")));
         }
 
         [Fact]

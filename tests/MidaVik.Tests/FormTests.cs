@@ -128,6 +128,49 @@ namespace MidaVik.Tests
             Assert.True(closed.Wait(TimeSpan.FromSeconds(60)), "the form did not close");
         }
 
+        /// <summary>
+        /// A server that answers one request with the given text; returns its port.
+        /// </summary>
+        static int AnswerOnce(string answer)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Task.Run(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    NetworkStream stream = client.GetStream();
+                    var buffer = new byte[4096];
+                    do { stream.Read(buffer, 0, buffer.Length); Thread.Sleep(50); } while (stream.DataAvailable);
+                    byte[] reply = Encoding.Unicode.GetBytes(answer);
+                    stream.Write(reply, 0, reply.Length);
+                }
+                listener.Stop();
+            });
+            return ((IPEndPoint)listener.LocalEndpoint).Port;
+        }
+
+        /// <summary>
+        /// Runs the install steps into the test folder against the server on port; Ask answers with
+        /// the given answers in turn.
+        /// </summary>
+        async Task<bool> Install(int port, params DialogResult[] answers)
+        {
+            UsePort(port);
+            var form = OnUi(() => new Form1("install", null, "en", false, dir));
+            int first = asked.Count;
+            form.Ask = (t, c, b) => Answer(t, c, b, answers[asked.Count - first]);
+            return await OnUi(() => form.Run());
+        }
+
+        string Zip(string name, params string[] entries)
+        {
+            string zip = Path.Combine(dir, name);
+            using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+                foreach (string entry in entries) archive.CreateEntry(entry);
+            return zip;
+        }
+
         static void Enter(Form2 form, string digits)
         {
             foreach (char digit in digits) form.keys[digit - '1'].PerformClick();
@@ -193,6 +236,88 @@ namespace MidaVik.Tests
 
             Assert.Equal(new[] { loc.Download_Driver }, asked);
             Assert.StartsWith("driverinstaller.exe", WaitForFile(log));
+        }
+        [Fact]
+        public async Task UnreachableServerIsAskedAgainUntilTheUserStops()
+        {
+            Assert.False(await Install(ServerFixture.FreePort(), DialogResult.Yes, DialogResult.No));
+
+            Assert.Equal(new[] { loc.Error_Connect_To_Server, loc.Error_Connect_To_Server }, asked);
+        }
+
+        [Fact]
+        public async Task RefusalAndOutdatedInstallerEndWithTheirMessage()
+        {
+            Assert.False(await Install(AnswerOnce("limit"), DialogResult.OK));
+            Assert.False(await Install(AnswerOnce("outdated"), DialogResult.OK));
+
+            Assert.Equal(new[] { loc.Download_Limit_Exceeded, loc.Msg_Installer_Outdate }, asked);
+            Assert.Empty(Directory.GetFileSystemEntries(dir));
+        }
+
+        [Fact]
+        public async Task FailedDownloadOrWrongChecksumOffersARetry()
+        {
+            string zip = Zip("good.zip", "readme.txt");
+            string md5 = HashUtil.GetFileMD5(zip);
+            string closed = "http://127.0.0.1:" + ServerFixture.FreePort() + "/ADBAppControl.zip";
+
+            Assert.False(await Install(AnswerOnce("ok|" + closed + "|" + md5), DialogResult.No));
+            Assert.False(await Install(AnswerOnce("ok|" + new Uri(zip).AbsoluteUri + "|" + new string('0', 32)), DialogResult.No));
+
+            Assert.Equal(new[] { loc.Error_Connect_To_Server, loc.Error_Connect_To_Server }, asked);
+            Assert.False(File.Exists(Path.Combine(dir, "readme.txt")));
+        }
+
+        [Fact]
+        public async Task PackageWithNoFilesToCopyOffersARetry()
+        {
+            string zip = Zip("empty.zip");
+
+            Assert.False(await Install(AnswerOnce("ok|" + new Uri(zip).AbsoluteUri + "|" + HashUtil.GetFileMD5(zip)), DialogResult.No));
+
+            Assert.Equal(new[] { loc.Error_Connect_To_Server }, asked);
+        }
+
+        [Fact]
+        public void WrongCodeFailsVerificationAndInstallsNothing()
+        {
+            var form = OnUi(() => new Form2("install", null, "en", false));
+            form.Ask = (t, c, b) => Answer(t, c, b, DialogResult.Yes);
+            UsePort(AnswerOnce("ok"));
+            RunForm(form, () =>
+            {
+                Enter(form, (form.code[0] == '1' ? "2" : "1") + form.code.Substring(1));
+                ((Button)form.Controls["buttonInstall"]).PerformClick();
+                Assert.True(form.Visible);
+                form.Close();
+            });
+
+            Assert.Equal(new[] { loc.Install_Text, loc.Msg_Verification_Failed }, asked);
+        }
+
+        [Fact]
+        public void UpdaterCopiesTheFolderTreeWithProgressUpTo100()
+        {
+            Directory.CreateDirectory(Path.Combine(updateDir, "a", "b"));
+            foreach (string file in new[] { "1.txt", Path.Combine("a", "2.txt"), Path.Combine("a", "b", "3.txt") })
+                File.WriteAllText(Path.Combine(updateDir, file), file);
+
+            var updater = OnUi(() => new Updater(loc, "install", dir));
+            var seen = new List<int>();
+            for (int i = 0; i < 400 && updater.Progress != -1; i++)
+            {
+                seen.Add(updater.GetProgress());
+                Thread.Sleep(10);
+            }
+            seen.Add(updater.GetProgress());
+
+            Assert.Equal(3, updater.FilesToUpdate);
+            Assert.Equal(seen.OrderBy(p => p), seen);
+            Assert.Contains(seen, p => p > 0 && p < 100);
+            Assert.Equal(100, seen.Last());
+            Assert.Equal(Path.Combine("a", "b", "3.txt"), File.ReadAllText(Path.Combine(dir, "a", "b", "3.txt")));
+            Assert.False(Directory.Exists(updateDir));
         }
     }
 }
