@@ -50,8 +50,8 @@ namespace MidaVik
         {
             if (mode == "driver")
             {
-                // Windows 8 and later (reported as 6.2 and up) bind the generic WinUSB driver to the
-                // phone's adb interface by themselves.
+                // The code names no rule; taken here: Windows 8 and later (6.2 and up, as .NET
+                // reports them) bring the WinUSB driver adb uses, any other system is offered it.
                 var os = Environment.OSVersion;
                 if (os.Platform == PlatformID.Win32NT && os.Version >= new Version(6, 2))
                 {

@@ -90,7 +90,7 @@ namespace MidaVik
             Complete = "Installation completed";
             Installed_Complete = "ADB AppControl has been successfully installed on your computer.\r\n\r\nDo you want run the program now?";
             Error_Connect_To_Server = "Failed to connect to server.\r\nYour firewall may be blocking the connection.\r\n\r\nTry again?";
-            Download_Limit_Exceeded = "Сonnect to server failed.\r\nPlease download the files you need from the official website.";
+            Download_Limit_Exceeded = "Connect to server failed.\r\nPlease download the files you need from the official website.";
             Download_Driver = "Do you want to download and install a usb driver?";
             No_Need_Driver = "No USB driver installation is required for your system.";
             Lbl_Verification = "To continue, enter numbers using the on-screen keyboard.";
