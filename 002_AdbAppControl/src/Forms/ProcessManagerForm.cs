@@ -209,8 +209,9 @@ namespace AdbAppControl.Forms
             {
                 if (observer.MatchesSearchText(current) && observer.MatchesCategory(current) && observer.IsIncluded(current))
                 {
+                    // One value per column (the grid has no category column).
                     int n = dataGridView1.Rows.Add(new object[]
-                    {current.Icon, current.Label, current.Package, current.MemoryUsage, current.Category});
+                    {current.Icon, current.Label, current.Package, current.MemoryUsage});
 
                     ApplyStyle(n, current);
                     i++;
