@@ -41,13 +41,12 @@ namespace AdbAppControl.Http
         public static string BuildAuthorizedUrl(string method) => ServerAddress.ApiBaseUrl + "auth/" + method;
 
         /// <summary>
-        /// Drops the cookies of the current session, so the next request opens a new one.
+        /// Drops the cookies of the current session, so the next request opens a new one. The old
+        /// client is left to finish requests still under way.
         /// </summary>
         public static void ResetSession()
         {
-            var old = _client;
             _client = CreateClient();
-            old.Dispose();
         }
 
         /// <summary>
