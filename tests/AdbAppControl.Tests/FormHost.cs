@@ -14,19 +14,43 @@ namespace AdbAppControl.Tests
     public static class FormHost
     {
         /// <summary>
-        /// Builds Form1 as Program.Main does, on an STA thread; message boxes of the startup are
-        /// closed and their captions collected.
+        /// Runs awaited continuations on the form's thread. Mono's WindowsFormsSynchronizationContext
+        /// sends them to the first UI thread of the process, which has ended after the first test.
         /// </summary>
-        public static void WithForm(Action<Form1> check, List<string> boxes)
+        class ThreadContext : SynchronizationContext
+        {
+            readonly Control target = new Control();
+
+            public ThreadContext()
+            {
+                target.CreateControl();
+            }
+
+            public override void Post(SendOrPostCallback d, object state) => target.BeginInvoke(d, state);
+
+            public override void Send(SendOrPostCallback d, object state) => target.Invoke(d, state);
+
+            public override SynchronizationContext CreateCopy() => this;
+        }
+
+        /// <summary>
+        /// Builds Form1 as Program.Main does, on an STA thread; message boxes of the startup are
+        /// closed and their captions collected. answer, when given, sees each box first; a box it
+        /// takes (returns true for) is left to it.
+        /// </summary>
+        public static void WithForm(Action<Form1> check, List<string> boxes, Func<Form, bool> answer = null)
         {
             Exception error = null;
             var thread = new Thread(() =>
             {
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SynchronizationContext.SetSynchronizationContext(new ThreadContext());
                 var closer = new System.Windows.Forms.Timer { Interval = 300 };
                 closer.Tick += (s, e) =>
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1) && f.Visible).ToList())
                     {
+                        if (answer != null && answer(box)) continue;
                         boxes.Add(box.Text);
                         box.Close();
                     }
