@@ -831,7 +831,8 @@ namespace AdbAppControl
                 Form1.Fe849Nv5BC2uYToX7HdNJkhnF.bJkhnFe8z9MG5BC20YTobLkqD.SetProgress(progress);
                 // "[DIR]" is a display marker in the list entry and is removed before the path is
                 // used.
-                string path = (Environment.CurrentDirectory + "\\" + folder + "\\" + apks[i]).Replace("[DIR]", "");
+                // A folder given in full stays as it is; a relative one is under the current folder.
+                string path = Path.Combine(Environment.CurrentDirectory, folder + "\\" + apks[i]).Replace("[DIR]", "");
                 if (Directory.Exists(path))
                 {
                     string[] files = Directory.GetFiles(path);

@@ -42,7 +42,15 @@ namespace AdbAppControl
                 CloseLoading();
                 return;
             }
+            await LoadBridgeData(context, updateView);
+        }
 
+        /// <summary>
+        /// The steps of LoadAppData behind its integrity check: bridge settings, install, update,
+        /// enable, permissions, start, icons, names.
+        /// </summary>
+        async Task LoadBridgeData(RunContext context, bool updateView)
+        {
             this.LoadingText = this.Strings.Loading_Build;
             string bridgeSettings = "";
             // The verbatim string holds two backslashes and an n, passed through adb and the shell
@@ -52,7 +60,7 @@ namespace AdbAppControl
             if (Settings.ShowIcons != null)
                 bridgeSettings += "showicons=" + Settings.ShowIcons.ToLower() + newLine;
             else
-                bridgeSettings += "showicons=true";
+                bridgeSettings += "showicons=true" + newLine;
 
             if (Settings.forceStop != null)
             {
@@ -272,8 +280,7 @@ namespace AdbAppControl
             if (!hasPermission && !HasStoragePermission()
                 && MessageBox.Show(this.Strings.Msg_Bridge_No_Permissions, this.Strings.Program_Name_Header, MessageBoxButtons.YesNo) != DialogResult.Yes)
             {
-                // This early return leaves the loading view and form state as they are.
-                this.IsLogcatRunning = true;
+                CloseLoading();
                 this.Adb.IsIdle = true;
                 return;
             }

@@ -395,9 +395,9 @@ namespace AdbAppControl
 
             for (int i = 0; i < dirs.Count(); i++)
             {
-                // Strips the folder prefix and its backslash so the grid shows only the entry's
-                // own name; for "C:\app\downloads\x\Games" this gives "Games".
-                var dirStrip = dirs[i].Replace($"{dirPath}\\", "");
+                // The grid shows only the entry's own name; for "C:\app\downloads\x\Games" this
+                // gives "Games".
+                var dirStrip = Path.GetFileName(dirs[i]);
                 AppsGrid.Rows.Add(false, AdbAppControl.Properties.Resources.dir21, dirStrip, dirStrip);
             }
 
@@ -412,7 +412,7 @@ namespace AdbAppControl
                 // bundles are listed too and get their own icon below.
                 if (files[i].Contains(".apk"))
                 {
-                    var fileStrip = files[i].Replace($"{dirPath}\\", "");
+                    var fileStrip = Path.GetFileName(files[i]);
 
                     double size = 0;
 

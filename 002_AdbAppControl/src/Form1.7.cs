@@ -47,6 +47,7 @@ namespace AdbAppControl
         private void checkBoxDeleteData_VisibleChanged(object sender, EventArgs e)
         {
             checkBoxUseSystemAdb.CheckState = CheckState.Unchecked;
+            deleteDataAndCache = false;
         }
 
         private void linkLabelAbout3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -480,10 +480,12 @@ namespace AdbAppControl
                     frm.ShowDialog();
                     if (!frm.LoggedIn)
                     {
-                        // The box is re-ticked under the flag so the handler does not run again.
+                        // The box is re-ticked under the flag so the handler does not run again,
+                        // and protection stays as it was.
                         isScreenResizeActive = true;
                         checkBoxKeyProtector.Checked = true;
                         isScreenResizeActive = false;
+                        return;
                     }
                 }
                 else if (res == DialogResult.No)
@@ -610,6 +612,13 @@ namespace AdbAppControl
 
         private void buttonOpenInstallFolder_Click(object sender, EventArgs e)
         {
+            // The folder of "Install from folder" is kept in Locale.
+            using (var dialog = new FolderBrowserDialog { Description = Strings.Lbl_Select_Folder, SelectedPath = Locale ?? "" })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                Locale = dialog.SelectedPath;
+            }
             SetInstallFolderMode(true);
         }
 
