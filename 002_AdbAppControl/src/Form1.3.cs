@@ -101,7 +101,7 @@ namespace AdbAppControl
 				_currentConsoleSearchResult = -1;
 				List<SearchResultPosition> resultLines = new List<SearchResultPosition>();
 				List<int> list = new List<int>();
-				int num = 0;
+				int num = -1;
 				do
 				{
 					// IndexOf throws when startIndex exceeds the text length, so the scan stops
@@ -118,10 +118,10 @@ namespace AdbAppControl
 						list.Add(num);
 					}
 				}
-				while (0 < num);
+				while (-1 != num);
 				foreach (int chIndex in list)
 				{
-					if (0 != chIndex) resultLines.Add(new SearchResultPosition {
+					resultLines.Add(new SearchResultPosition {
 						CharIndex = chIndex,
 						Length = searchTextLength
 					});

@@ -217,9 +217,7 @@ namespace AdbAppControl
                 return;
             }
 
-            // All() is true for an empty string, so an empty port passes this check and goes to
-            // adb as "ip:".
-            if (!portTextBox.Text.All(char.IsDigit))
+            if (portTextBox.Text == "" || !portTextBox.Text.All(char.IsDigit))
             {
                 MessageBox.Show(Strings.Msg_Connect_Invalid_IP);
                 portTextBox.Text = "5555";

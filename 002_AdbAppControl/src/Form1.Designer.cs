@@ -2162,6 +2162,7 @@ namespace AdbAppControl
             comboBoxFastCmd.Name = "comboBoxFastCmd";
             comboBoxFastCmd.Size = new Size(260, 24);
             comboBoxFastCmd.TabIndex = 1;
+            comboBoxFastCmd.SelectionChangeCommitted += comboBoxFastCmd_SelectionChangeCommitted;
             // 
             // buttonFastCmdAdd
             // 
@@ -2211,6 +2212,7 @@ namespace AdbAppControl
             // 
             // label1ADB
             // 
+            label1ADB.AutoSize = true;
             label1ADB.Font = new Font("Consolas", 12F, FontStyle.Bold, GraphicsUnit.Point, 204);
             label1ADB.ForeColor = Color.Cyan;
             label1ADB.Location = new Point(5, 8);

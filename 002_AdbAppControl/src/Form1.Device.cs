@@ -68,6 +68,7 @@ namespace AdbAppControl
             bool online = device != "" && !device.StartsWith("unauthorized")
                 && !device.StartsWith("authorizing") && !device.StartsWith("offline");
 
+            string oldLink = Hdb8w9NJQhIi0YTpXG5cD3m7w;
             Hdb8w9NJQhIi0YTpXG5cD3m7w = device.EndsWith(Adb.NetworkSuffix) ? Adb.NetworkSuffix
                 : device.EndsWith(Adb.UsbSuffix) ? Adb.UsbSuffix : "";
 
@@ -116,7 +117,14 @@ namespace AdbAppControl
                 }
                 WriteLog("[Info]:" + Strings.Status_Disconnected, true, true);
             }
+            else if (online && oldLink != Hdb8w9NJQhIi0YTpXG5cD3m7w)
+            {
+                // The same device on its other link (USB or network): only the status changes.
+                labelDeviceStatus.Text = Strings.Status_Connected + ": " + device
+                    + (androidRelease != "" ? ", Android " + androidRelease : "");
+            }
             toolTipMain.SetToolTip(labelDeviceStatus, labelDeviceStatus.Text);
+            buttonDeviceConnect.Text = Hdb8w9NJQhIi0YTpXG5cD3m7w == Adb.NetworkSuffix ? Strings.Btn_Disconnect : Strings.Btn_Connect;
         }
 
         /// <summary>

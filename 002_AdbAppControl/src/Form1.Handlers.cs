@@ -428,9 +428,16 @@ namespace AdbAppControl
 
         #region Controls whose job the existing code carries
 
+        /// <summary>
+        /// Connects to the address typed; while the device is connected over the network the
+        /// button reads "Disconnect" (MonitoringDevices) and disconnects it.
+        /// </summary>
         private void buttonDeviceConnect_Click(object sender, EventArgs e)
         {
-            ConnectToDevice();
+            if (Hdb8w9NJQhIi0YTpXG5cD3m7w == Adb.NetworkSuffix)
+                DisconnectDevice();
+            else
+                ConnectToDevice();
         }
 
         private void buttonEnableDebug_Click(object sender, EventArgs e)
@@ -463,6 +470,17 @@ namespace AdbAppControl
                     ShowPreviousHistoryItem();
                     break;
             }
+        }
+
+        /// <summary>
+        /// A fast command picked from the list goes into the command box, as SetInputFromLink does
+        /// for a link.
+        /// </summary>
+        private void comboBoxFastCmd_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            commandBox.Text = comboBoxFastCmd.SelectedItem as string ?? "";
+            commandBox.Focus();
+            commandBox.Select(commandBox.Text.Length, 0);
         }
 
         /// <summary>

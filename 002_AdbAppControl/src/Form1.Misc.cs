@@ -34,13 +34,14 @@ namespace AdbAppControl
         }
 
         /// <summary>
-        /// Runs a fastboot command; its output lines go to the console as they come.
+        /// Runs a fastboot command (fastboot.exe sits beside adb.exe); its output lines go to the
+        /// console as they come.
         /// </summary>
         private void ExecuteFastbootCommand(string cmd)
         {
             try
             {
-                var fastboot = new Fastboot();
+                var fastboot = new Fastboot { AdbFolder = Adb.AdbFolder };
                 fastboot.OutputReceived += line => AddResult(line + "\r\n");
                 fastboot.Execute(cmd);
             }

@@ -35,6 +35,8 @@ namespace DeviceStub
             bool waited = false;
             while (true)
             {
+                int rc = -1;
+                var held = new System.IO.StringWriter();
                 using (Host host = Host.Open())
                 {
                     List<Phone> phones = host.Phones.Where(p => p.Get("mode") == "bootloader" && p.Get("state") != "detached"
@@ -51,10 +53,22 @@ namespace DeviceStub
                     }
                     if (phones.Count == 1)
                     {
-                        int rc = Execute(host, phones[0], command, args.Skip(1).ToList());
-                        host.Save();
-                        return rc;
+                        // The status lines are held until the state is saved and the lock is
+                        // released: 002 ends fastboot at its first line on standard error.
+                        System.IO.TextWriter error = Console.Error;
+                        Console.SetError(held);
+                        try
+                        {
+                            rc = Execute(host, phones[0], command, args.Skip(1).ToList());
+                            host.Save();
+                        }
+                        finally { Console.SetError(error); }
                     }
+                }
+                if (rc >= 0)
+                {
+                    Console.Error.Write(held.ToString());
+                    return rc;
                 }
                 if (!waited)
                 {
