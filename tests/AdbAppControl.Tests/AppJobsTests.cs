@@ -219,6 +219,24 @@ namespace AdbAppControl.Tests
         }
 
         [Fact]
+        public void AnOlderBridgeIsUpdatedAndADisabledOneEnabled()
+        {
+            File.Copy(Path.Combine(StandIn, "com.zalvavik.acbridge.apk"), Path.Combine(Form1.AdbFolder, "com.zalvavik.acbridge.apk"), true);
+            OnPhone(s =>
+            {
+                Adb("install \"" + Apk(Path.Combine(Path.GetTempPath(), "appjobs-bridge.apk"), "com.zalvavik.acbridge", "1.4.0",
+                    "WRITE_EXTERNAL_STORAGE", "QUERY_ALL_PACKAGES", "PACKAGE_USAGE_STATS") + "\"");
+                Call(s.Form, "LoadBridgeData", new RunContext { Form = s.Form }, true);
+                Assert.Contains("versionName=1.5.0", Adb("shell dumpsys package com.zalvavik.acbridge"));
+
+                Adb("shell pm disable-user --user 0 com.zalvavik.acbridge");
+                Call(s.Form, "LoadBridgeData", new RunContext { Form = s.Form }, true);
+                Assert.DoesNotContain("com.zalvavik.acbridge", Adb("shell pm list packages -d"));
+                Assert.Equal("Telegram", Row(s.Form, Telegram).Cells["ColumnAppName"].Value);
+            });
+        }
+
+        [Fact]
         public void FailedBridgeInstallAndMissingBridgeOutputAreReportedAndGiveTheWindowBack()
         {
             File.Delete(Path.Combine(Form1.AdbFolder, "com.zalvavik.acbridge.apk"));
