@@ -537,7 +537,8 @@ namespace AdbAppControl
 
         /// <summary>
         /// A device in the unauthorized, authorizing or offline state short-circuits the parse and
-        /// returns a single status entry. Port 5555 in the output is taken to mean a network link.
+        /// returns a single status entry, a network link when port 5555 is in the output; a listed
+        /// device is on the network when its serial is an address with a port.
         /// </summary>
         public List<string> GetDevices()
         {
@@ -582,7 +583,7 @@ namespace AdbAppControl
                         string mnf = ExecuteCommand("shell getprop ro.product.manufacturer", false).Trim();
                         string model = ExecuteCommand("shell getprop ro.product.model", false).Trim();
                         string device = mnf + " " + model;
-                        if (array[0].Contains("5555")) { device += NetworkSuffix; } else { device += UsbSuffix; }
+                        if (array[0].Split(' ')[0].Contains(":")) { device += NetworkSuffix; } else { device += UsbSuffix; }
                         devices.Add(device);
                         DeviceName = device;
                     }

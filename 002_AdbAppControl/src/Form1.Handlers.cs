@@ -399,7 +399,8 @@ namespace AdbAppControl
 
         /// <summary>
         /// Stops the running logcat: RunLogcat ends on LogcatStopRequested (it kills the server),
-        /// the logcat window is closed.
+        /// the logcat window is closed and, as adb's logcat outlives its window, the server is
+        /// stopped the same way (a network device is connected again).
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
@@ -420,6 +421,11 @@ namespace AdbAppControl
                 {
                     Logger.LogException(ex, null);
                 }
+                bool network = Hdb8w9NJQhIi0YTpXG5cD3m7w == Adb.NetworkSuffix;
+                Adb.ExecuteCommand("kill-server", false);
+                if (network)
+                    Adb.ExecuteCommand("connect " + Adb.ConnectedAddress);
+                MonitoringDevices();
             }
             IsLogcatRunning = false;
         }

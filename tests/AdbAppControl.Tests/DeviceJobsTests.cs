@@ -217,7 +217,7 @@ namespace AdbAppControl.Tests
         }
 
         [Fact]
-        public void PairingSendsTheCodeThePhoneShowsAndReportsTheResult()
+        public void PairingSendsTheCodeThePhoneShowsReportsTheResultAndOpensItsWirelessPort()
         {
             string code = null;
             var refused = new List<bool>();
@@ -227,6 +227,14 @@ namespace AdbAppControl.Tests
                 Click(Get<Button>(form, "buttonPair"));
                 code = "482913";
                 Click(Get<Button>(form, "buttonPair"));
+
+                // Paired, the phone takes a connection on its wireless debugging port.
+                Adb("stub state detached");
+                Get<TextBox>(form, "ipAddressBox").Text = "192.168.1.57";
+                Get<TextBox>(form, "portTextBox").Text = "41235";
+                Click(Get<Button>(form, "buttonDeviceConnect"));
+                Assert.Contains("samsung SM-G975F [ip]", Get<Label>(form, "labelDeviceStatus").Text);
+                Assert.Equal(form.Strings.Btn_Disconnect, Get<Button>(form, "buttonDeviceConnect").Text);
             }, (box, text) =>
             {
                 if (!(box is AdbAppControl.Forms.PairForm pair)) return false;
