@@ -318,9 +318,10 @@ namespace AdbAppControl.Tests
                 Assert.Equal(s.Form.Strings.Msg_ActionComplete_Restored + " 1", s.Texts.Last());
                 Assert.DoesNotContain(Vlc, Shown(s.Form));
 
-                // Without keeping the data the app is gone from the phone.
-                Filter(s.Form, "AutoRadio");
-                Click(Get<CheckBox>(s.Form, "checkBoxUseSystemAdb"));
+                // The box is cleared on the way through install mode: then the app and its data go.
+                Click(Get<Button>(s.Form, "buttonInstallApk"));
+                Click(Get<Button>(s.Form, "buttonInstallBack"));
+                Assert.False(Get<CheckBox>(s.Form, "checkBoxUseSystemAdb").Checked);
                 Apply(s.Form, 2, "com.duolingo");
                 Assert.DoesNotContain("com.duolingo", Adb("shell pm list packages -u"));
 
