@@ -568,8 +568,20 @@ namespace AdbAppControl
             MonitoringDevices();
         }
 
+        /// <summary>
+        /// Shows the language menu: English and Russian, then each language file of adb\lang
+        /// that LocaleLoader accepts for this version.
+        /// </summary>
         private void buttonLocale_Click(object sender, EventArgs e)
         {
+            while (contextMenuStrip3.Items.Count > 2)
+                contextMenuStrip3.Items.RemoveAt(2);
+            string folder = System.IO.Path.Combine(AdbFolder, "lang");
+            string version = System.Diagnostics.FileVersionInfo.GetVersionInfo(GetType().Assembly.Location).FileVersion;
+            if (Directory.Exists(folder))
+                foreach (string code in Directory.GetFiles(folder, "*.tsv").Select(System.IO.Path.GetFileNameWithoutExtension))
+                    if (LocaleLoader.IsLocaleAvailable(code, version))
+                        contextMenuStrip3.Items.Add(code, null, (s, a) => SwitchLanguage(code));
             contextMenuStrip3.Show(buttonLocale, new Point(0, buttonLocale.Height));
         }
 
