@@ -448,10 +448,11 @@ namespace AdbAppControl
             if (!isScreenResizeActive)
             {
                 FormKeyProtector formKeyProtector = new FormKeyProtector();
+                AdbKeyStore.BackupEnabled = false;
                 formKeyProtector.ShowDialog();
-                // "true" is stored only when the dialog left protection switched on; otherwise the
-                // box is unticked again.
-                if (AdbKeyStore.ProtectionEnabled)
+                // "true" is stored only when the dialog left the key backed up (encrypted);
+                // otherwise, e.g. when it was closed, the box is unticked again.
+                if (AdbKeyStore.BackupEnabled)
                 {
                     Settings.ADBProtectionEnabled = "true";
                 }

@@ -128,6 +128,7 @@ namespace AdbAppControl.AdbKeys
                 // afterwards.
                 AdbIO.AdbShell.ExecuteCommand("devices", false);
                 AdbKeyStore.DeleteAdbKeyFiles();
+                AdbKeyStore.BackupEnabled = true;
                 Close();
             }
         }
