@@ -731,7 +731,8 @@ namespace AdbAppControl
         {
             // The suffixes are removed from DeviceName itself, not from a copy.
             DeviceName = DeviceName.Replace(UsbSuffix, "").Replace(NetworkSuffix, "");
-            SaveDirectory = Environment.CurrentDirectory + "\\" + DownloadsFolder + "\\" + DeviceName + "\\";
+            // Beside the program, where the install list reads them, whatever the current folder.
+            SaveDirectory = Form1.AppDirectory + "\\" + DownloadsFolder + "\\" + DeviceName + "\\";
             if (!File.Exists(SaveDirectory)) { Directory.CreateDirectory(SaveDirectory); }
 
             int r = 0;

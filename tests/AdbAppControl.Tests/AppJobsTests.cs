@@ -44,14 +44,12 @@ namespace AdbAppControl.Tests
 
         /// <summary>
         /// Form1 on a stand-in phone of its own (made anew from phone.txt), connected as the device
-        /// watch finds it; the program's folder is the current one, as when it is started.
+        /// watch finds it.
         /// </summary>
         static void OnPhone(Action<Session> check)
         {
             string state = Path.Combine(Path.GetTempPath(), "appjobs-" + Guid.NewGuid().ToString("N"));
-            string folder = Environment.CurrentDirectory;
             Environment.SetEnvironmentVariable("DEVICE_STUB_STATE", state);
-            Environment.CurrentDirectory = Form1.AppDirectory;
             var s = new Session();
             var seen = new HashSet<Form>();
             try
@@ -85,7 +83,6 @@ namespace AdbAppControl.Tests
             }
             finally
             {
-                Environment.CurrentDirectory = folder;
                 Environment.SetEnvironmentVariable("DEVICE_STUB_STATE", null);
                 try { Directory.Delete(state, true); } catch (IOException) { }
             }
@@ -325,9 +322,12 @@ namespace AdbAppControl.Tests
                 Apply(s.Form, 2, "com.duolingo");
                 Assert.DoesNotContain("com.duolingo", Adb("shell pm list packages -u"));
 
+                // Saved beside the program, where the install list reads them.
+                string saved = Path.Combine(Form1.AppDirectory, "downloads", "samsung SM-G975F", "Spotify (com.spotify.music)");
+                if (Directory.Exists(saved)) Directory.Delete(saved, true);
                 Apply(s.Form, 3, Spotify);
                 Assert.Equal(s.Form.Strings.Msg_ActionComplete_Saved + " 1", s.Texts.Last());
-                Assert.True(File.Exists(Path.Combine(Form1.AppDirectory, "downloads", "samsung SM-G975F", "Spotify (com.spotify.music)", "base.apk")));
+                Assert.True(File.Exists(Path.Combine(saved, "base.apk")));
             });
         }
 
