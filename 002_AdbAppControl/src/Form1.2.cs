@@ -534,7 +534,7 @@ namespace AdbAppControl
 
             // Resets the list to the Auto filter unless it is already active, so the wizard result
             // applies to the full list.
-            if (!AutoRadio.Checked || SearchBox.Text != GetSearchPlaceholder() || SearchBox.Text != "")
+            if (!AutoRadio.Checked || (SearchBox.Text != GetSearchPlaceholder() && SearchBox.Text != ""))
             {
                 AutoRadio.PerformClick();
             }

@@ -134,9 +134,9 @@ namespace AdbAppControl
                             // does not end up in the value.
                             var msg = new InfoMsg(s[0], s[1], s[2], s[3], s[4], s[5], s[6].Trim());
                             // The dismissed-id list is a comma-terminated string such as "3,7,".
-                            // Matching on id plus a comma keeps "3" from matching "13,", but "13"
-                            // would still match "113,".
-                            if (Settings.OeSgbgZDoG7mVudfC8dSz5YZ6 != null && Settings.OeSgbgZDoG7mVudfC8dSz5YZ6.Contains(msg.Id + ","))
+                            // Matching on the id between commas keeps "3" from matching "13,"
+                            // and "13" from matching "113,".
+                            if (Settings.OeSgbgZDoG7mVudfC8dSz5YZ6 != null && ("," + Settings.OeSgbgZDoG7mVudfC8dSz5YZ6).Contains("," + msg.Id + ","))
                                 msg.Enabled = false;
 
                             AFQnquAspY1ImytCSSjJtreAZ.Add(msg);

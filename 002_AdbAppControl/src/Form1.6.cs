@@ -25,13 +25,12 @@ namespace AdbAppControl
         {
             if (COMcmd == null && (commandBox.Text == "" || commandBox.Text == " ")) return;
 
-            // A leading "adb" is stripped so that "adb devices" and "devices" run the same
-            // command. When a command object is passed in, it replaces the box text only if the
-            // box didn't already start with "adb".
+            // A command object passed in replaces the box text. A leading "adb" is stripped so
+            // that "adb devices" and "devices" run the same command.
+            if (COMcmd != null)
+                commandBox.Text = (string)COMcmd;
             if (commandBox.Text.StartsWith("adb"))
                 commandBox.Text = commandBox.Text.Substring(3, commandBox.Text.Length - 3).Trim();
-            else if (COMcmd != null)
-                commandBox.Text = (string)COMcmd;
 
             // Text starting with "#" runs without being echoed to the log or the result view.
             if (!commandBox.Text.StartsWith("#"))

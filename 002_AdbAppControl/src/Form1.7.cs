@@ -260,16 +260,19 @@ namespace AdbAppControl
 
         private void cancelWizard()
         {
-            // Does nothing unless the confirm dialog flag is set.
-            if (isConfirmDialogShown)
+            // Acts only while a wizard result is shown.
+            if (WizardLoaded)
             {
                 panelSearchBar.Enabled = true;
                 ButtonDeland();
                 ProgressMessage(false);
                 RefreshButton.Visible = false;
-                // PerformClick raises the radio's click handlers, so switching back to auto mode
-                // runs its normal logic.
-                AutoRadio.PerformClick();
+                // Switching back to auto mode reloads the list through the radio's handler; when
+                // auto mode is already on, the click changes nothing and the list is reloaded here.
+                if (AutoRadio.Checked)
+                    UpdateApps();
+                else
+                    AutoRadio.PerformClick();
                 WizardLoaded = false;
             }
         }

@@ -129,7 +129,6 @@ namespace AdbAppControl {
 
         private void button11_Click( object sender, EventArgs e )
         {
-            LoadRequested = true;
             SelectedLevel = trackBar1.Value;
             // Consent is asked only for levels above 0 and only once, since "YES" is then stored
             // in Settings. If the user declines, the dialog stays open.
@@ -146,6 +145,7 @@ namespace AdbAppControl {
                 }
             }
             loadConfirmed = true;
+            LoadRequested = true;
             Close(  );
         }
 
