@@ -235,7 +235,7 @@ namespace AdbAppControl.Tests
             {
                 if (key != null) { File.WriteAllBytes(keyPath, key); File.WriteAllBytes(pubPath, pub); }
                 File.Delete(AdbKeyStore._adbEncryptedKeyPathDefault);
-                if (made) Directory.Delete(adbFolder);
+                if (made && !Directory.EnumerateFileSystemEntries(adbFolder).Any()) Directory.Delete(adbFolder);
                 AdbKeyStore.ProtectionEnabled = true;
                 AdbKeyStore.BackupEnabled = false;
                 Restore("ADBProtectionEnabled", stored);
@@ -344,7 +344,7 @@ namespace AdbAppControl.Tests
             {
                 File.Delete(Path.Combine(folder, "xt.tsv"));
                 File.Delete(Path.Combine(folder, "xo.tsv"));
-                if (made) Directory.Delete(folder);
+                if (made && !Directory.EnumerateFileSystemEntries(folder).Any()) Directory.Delete(folder);
                 Restore("Locale", locale);
             }
         }
