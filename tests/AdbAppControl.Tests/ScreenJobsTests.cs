@@ -74,7 +74,8 @@ namespace AdbAppControl.Tests
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(root, "002_AdbAppControl"))) root = Path.GetDirectoryName(root);
-            Environment.SetEnvironmentVariable("DEVICE_STUB_STATE", Path.Combine(Path.GetTempPath(), "screenjobs-" + Guid.NewGuid().ToString("N")));
+            string state = Path.Combine(Path.GetTempPath(), "screenjobs-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("DEVICE_STUB_STATE", state);
             Environment.SetEnvironmentVariable("ADAC_SERVER", api.Current);
             var texts = new List<string>();
             try
@@ -96,6 +97,7 @@ namespace AdbAppControl.Tests
             {
                 Environment.SetEnvironmentVariable("DEVICE_STUB_STATE", null);
                 Environment.SetEnvironmentVariable("ADAC_SERVER", null);
+                try { Directory.Delete(state, true); } catch (IOException) { }
             }
         }
 
