@@ -119,7 +119,7 @@ namespace AdbAppControl.Tests
                 {
                     Get<TrackBar>(wizard, "trackBar1").Value = level;
                     Get<Button>(wizard, "buttonLoad").PerformClick();
-                    if (!wizard.LoadRequested) wizard.Close();
+                    if (wizard.DialogResult == DialogResult.None) wizard.Close();
                 });
             if (TextOf(box) != Localisation.Locale.Msg_Wizard_Privacy) return false;
             return Once(box, () => box.Controls.OfType<Button>().First(b => b.Text == (consent ? "Yes" : "No")).PerformClick());
