@@ -110,14 +110,21 @@ namespace AdbAppControl
             CheckScrcpy();
         }
 
-        /// <summary>
-        /// Installs scrcpy from a release archive the user picks.
-        /// </summary>
         private void button22_Click(object sender, EventArgs e)
+        {
+            InstallScrcpy(false);
+        }
+
+        /// <summary>
+        /// Installs scrcpy from a release archive the user picks. An update removes the installed
+        /// copy first: the archive is not unpacked over it.
+        /// </summary>
+        private void InstallScrcpy(bool replace)
         {
             using (var dialog = new OpenFileDialog { Filter = "scrcpy (*.zip)|*.zip" })
             {
                 if (dialog.ShowDialog(this) != DialogResult.OK) return;
+                if (replace) ScrcpyLauncher.Uninstall();
                 if (!ScrcpyLauncher.InstallFromArchive(dialog.FileName))
                     MessageBox.Show(Strings.Status_Error, Strings.Program_Name_Header);
             }
@@ -153,7 +160,7 @@ namespace AdbAppControl
             }
             if (MessageBox.Show(Strings.Note_Version_New_Found + "\r\nscrcpy " + installed + " -> " + latest,
                     Strings.Program_Name_Header, MessageBoxButtons.YesNo) == DialogResult.Yes)
-                button22_Click(sender, e);
+                InstallScrcpy(true);
         }
 
         private void buttonScrcpyDelete_Click(object sender, EventArgs e)

@@ -14,6 +14,8 @@
 // GET /<file>.
 // ApiService (HTTP, --api-port, default 18080, data --api-data, default api-data.json beside the exe)
 // stands in for the API that 002's AdbAppControl.Http.ApiClient calls; formats at the top of ApiService.cs.
+// ReleaseService (HTTP, --release-port, default 18007) stands in for the scrcpy release source that 002's
+// ScrcpyLauncher asks, from the scrcpy archives of the files folder; formats at the top of ReleaseService.cs.
 //
 // Options: --port N, --http-port N, --files DIR (default "files"), --min-version V (default 0.0),
 // --limit N (default: no limit).
@@ -44,6 +46,7 @@ namespace StubServer
             int httpPort = int.Parse(Option("--http-port", "18006"));
             new FileService(httpPort, files).Start();
             new ApiService(int.Parse(Option("--api-port", "18080")), Option("--api-data", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "api-data.json"))).Start();
+            new ReleaseService(int.Parse(Option("--release-port", "18007")), files).Start();
             new UpdateService(int.Parse(Option("--port", "18005")), httpPort, files,
                 new Version(Option("--min-version", "0.0")), int.Parse(Option("--limit", int.MaxValue.ToString()))).Start();
         }

@@ -28,6 +28,20 @@ namespace AdbAppControl.Tools
 
         public delegate void ScrcpyClosedHandler();
 
+        /// <summary>
+        /// The environment variable that points the release look-ups at another host ("host" or
+        /// "host:port", e.g. 127.0.0.1 for the stand-in in stubs/Server); unset, GitHub's
+        /// addresses stay.
+        /// </summary>
+        public const string ReleaseSourceVariable = "ADAC_SCRCPY_RELEASES";
+
+        static string ReleaseSource(string url)
+        {
+            string host = System.Environment.GetEnvironmentVariable(ReleaseSourceVariable)?.Trim();
+            if (string.IsNullOrEmpty(host)) return url;
+            return "http://" + (host.Contains(":") ? host : host + ":18007") + new System.Uri(url).PathAndQuery;
+        }
+
         #endregion Public Properties & Fields
 
         /// <summary>
@@ -184,7 +198,7 @@ namespace AdbAppControl.Tools
 
                 var response =
                     await client.GetAsync(
-                        "https://api.github.com/repos/Genymobile/scrcpy/releases/latest"
+                        ReleaseSource("https://api.github.com/repos/Genymobile/scrcpy/releases/latest")
                     );
 
                 if (response != null)
@@ -214,7 +228,7 @@ namespace AdbAppControl.Tools
             using (var client = new HttpClient())
             {
                 var response =
-                    await client.GetAsync("https://github.com/Genymobile/scrcpy/tags");
+                    await client.GetAsync(ReleaseSource("https://github.com/Genymobile/scrcpy/tags"));
 
                 if (response != null)
                 {
