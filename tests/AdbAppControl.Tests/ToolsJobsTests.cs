@@ -34,7 +34,8 @@ namespace AdbAppControl.Tests
         /// </summary>
         static void WithTools(Action<Form1> check, Func<Form, bool> answer = null)
         {
-            Environment.SetEnvironmentVariable("DEVICE_STUB_STATE", Path.Combine(Path.GetTempPath(), "7c-" + Guid.NewGuid().ToString("N")));
+            string state = Path.Combine(Path.GetTempPath(), "7c-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("DEVICE_STUB_STATE", state);
             try
             {
                 FormHost.WithForm(form =>
@@ -46,6 +47,7 @@ namespace AdbAppControl.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("DEVICE_STUB_STATE", null);
+                if (Directory.Exists(state)) Directory.Delete(state, true);
             }
         }
 
@@ -302,6 +304,7 @@ namespace AdbAppControl.Tests
                 Environment.SetEnvironmentVariable(ScrcpyLauncher.ReleaseSourceVariable, null);
                 Environment.SetEnvironmentVariable("ADB", null);
                 ScrcpyLauncher.Uninstall();
+                Directory.Delete(releases, true);
             }
         }
     }
