@@ -62,7 +62,7 @@ namespace AdbAppControl.Tests
             {
                 Environment.SetEnvironmentVariable("DEVICE_STUB_STATE", null);
                 Environment.SetEnvironmentVariable("PATH", path);
-                Restore("LastIp", lastIp, v => Settings.LastIp = v);
+                Restore("LastIP", lastIp, v => Settings.LastIp = v);
                 Restore("WifiAdbPort", port, v => Settings.WifiAdbPort = v);
                 Restore("IpHistory", history, v => Settings.CustomCommand = v);
                 try { Directory.Delete(state, true); } catch (IOException) { }
@@ -72,7 +72,9 @@ namespace AdbAppControl.Tests
 
         static void Restore(string name, string value, Action<string> set)
         {
-            if (value == null) Settings.Remove(name); else set(value);
+            // A value the test run did not store is not there to remove.
+            if (value != null) set(value);
+            else try { Settings.Remove(name); } catch (ArgumentException) { }
         }
 
         static object Call(Form1 form, string name, params object[] args)
