@@ -9,7 +9,7 @@ namespace StubServer
     public class FileService
     {
         readonly HttpListener listener = new HttpListener();
-        readonly string folder;
+        protected readonly string folder;
 
         public FileService(int port, string folder)
         {
@@ -30,7 +30,7 @@ namespace StubServer
             }) { IsBackground = true }.Start();
         }
 
-        void Serve(HttpListenerContext context)
+        protected virtual void Serve(HttpListenerContext context)
         {
             string path = Path.Combine(folder, Path.GetFileName(Uri.UnescapeDataString(context.Request.Url.AbsolutePath)));
             using (HttpListenerResponse response = context.Response)

@@ -14,32 +14,13 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 
 namespace StubServer
 {
-    public class ReleaseService
+    public class ReleaseService : FileService
     {
-        readonly HttpListener listener = new HttpListener();
-        readonly string folder;
-
-        public ReleaseService(int port, string folder)
+        public ReleaseService(int port, string folder) : base(port, folder)
         {
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            this.folder = Path.GetFullPath(folder);
-        }
-
-        public void Start()
-        {
-            listener.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    HttpListenerContext context = listener.GetContext();
-                    new Thread(() => Serve(context)) { IsBackground = true }.Start();
-                }
-            }) { IsBackground = true }.Start();
         }
 
         /// <summary>
@@ -57,7 +38,7 @@ namespace StubServer
                 .ToArray();
         }
 
-        void Serve(HttpListenerContext context)
+        protected override void Serve(HttpListenerContext context)
         {
             string path = context.Request.Url.AbsolutePath.TrimEnd('/');
             string[] versions = Versions();
