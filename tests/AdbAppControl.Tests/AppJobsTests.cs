@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using AdbAppControl;
 using Xunit;
+using static AdbAppControl.Tests.FormHost;
 
 namespace AdbAppControl.Tests
 {
@@ -18,15 +19,8 @@ namespace AdbAppControl.Tests
     /// </summary>
     public class AppJobsTests
     {
-        static readonly string StandIn = Path.Combine(Root(), "002_AdbAppControl", "bin", "Debug", "net48", "adb");
+        static readonly string StandIn = Path.Combine(Output, "adb");
         const string Telegram = "org.telegram.messenger", WhatsApp = "com.whatsapp", Vlc = "org.videolan.vlc", Spotify = "com.spotify.music";
-
-        static string Root()
-        {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "002_AdbAppControl"))) root = Path.GetDirectoryName(root);
-            return root;
-        }
 
         /// <summary>
         /// What a test sees and answers: the texts of the message boxes in the order shown; boxes
@@ -113,11 +107,6 @@ namespace AdbAppControl.Tests
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
             Pump(() => control.FindForm().Enabled);
-        }
-
-        static T Get<T>(Form1 form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
         }
 
         /// <summary>The stand-in phone, asked directly.</summary>

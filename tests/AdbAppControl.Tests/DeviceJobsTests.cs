@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using AdbAppControl;
 using Xunit;
+using static AdbAppControl.Tests.FormHost;
 
 namespace AdbAppControl.Tests
 {
@@ -19,16 +20,7 @@ namespace AdbAppControl.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        static readonly string Output = Path.Combine(Root(), "002_AdbAppControl", "bin", "Debug", "net48");
-
-        static string Root()
-        {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "002_AdbAppControl"))) root = Path.GetDirectoryName(root);
-            return root;
-        }
-
-        /// <summary>
+                /// <summary>
         /// Form1 on a stand-in phone of its own (made anew from phone.txt), as the device watch
         /// finds it. Each message box's text is collected; answer may take a box (returns true),
         /// the others are closed. The settings the jobs store are restored.
@@ -80,11 +72,6 @@ namespace AdbAppControl.Tests
         static object Call(Form1 form, string name, params object[] args)
         {
             return typeof(Form1).GetMethod(name, Any).Invoke(form, args);
-        }
-
-        static T Get<T>(Form1 form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
         }
 
         /// <summary>A click as the user makes it (the control need not be on screen).</summary>

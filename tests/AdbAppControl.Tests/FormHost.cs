@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AdbAppControl;
@@ -13,6 +15,21 @@ namespace AdbAppControl.Tests
 {
     public static class FormHost
     {
+        /// <summary>The program's build output, where the build places the stand-ins (its adb folder).</summary>
+        public static readonly string Output = FindOutput();
+
+        static string FindOutput()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "002_AdbAppControl"))) root = Path.GetDirectoryName(root);
+            return Path.Combine(root, "002_AdbAppControl", "bin", "Debug", "net48");
+        }
+
+        public static T Get<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        /// <summary>The text of a message box (Mono keeps it in a field), else the form's caption.</summary>
+        public static string TextOf(Form box) => box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) as string ?? box.Text;
+
         /// <summary>
         /// Runs awaited continuations on the form's thread. Mono's WindowsFormsSynchronizationContext
         /// sends them to the first UI thread of the process, which has ended after the first test.

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using AdbAppControl;
 using Xunit;
+using static AdbAppControl.Tests.FormHost;
 
 namespace AdbAppControl.Tests
 {
@@ -13,11 +14,9 @@ namespace AdbAppControl.Tests
         /// </summary>
         static AdbIO StandIn()
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "002_AdbAppControl"))) root = Path.GetDirectoryName(root);
             var adb = new AdbIO
             {
-                AdbFolder = Path.Combine(root, "002_AdbAppControl", "bin", "Debug", "net48", "adb"),
+                AdbFolder = Path.Combine(Output, "adb"),
                 ShowBusyIndicator = false
             };
             adb.StartAdbProcess();

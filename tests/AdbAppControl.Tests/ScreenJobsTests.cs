@@ -10,6 +10,7 @@ using AdbAppControl;
 using AdbAppControl.AdbKeys;
 using AdbAppControl.Forms;
 using Xunit;
+using static AdbAppControl.Tests.FormHost;
 
 namespace AdbAppControl.Tests
 {
@@ -23,8 +24,6 @@ namespace AdbAppControl.Tests
         readonly ApiFixture api;
 
         public ScreenJobsTests(ApiFixture api) { this.api = api; }
-
-        static T Get<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
         static object Call(object target, string method, params object[] args) => target.GetType().GetMethod(method, Any).Invoke(target, args);
 
@@ -43,8 +42,6 @@ namespace AdbAppControl.Tests
             using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\AdbAppControl"))
                 if (value == null) key.DeleteValue(name, false); else key.SetValue(name, value);
         }
-
-        static string TextOf(Form box) => box.GetType().GetField("msgbox_text", Any)?.GetValue(box) as string ?? box.Text;
 
         static bool Answer(Form box, string text, string button)
         {
@@ -72,8 +69,6 @@ namespace AdbAppControl.Tests
         /// </summary>
         void OnPhone(Action<Form1, List<string>> check, Func<Form, bool> act = null)
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "002_AdbAppControl"))) root = Path.GetDirectoryName(root);
             string state = Path.Combine(Path.GetTempPath(), "screenjobs-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("DEVICE_STUB_STATE", state);
             Environment.SetEnvironmentVariable("ADAC_SERVER", api.Current);
@@ -82,7 +77,7 @@ namespace AdbAppControl.Tests
             {
                 FormHost.WithForm(form =>
                 {
-                    form.Adb.AdbFolder = Path.Combine(root, "002_AdbAppControl", "bin", "Debug", "net48", "adb");
+                    form.Adb.AdbFolder = Path.Combine(Output, "adb");
                     form.Show();
                     Pump(() => form.CommandText != "" && Get<DataGridView>(form, "AppsGrid").Rows.Count > 0);
                     check(form, texts);

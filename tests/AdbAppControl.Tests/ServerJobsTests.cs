@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using AdbAppControl;
 using AdbAppControl.Validation;
 using Xunit;
+using static AdbAppControl.Tests.FormHost;
 
 namespace AdbAppControl.Tests
 {
@@ -61,10 +62,6 @@ namespace AdbAppControl.Tests
 
         public ServerJobsTests(ApiFixture api) { this.api = api; }
 
-        static T Get<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
-
-        static string TextOf(Form box) => box.GetType().GetField("msgbox_text", Any)?.GetValue(box) as string ?? box.Text;
-
         static void Pump(Func<bool> done, int seconds = 20)
         {
             DateTime deadline = DateTime.Now.AddSeconds(seconds);
@@ -80,8 +77,6 @@ namespace AdbAppControl.Tests
         static void OnServer(string server, Action<Form1, List<string>> check, Func<Form, bool> act = null)
         {
             string state = Path.Combine(Path.GetTempPath(), "serverjobs-" + Guid.NewGuid().ToString("N"));
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "002_AdbAppControl"))) root = Path.GetDirectoryName(root);
             Environment.SetEnvironmentVariable("DEVICE_STUB_STATE", state);
             Environment.SetEnvironmentVariable("ADAC_SERVER", server);
             var texts = new List<string>();
@@ -89,7 +84,7 @@ namespace AdbAppControl.Tests
             {
                 FormHost.WithForm(form =>
                 {
-                    form.Adb.AdbFolder = Path.Combine(root, "002_AdbAppControl", "bin", "Debug", "net48", "adb");
+                    form.Adb.AdbFolder = Path.Combine(Output, "adb");
                     form.Show();
                     Pump(() => form.CommandText != "" && Get<DataGridView>(form, "AppsGrid").Rows.Count > 0);
                     check(form, texts);

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using AdbAppControl;
 using AdbAppControl.Tools;
 using Xunit;
+using static AdbAppControl.Tests.FormHost;
 
 namespace AdbAppControl.Tests
 {
@@ -20,14 +21,7 @@ namespace AdbAppControl.Tests
     /// </summary>
     public class ToolsJobsTests
     {
-        static readonly string AdbFolder = Path.Combine(Root(), "002_AdbAppControl", "bin", "Debug", "net48", "adb");
-
-        static string Root()
-        {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "002_AdbAppControl"))) root = Path.GetDirectoryName(root);
-            return root;
-        }
+        static readonly string AdbFolder = Path.Combine(Output, "adb");
 
         /// <summary>
         /// Form1 on its own stand-in phones; answer takes the boxes the jobs show.
@@ -50,8 +44,6 @@ namespace AdbAppControl.Tests
                 if (Directory.Exists(state)) Directory.Delete(state, true);
             }
         }
-
-        static T Get<T>(Form1 form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
         static void Click(Form1 form, string name, string handler = "OnClick")
         {
