@@ -199,8 +199,8 @@ namespace AdbAppControl.Tests
             }
             finally
             {
-                if (sizes == null) Settings.Remove("BridgeSizes"); else Settings.bridgeSizes = sizes;
-                if (loaded == null) Settings.Remove("DataLoaded"); else Settings.DataLoaded = loaded;
+                Restore("BridgeSizes", sizes);
+                Restore("DataLoaded", loaded);
             }
         }
 

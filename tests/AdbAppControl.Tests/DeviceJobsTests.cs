@@ -54,19 +54,12 @@ namespace AdbAppControl.Tests
             {
                 Environment.SetEnvironmentVariable("DEVICE_STUB_STATE", null);
                 Environment.SetEnvironmentVariable("PATH", path);
-                Restore("LastIP", lastIp, v => Settings.LastIp = v);
-                Restore("WifiAdbPort", port, v => Settings.WifiAdbPort = v);
-                Restore("IpHistory", history, v => Settings.CustomCommand = v);
+                Restore("LastIP", lastIp);
+                Restore("WifiAdbPort", port);
+                Restore("IpHistory", history);
                 try { Directory.Delete(state, true); } catch (IOException) { }
             }
             return texts;
-        }
-
-        static void Restore(string name, string value, Action<string> set)
-        {
-            // A value the test run did not store is not there to remove.
-            if (value != null) set(value);
-            else try { Settings.Remove(name); } catch (ArgumentException) { }
         }
 
         static object Call(Form1 form, string name, params object[] args)

@@ -31,6 +31,15 @@ namespace AdbAppControl.Tests
         public static string TextOf(Form box) => box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) as string ?? box.Text;
 
         /// <summary>
+        /// Puts a registry value of the program back as it was (null: absent).
+        /// </summary>
+        public static void Restore(string name, object value)
+        {
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\AdbAppControl"))
+                if (value == null) key.DeleteValue(name, false); else key.SetValue(name, value);
+        }
+
+        /// <summary>
         /// Runs awaited continuations on the form's thread. Mono's WindowsFormsSynchronizationContext
         /// sends them to the first UI thread of the process, which has ended after the first test.
         /// </summary>

@@ -34,15 +34,6 @@ namespace AdbAppControl.Tests
             Assert.True(done());
         }
 
-        /// <summary>
-        /// Puts a registry value of the program back as it was (null: absent).
-        /// </summary>
-        static void Restore(string name, object value)
-        {
-            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\AdbAppControl"))
-                if (value == null) key.DeleteValue(name, false); else key.SetValue(name, value);
-        }
-
         static bool Answer(Form box, string text, string button)
         {
             if (!TextOf(box).StartsWith(text.Split('{')[0])) return false;

@@ -299,7 +299,7 @@ namespace AdbAppControl.Tests
             }
             finally
             {
-                if (hidden == null) Settings.Remove("InfoHidden"); else Settings.OeSgbgZDoG7mVudfC8dSz5YZ6 = hidden;
+                Restore("InfoHidden", hidden);
             }
         }
 

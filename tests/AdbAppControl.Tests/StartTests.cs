@@ -35,8 +35,8 @@ namespace AdbAppControl.Tests
             }
             finally
             {
-                if (locale == null) Settings.Remove("Locale"); else Settings.Locale = locale;
-                if (history == null) Settings.Remove("IpHistory"); else Settings.CustomCommand = history;
+                FormHost.Restore("Locale", locale);
+                FormHost.Restore("IpHistory", history);
             }
         }
     }
