@@ -60,7 +60,6 @@ namespace MidaVik
                 }
                 if (Ask(loc.Download_Driver, Text, MessageBoxButtons.YesNo) != DialogResult.Yes) return false;
             }
-            if (mode == "update") Updater.StopAC();
 
             string package = files ?? (beta || loc.IsBeta ? "ADBAppControl_beta.zip" : "ADBAppControl.zip");
             string zip = Path.Combine(tempDir, package);
@@ -101,6 +100,8 @@ namespace MidaVik
                         }
                         else
                         {
+                            // The running program is stopped only now, when its files are copied over.
+                            if (mode == "update") Updater.StopAC();
                             updater = new Updater(loc, mode, installPath);
                             if (updater.FilesToUpdate > 0) break;
                         }

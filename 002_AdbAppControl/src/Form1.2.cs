@@ -588,8 +588,8 @@ namespace AdbAppControl
 
             this.RefreshButton.Visible = true;
             this.WizardLoaded = true;
-            // When nothing was selected from the preset, the view goes back to Auto and the wizard
-            // state is cleared.
+            // When nothing was selected from the preset, the wizard is cancelled: the window is
+            // as before it.
             if (loadedCount > 0)
             {
                 UpdateCheckedCounter();
@@ -597,8 +597,7 @@ namespace AdbAppControl
             }
             else
             {
-                AutoRadio.PerformClick();
-                this.WizardLoaded = false;
+                cancelWizard();
             }
         }
 

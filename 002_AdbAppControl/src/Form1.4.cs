@@ -61,6 +61,7 @@ namespace AdbAppControl
                 buttonGetExtended.Text = Strings.Btn_EE_Become_Extended;
                 ConnectButton.Text = Strings.Btn_Wizard;
                 buttonAdvDontShow.Text = Strings.Btn_Dont_Show_Again;
+                buttonPair.Text = Strings.Btn_Pair;
                 buttonAdvPanelClose.Text = Strings.Btn_Close;
 
                 // Install APK
@@ -137,8 +138,8 @@ namespace AdbAppControl
 
                 // Счетчик приложений
                 labelAppsCountTitle.Text = Strings.Lbl_Total_Applications;
-                // The device status is cleared instead of translated. It shows nothing until the
-                // next status update writes to it.
+                // The device status is cleared; a language switch has MonitoringDevices write it
+                // again in the new language.
                 labelDeviceStatus.Text = "";
 
                 // Fast Commands
@@ -152,6 +153,8 @@ namespace AdbAppControl
                 // same in every language.
                 linkLabelAbout3.Text = AboutText;
                 labelAboutVersion.Text = Strings.About_Version + " " + AppVersion;
+                labelAboutGoodDay.Text = Strings.About_GoodDay;
+                linkLabelAboutWeb.Text = Strings.Txt_Official_Site;
 
 
                 // Данные об авторе перевода (могут быть пустыми, если язык кастомный)
@@ -255,6 +258,11 @@ namespace AdbAppControl
                 buttonCloseSearch.AccessibleName = Strings.Menu_Top_Descr_Check_Version;
                 buttonLocale.AccessibleName = Strings.Menu_Top_Descr_Language;
                 buttonPortConfirm.AccessibleName = Strings.Menu_Top_Descr_Donate;
+                buttonHelp.Text = Strings.Menu_Top_Descr_Help;
+                buttonConsoleEnter.Text = Strings.Menu_Top_Descr_Open_Folder;
+                buttonCloseSearch.Text = Strings.Menu_Top_Descr_Check_Version;
+                buttonLocale.Text = Strings.Menu_Top_Descr_Language;
+                buttonPortConfirm.Text = Strings.Menu_Top_Descr_Donate;
                 // A fixed accessible name is set, not one that follows the control's current
                 // state.
                 buttonRefresh.AccessibleName = Strings.Loading_Refreshing; // "Обновление..."

@@ -242,9 +242,9 @@ namespace AdbAppControl
                 MessageBox.Show(Strings.Msg_Connect_To_IP_Error_10061,
                     Strings.Msg_Connect_To_IP_Error_Title);
 
-            // "connected" is also contained in "disconnected" and in "failed to connect". Only the
-            // "connected" branch stores the port as the last good one.
-            if (cmdResult.Contains("connected"))
+            // "connected to" (also "already connected to"); a refusal such as 10060 names "the
+            // connected party". Only this branch stores the port as the last good one.
+            if (cmdResult.Contains("connected to"))
             {
                 Settings.WifiAdbPort = portTextBox.Text;
                 MonitoringDevices();

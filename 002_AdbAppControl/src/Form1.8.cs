@@ -115,6 +115,8 @@ namespace AdbAppControl
             // values does not open dialogs. It is lowered again just before the page is resized.
             isScreenResizeActive = true;
             tabPageSettings.Refresh();
+            if (Settings.LastIp != null)
+                ipAddressBox.Text = Settings.LastIp;
             if (Settings.AutoUpdateCheck != null)
                 autoUpdateCheckBox.Checked = Convert.ToBoolean(Settings.AutoUpdateCheck);
             else

@@ -83,8 +83,23 @@ namespace AdbAppControl
                 AppsGrid.Rows.Add(false, NoIcon, package, package, "", "");
             isAppListEmpty = packages.Count == 0;
             comboBoxSearchHistory.Visible = true;
-            buttonCheckSelected.Text = Strings.Btn_Apply;
+            ShowListAction();
             ShowNames(false);
+        }
+
+        /// <summary>
+        /// Apply's text, and the action it takes in this list in the combo: enable in the disabled
+        /// list and restore in the deleted one (the combo is fixed there), else the one picked.
+        /// </summary>
+        private void ShowListAction()
+        {
+            bool fixedAction = radioAppTypeAll.Checked || radioLocaleAuto.Checked;
+            buttonCheckSelected.Text = Strings.Btn_Apply;
+            comboBoxSearchHistory.Items[1] = radioAppTypeAll.Checked ? Strings.Action_Enable
+                : radioLocaleAuto.Checked ? Strings.Btn_Restore : Strings.Action_Disable;
+            if (fixedAction || !comboBoxSearchHistory.Enabled)
+                comboBoxSearchHistory.SelectedIndex = fixedAction ? 1 : 0;
+            comboBoxSearchHistory.Enabled = !fixedAction;
         }
 
         /// <summary>
@@ -283,6 +298,12 @@ namespace AdbAppControl
         private void SortDataGridViewListColumn(List<string> values, string column)
         {
             CheckRowsByColumn(values, column);
+        }
+
+        private List<string> CheckedPackages()
+        {
+            return AppsGrid.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToBoolean(r.Cells["ColumnCheck"].Value))
+                .Select(r => Convert.ToString(r.Cells["ColumnPackage"].Value)).ToList();
         }
 
         private int CountChecked()

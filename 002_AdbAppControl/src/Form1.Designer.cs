@@ -123,7 +123,6 @@ namespace AdbAppControl
             Controls.Add(buttonEnableDebug);
             Controls.Add(panelConsoleTop);
             Controls.Add(panelSearchBar);
-            Controls.Add(panelAdv);
             Controls.Add(panelTip);
             Controls.Add(panelContinue);
             Controls.Add(mainTabs);
@@ -678,6 +677,7 @@ namespace AdbAppControl
             buttonHelp.TabIndex = 1;
             buttonHelp.Text = "Help";
             buttonHelp.UseVisualStyleBackColor = false;
+            buttonHelp.Click += buttonHelp_Click;
             // 
             // buttonConsoleEnter
             // 
@@ -689,6 +689,7 @@ namespace AdbAppControl
             buttonConsoleEnter.TabIndex = 2;
             buttonConsoleEnter.Text = "Folder";
             buttonConsoleEnter.UseVisualStyleBackColor = false;
+            buttonConsoleEnter.Click += buttonConsoleEnter_Click;
             // 
             // buttonCloseSearch
             // 
@@ -780,10 +781,10 @@ namespace AdbAppControl
             // 
             // labelDeviceStatus
             // 
-            labelDeviceStatus.Font = new Font("Segoe UI", 10F, FontStyle.Bold, GraphicsUnit.Point, 204);
-            labelDeviceStatus.Location = new Point(5, 4);
+            labelDeviceStatus.Font = new Font("Segoe UI", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 204);
+            labelDeviceStatus.Location = new Point(5, 2);
             labelDeviceStatus.Name = "labelDeviceStatus";
-            labelDeviceStatus.Size = new Size(325, 22);
+            labelDeviceStatus.Size = new Size(325, 28);
             labelDeviceStatus.TabIndex = 0;
             labelDeviceStatus.Text = "No device";
             // 
@@ -993,12 +994,12 @@ namespace AdbAppControl
             panelAdv.Controls.Add(labelAdvTitle);
             panelAdv.Controls.Add(labelAdvText);
             panelAdv.Controls.Add(buttonAdvClose);
-            panelAdv.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            panelAdv.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             panelAdv.BackColor = Color.White;
             panelAdv.BorderStyle = BorderStyle.FixedSingle;
-            panelAdv.Location = new Point(760, 560);
+            panelAdv.Location = new Point(873, 238);
             panelAdv.Name = "panelAdv";
-            panelAdv.Size = new Size(370, 120);
+            panelAdv.Size = new Size(250, 120);
             panelAdv.TabIndex = 5;
             panelAdv.Visible = false;
             // 
@@ -1009,7 +1010,7 @@ namespace AdbAppControl
             panelAdvExit.BackColor = Color.White;
             panelAdvExit.Location = new Point(64, 28);
             panelAdvExit.Name = "panelAdvExit";
-            panelAdvExit.Size = new Size(300, 85);
+            panelAdvExit.Size = new Size(180, 85);
             panelAdvExit.TabIndex = 0;
             panelAdvExit.Visible = false;
             // 
@@ -1017,9 +1018,9 @@ namespace AdbAppControl
             // 
             buttonAdvDontShow.BackColor = Color.White;
             buttonAdvDontShow.FlatStyle = FlatStyle.Flat;
-            buttonAdvDontShow.Location = new Point(5, 45);
+            buttonAdvDontShow.Location = new Point(5, 8);
             buttonAdvDontShow.Name = "buttonAdvDontShow";
-            buttonAdvDontShow.Size = new Size(140, 30);
+            buttonAdvDontShow.Size = new Size(170, 30);
             buttonAdvDontShow.TabIndex = 0;
             buttonAdvDontShow.Text = "Don't show again";
             buttonAdvDontShow.UseVisualStyleBackColor = false;
@@ -1029,9 +1030,9 @@ namespace AdbAppControl
             // 
             buttonAdvPanelClose.BackColor = Color.White;
             buttonAdvPanelClose.FlatStyle = FlatStyle.Flat;
-            buttonAdvPanelClose.Location = new Point(150, 45);
+            buttonAdvPanelClose.Location = new Point(5, 46);
             buttonAdvPanelClose.Name = "buttonAdvPanelClose";
-            buttonAdvPanelClose.Size = new Size(140, 30);
+            buttonAdvPanelClose.Size = new Size(170, 30);
             buttonAdvPanelClose.TabIndex = 1;
             buttonAdvPanelClose.Text = "Close";
             buttonAdvPanelClose.UseVisualStyleBackColor = false;
@@ -1051,7 +1052,7 @@ namespace AdbAppControl
             labelAdvTitle.Font = new Font("Segoe UI", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 204);
             labelAdvTitle.Location = new Point(64, 6);
             labelAdvTitle.Name = "labelAdvTitle";
-            labelAdvTitle.Size = new Size(270, 20);
+            labelAdvTitle.Size = new Size(154, 20);
             labelAdvTitle.TabIndex = 2;
             labelAdvTitle.Text = "";
             // 
@@ -1059,7 +1060,7 @@ namespace AdbAppControl
             // 
             labelAdvText.Location = new Point(64, 28);
             labelAdvText.Name = "labelAdvText";
-            labelAdvText.Size = new Size(295, 85);
+            labelAdvText.Size = new Size(180, 85);
             labelAdvText.TabIndex = 3;
             labelAdvText.Text = "";
             // 
@@ -1069,7 +1070,7 @@ namespace AdbAppControl
             buttonAdvClose.BackgroundImage = Properties.Resources.close_white1;
             buttonAdvClose.BackgroundImageLayout = ImageLayout.Stretch;
             buttonAdvClose.FlatStyle = FlatStyle.Flat;
-            buttonAdvClose.Location = new Point(342, 2);
+            buttonAdvClose.Location = new Point(222, 2);
             buttonAdvClose.Name = "buttonAdvClose";
             buttonAdvClose.Size = new Size(24, 24);
             buttonAdvClose.TabIndex = 4;
@@ -1153,6 +1154,7 @@ namespace AdbAppControl
             // 
             // installTab
             // 
+            installTab.Controls.Add(panelAdv);
             installTab.Controls.Add(labelLocaleValue);
             installTab.Controls.Add(panelRenameApk);
             installTab.Controls.Add(panel1);
@@ -1247,18 +1249,21 @@ namespace AdbAppControl
             menuCopy.Name = "menuCopy";
             menuCopy.Size = new Size(180, 22);
             menuCopy.Text = "Copy";
+            menuCopy.Click += menuCopy_Click;
             // 
             // menuCut
             // 
             menuCut.Name = "menuCut";
             menuCut.Size = new Size(180, 22);
             menuCut.Text = "Cut";
+            menuCut.Click += menuCut_Click;
             // 
             // menuPaste
             // 
             menuPaste.Name = "menuPaste";
             menuPaste.Size = new Size(180, 22);
             menuPaste.Text = "Paste";
+            menuPaste.Click += menuPaste_Click;
             // 
             // testToolStripMenuItem
             // 
@@ -1438,6 +1443,7 @@ namespace AdbAppControl
             buttonRemoveApk.TabIndex = 4;
             buttonRemoveApk.Text = "Remove APK";
             buttonRemoveApk.UseVisualStyleBackColor = false;
+            buttonRemoveApk.Click += buttonRemoveApk_Click;
             // 
             // buttonInstallLoadPreset
             // 
@@ -1578,6 +1584,7 @@ namespace AdbAppControl
             buttonUpload.TabIndex = 8;
             buttonUpload.Text = "Upload";
             buttonUpload.UseVisualStyleBackColor = false;
+            buttonUpload.Click += buttonUpload_Click;
             // 
             // buttonInstallApk
             // 
@@ -2174,6 +2181,7 @@ namespace AdbAppControl
             buttonFastCmdAdd.TabIndex = 2;
             buttonFastCmdAdd.Text = "+";
             buttonFastCmdAdd.UseVisualStyleBackColor = false;
+            buttonFastCmdAdd.Click += buttonFastCmdAdd_Click;
             // 
             // buttonFastCmdRemove
             // 
@@ -2185,6 +2193,7 @@ namespace AdbAppControl
             buttonFastCmdRemove.TabIndex = 3;
             buttonFastCmdRemove.Text = "-";
             buttonFastCmdRemove.UseVisualStyleBackColor = false;
+            buttonFastCmdRemove.Click += buttonFastCmdRemove_Click;
             // 
             // buttonIPHistory
             // 
@@ -2267,6 +2276,7 @@ namespace AdbAppControl
             buttonConsoleClear.TabIndex = 1;
             buttonConsoleClear.Text = "x";
             buttonConsoleClear.UseVisualStyleBackColor = false;
+            buttonConsoleClear.Click += buttonConsoleClear_Click;
             // 
             // buttonConsoleMode
             // 
@@ -2290,6 +2300,7 @@ namespace AdbAppControl
             buttonCopyLog.TabIndex = 3;
             buttonCopyLog.Text = "Copy log";
             buttonCopyLog.UseVisualStyleBackColor = false;
+            buttonCopyLog.Click += buttonCopyLog_Click;
             // 
             // buttonClearConsole
             // 
@@ -2301,6 +2312,7 @@ namespace AdbAppControl
             buttonClearConsole.TabIndex = 4;
             buttonClearConsole.Text = "Clear console";
             buttonClearConsole.UseVisualStyleBackColor = false;
+            buttonClearConsole.Click += buttonClearConsole_Click;
             // 
             // buttonConsoleWide
             // 
@@ -2312,6 +2324,7 @@ namespace AdbAppControl
             buttonConsoleWide.TabIndex = 5;
             buttonConsoleWide.Text = "<>";
             buttonConsoleWide.UseVisualStyleBackColor = false;
+            buttonConsoleWide.Click += buttonConsoleWide_Click;
             // 
             // button4
             // 
@@ -2323,6 +2336,7 @@ namespace AdbAppControl
             button4.TabIndex = 6;
             button4.Text = "Dark";
             button4.UseVisualStyleBackColor = false;
+            button4.Click += button4_Click;
             // 
             // buttonConsoleSearch
             // 
@@ -3144,6 +3158,7 @@ namespace AdbAppControl
             linkLabelAboutWeb.Name = "linkLabelAboutWeb";
             linkLabelAboutWeb.TabIndex = 5;
             linkLabelAboutWeb.Text = "Official site";
+            linkLabelAboutWeb.LinkClicked += linkLabelAboutWeb_LinkClicked;
             // 
             // linkLabelAbout3
             // 
@@ -3206,6 +3221,7 @@ namespace AdbAppControl
             buttonUrlSite.TabIndex = 2;
             buttonUrlSite.Text = "Site";
             buttonUrlSite.UseVisualStyleBackColor = false;
+            buttonUrlSite.Click += buttonUrlSite_Click;
             // 
             // buttonUrlXda
             // 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AdbAppControl.Infrastructure;
 
@@ -65,10 +66,15 @@ namespace AdbAppControl
             lastDevicesOutput = Adb.ExecuteCommand("devices -l", false);
             List<string> devices = Adb.GetDevices();
             string device = devices.Count > 0 ? devices[0] : "";
-            bool online = device != "" && !device.StartsWith("unauthorized")
+            // A device up in another mode is shown by the state its line gives, not as connected.
+            string mode = Regex.Match(lastDevicesOutput, @"\n\S+\s+(recovery|bootloader|sideload)\b").Groups[1].Value;
+            if (mode != "")
+                device = mode + (device.EndsWith(Adb.NetworkSuffix) ? Adb.NetworkSuffix : Adb.UsbSuffix);
+            // Commands without a serial fail while several devices are listed.
+            bool several = devices.Count > 1;
+            bool online = device != "" && !several && mode == "" && !device.StartsWith("unauthorized")
                 && !device.StartsWith("authorizing") && !device.StartsWith("offline");
 
-            string oldLink = Hdb8w9NJQhIi0YTpXG5cD3m7w;
             Hdb8w9NJQhIi0YTpXG5cD3m7w = device.EndsWith(Adb.NetworkSuffix) ? Adb.NetworkSuffix
                 : device.EndsWith(Adb.UsbSuffix) ? Adb.UsbSuffix : "";
 
@@ -76,7 +82,13 @@ namespace AdbAppControl
             isDeviceOnline = online;
             isDeviceAuthorized = online;
 
-            if (device == "")
+            if (several)
+            {
+                labelDeviceStatus.Text = Strings.Msg_MoreThanOneDevice_0 + " " + Strings.Msg_MoreThanOneDevice_1;
+                labelDeviceStatus.ForeColor = Color.DarkOrange;
+                WriteLog("[Warning]:" + labelDeviceStatus.Text, true, true);
+            }
+            else if (device == "")
             {
                 labelDeviceStatus.Text = Strings.Status_Disconnected;
                 labelDeviceStatus.ForeColor = Color.Gray;
@@ -117,9 +129,10 @@ namespace AdbAppControl
                 }
                 WriteLog("[Info]:" + Strings.Status_Disconnected, true, true);
             }
-            else if (online && oldLink != Hdb8w9NJQhIi0YTpXG5cD3m7w)
+            else if (online)
             {
-                // The same device on its other link (USB or network): only the status changes.
+                // The same device, maybe on its other link (USB or network), or another language:
+                // only the status is written again.
                 labelDeviceStatus.Text = Strings.Status_Connected + ": " + device
                     + (androidRelease != "" ? ", Android " + androidRelease : "");
             }

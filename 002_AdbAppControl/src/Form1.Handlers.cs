@@ -611,6 +611,12 @@ namespace AdbAppControl
             Settings.Locale = locale;
             ApplyLocalisation(locale);
             ApplyExtendedState();
+            // The device status, Connect and Apply are written again in the new language.
+            MonitoringDevices();
+            if (installRadio.Checked)
+                UpdateButtonCount();
+            else
+                ShowListAction();
             // The new texts have other widths, and the filter radios are placed by theirs.
             LayoutControls();
         }
@@ -633,9 +639,7 @@ namespace AdbAppControl
         /// </summary>
         private void buttonSave_Click(object sender, EventArgs e)
         {
-            var packages = AppsGrid.Rows.Cast<DataGridViewRow>()
-                .Where(r => Convert.ToBoolean(r.Cells["ColumnCheck"].Value))
-                .Select(r => Convert.ToString(r.Cells["ColumnPackage"].Value)).ToList();
+            var packages = CheckedPackages();
             if (packages.Count == 0) return;
             Directory.CreateDirectory(PresetsFolder);
             using (var dialog = new SaveFileDialog { Filter = openFileDialogPreset.Filter, InitialDirectory = PresetsFolder, FileName = Strings.Preset_Title + ".txt" })
@@ -748,6 +752,207 @@ namespace AdbAppControl
                 RefreshFileList();
             else
                 UpdateApps();
+        }
+
+        #endregion
+
+        #region Controls whose purpose their texts name
+
+        private void buttonHelp_Click(object sender, EventArgs e)
+        {
+            OpenUrl(DocumentationUrl);
+        }
+
+        private void buttonUrlSite_Click(object sender, EventArgs e)
+        {
+            OpenUrl(profileUrl);
+        }
+
+        private void linkLabelAboutWeb_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            OpenUrl(profileUrl);
+        }
+
+        /// <summary>
+        /// Opens an address in the browser; a failed start is logged.
+        /// </summary>
+        private void OpenUrl(string url)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(url);
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex, null);
+            }
+        }
+
+        /// <summary>
+        /// Opens the program's folder, as Button5_Click opens the key's.
+        /// </summary>
+        private void buttonConsoleEnter_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start("explorer", "\"" + AppDirectory + "\"");
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex, null);
+            }
+        }
+
+        private void buttonCopyLog_Click(object sender, EventArgs e)
+        {
+            if (consoleOutput.TextLength > 0)
+                Clipboard.SetText(consoleOutput.Text);
+        }
+
+        private void buttonClearConsole_Click(object sender, EventArgs e)
+        {
+            consoleOutput.Clear();
+        }
+
+        private void buttonConsoleClear_Click(object sender, EventArgs e)
+        {
+            commandBox.Clear();
+            commandBox.Focus();
+        }
+
+        /// <summary>
+        /// Widens the console over the IP history panel, and back (LayoutControls).
+        /// </summary>
+        private void buttonConsoleWide_Click(object sender, EventArgs e)
+        {
+            IsAutoUpdateEnabled = !IsAutoUpdateEnabled;
+            LayoutControls();
+        }
+
+        /// <summary>
+        /// Switches the console between its dark colours (the designer's) and light ones; the
+        /// choice is kept in ConsoleDarkMode.
+        /// </summary>
+        private void button4_Click(object sender, EventArgs e)
+        {
+            Settings.ConsoleDarkMode = Settings.ConsoleDarkMode == "false" ? "true" : "false";
+            ApplyConsoleColors();
+        }
+
+        private void ApplyConsoleColors()
+        {
+            bool dark = Settings.ConsoleDarkMode != "false";
+            consoleOutput.BackColor = dark ? Color.FromArgb(30, 30, 30) : Color.White;
+            consoleOutput.ForeColor = dark ? Color.Gainsboro : Color.Black;
+        }
+
+        /// <summary>
+        /// The console's stored colours and fast commands; the designer's until they are changed.
+        /// </summary>
+        private void RestoreConsoleSettings()
+        {
+            if (Settings.ConsoleDarkMode != null)
+                ApplyConsoleColors();
+            if (Settings.FastCommands != null)
+            {
+                comboBoxFastCmd.Items.Clear();
+                comboBoxFastCmd.Items.AddRange(Settings.FastCommands.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
+            }
+        }
+
+        /// <summary>
+        /// Adds the command line's text to the fast commands after a question.
+        /// </summary>
+        private void buttonFastCmdAdd_Click(object sender, EventArgs e)
+        {
+            string command = commandBox.Text.Trim();
+            if (command == "")
+            {
+                MessageBox.Show(Strings.Msg_FastCmd_Add_Help, Strings.Program_Name_Header);
+                return;
+            }
+            if (MessageBox.Show(Strings.Msg_FastCmd_Add_Qestion + "\r\n" + command, Strings.Program_Name_Header, MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            comboBoxFastCmd.Items.Add(command);
+            SaveFastCommands();
+        }
+
+        /// <summary>
+        /// Removes the picked fast command after a question.
+        /// </summary>
+        private void buttonFastCmdRemove_Click(object sender, EventArgs e)
+        {
+            object command = comboBoxFastCmd.SelectedItem;
+            if (command == null || MessageBox.Show(Strings.Msg_FastCmd_Remove_Qestion + "\r\n" + command,
+                    Strings.Program_Name_Header, MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            comboBoxFastCmd.Items.Remove(command);
+            SaveFastCommands();
+        }
+
+        /// <summary>
+        /// Keeps the fast commands in one value, a command a line.
+        /// </summary>
+        private void SaveFastCommands()
+        {
+            Settings.FastCommands = string.Join("\n", comboBoxFastCmd.Items.Cast<string>());
+        }
+
+        private void menuCopy_Click(object sender, EventArgs e)
+        {
+            commandBox.Copy();
+        }
+
+        private void menuCut_Click(object sender, EventArgs e)
+        {
+            commandBox.Cut();
+        }
+
+        private void menuPaste_Click(object sender, EventArgs e)
+        {
+            commandBox.Paste();
+        }
+
+        /// <summary>
+        /// Pushes the files the user picks into the device's Download folder after a question, and
+        /// reports the files that arrived, or that none did.
+        /// </summary>
+        private void buttonUpload_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new OpenFileDialog { Multiselect = true })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK) return;
+                if (MessageBox.Show(Strings.Msg_Upload_Files_To_Device + "\r\n" + string.Join("\r\n", dialog.FileNames),
+                        Strings.Program_Name_Header, MessageBoxButtons.YesNo) != DialogResult.Yes)
+                    return;
+                var uploaded = dialog.FileNames
+                    .Where(f => Adb.ExecuteCommand("push \"" + f + "\" " + DeviceStoragePath + "/Download/", true).Contains("pushed")).ToList();
+                if (uploaded.Count > 0)
+                    MessageBox.Show(Strings.Msg_Files_Upload + "\r\n" + string.Join("\r\n", uploaded), Strings.Program_Name_Header);
+                else
+                    MessageBox.Show(Strings.Msg_Files_Not_Upload, Strings.Program_Name_Header);
+            }
+        }
+
+        /// <summary>
+        /// Deletes the ticked APK files and split-APK folders of the install list's folder after a
+        /// question, and lists the folder again.
+        /// </summary>
+        private void buttonRemoveApk_Click(object sender, EventArgs e)
+        {
+            var names = CheckedPackages();
+            if (names.Count == 0 || MessageBox.Show(Strings.Msg_Delete_Apk_Confirm + "\r\n" + string.Join("\r\n", names),
+                    Strings.Msg_Warning_Title, MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            foreach (string name in names)
+            {
+                string path = System.IO.Path.Combine(InstallFolderPath(), name);
+                if (Directory.Exists(path))
+                    Directory.Delete(path, true);
+                else
+                    File.Delete(path);
+            }
+            RefreshFileList();
         }
 
         #endregion

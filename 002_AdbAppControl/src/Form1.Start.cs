@@ -49,6 +49,7 @@ namespace AdbAppControl
             InitializeSwitchButtons(SwitchButton.KV52TPKoZOD8Uzn0wN26QrJxu.WXVqexALZzAYdIHaCxTvwu8bA.RxXVNJotlwHXVXVPr8A01MtE2);
             ApplyExtendedState();
             RestoreControlsFromSettings();
+            RestoreConsoleSettings();
             ApplyStoredOptionState();
             PopulateRecentList();
             LogCatChecksUpdate();

@@ -132,7 +132,7 @@ namespace AdbAppControl
 
 		/// <summary>
 		/// No version is passed here, so only existence is rechecked. Returns an empty string if
-		/// the file vanished.
+		/// the file vanished. The entries start after the version line.
 		/// </summary>
 		private string GetLocaleFromFile(string locale)
 		{
@@ -140,6 +140,7 @@ namespace AdbAppControl
 			if (IsLocaleAvailable(locale))
 			{
 				text = File.ReadAllText(LangFolder + "\\" + locale + LangExtension);
+				text = text.Substring(text.IndexOf('\n') + 1);
 			}
 			return text;
 		}

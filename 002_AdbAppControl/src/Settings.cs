@@ -72,6 +72,15 @@ namespace AdbAppControl
 			set { WriteValue("ConsoleDarkMode", value); }
 		}
 
+		/// <summary>
+		/// The console's fast commands, one a line; null until the list is changed.
+		/// </summary>
+		public static string FastCommands
+		{
+			get { return ReadValue("FastCommands"); }
+			set { WriteValue("FastCommands", value); }
+		}
+
 		public static string SavedSession
 		{ 
 			get { return ReadValue("SS"); }

@@ -285,7 +285,10 @@ namespace AdbAppControl.Tests
                 Assert.Equal(s.Form.Strings.Msg_ActionComplete_Disabled + " 2", s.Texts.Last());
                 Assert.DoesNotContain(Telegram, Shown(s.Form));
 
+                // The action combo shows what Apply does in the disabled and deleted lists.
+                ComboBox action = Get<ComboBox>(s.Form, "comboBoxSearchHistory");
                 Filter(s.Form, "radioAppTypeAll");
+                Assert.Equal(s.Form.Strings.Action_Enable, action.Text);
                 Tick(s.Form, Telegram);
                 Click(Get<Button>(s.Form, "buttonCheckSelected"));
                 Assert.Equal(s.Form.Strings.Msg_ActionComplete_Enabled + " 1", s.Texts.Last());
@@ -298,6 +301,7 @@ namespace AdbAppControl.Tests
                 Assert.Equal(s.Form.Strings.Msg_ActionComplete_Uninstalled + " 1", s.Texts.Last());
                 Assert.Contains(Vlc, Adb("shell pm list packages -u"));
                 Filter(s.Form, "radioLocaleAuto");
+                Assert.Equal(s.Form.Strings.Btn_Restore, action.Text);
                 Assert.Contains(Vlc, Shown(s.Form));
                 Tick(s.Form, Vlc);
                 Click(Get<Button>(s.Form, "buttonCheckSelected"));
@@ -376,6 +380,51 @@ namespace AdbAppControl.Tests
                 Assert.Contains("com.example.todo", Adb("shell pm list packages -3"));
             });
             Directory.Delete(chosen, true);
+        }
+
+        [Fact]
+        public void RemoveApkDeletesTheTickedFilesAndFoldersOfTheInstallListAfterItsQuestion()
+        {
+            string device = Path.Combine(Form1.AppDirectory, "downloads", "samsung SM-G975F");
+            if (Directory.Exists(device)) Directory.Delete(device, true);
+            Directory.CreateDirectory(Path.Combine(device, "Split (com.example.split)"));
+            File.WriteAllText(Path.Combine(device, "Old (com.example.old).apk"), "apk");
+            File.WriteAllText(Path.Combine(device, "Kept (com.example.kept).apk"), "apk");
+            OnPhone(s =>
+            {
+                Click(Get<Button>(s.Form, "buttonInstallApk"));
+                Tick(s.Form, "Old (com.example.old).apk", "Split (com.example.split)");
+                // Declined: nothing is deleted.
+                Click(Get<Button>(s.Form, "buttonRemoveApk"));
+                Assert.Equal(3, Shown(s.Form).Count);
+
+                s.Yes.Add(s.Form.Strings.Msg_Delete_Apk_Confirm);
+                Click(Get<Button>(s.Form, "buttonRemoveApk"));
+                Assert.Equal(new[] { "Kept (com.example.kept).apk" }, Shown(s.Form));
+                Assert.Equal(new[] { "Kept (com.example.kept).apk" }, Directory.GetFileSystemEntries(device).Select(Path.GetFileName));
+            });
+            Directory.Delete(device, true);
+        }
+
+        [Fact]
+        public void UploadPushesThePickedFilesToTheDownloadFolderAndReportsAFailedPush()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "appjobs-upload.txt");
+            File.WriteAllText(file, "notes");
+            OnPhone(s =>
+            {
+                s.File = file;
+                s.Yes.Add(s.Form.Strings.Msg_Upload_Files_To_Device);
+                Click(Get<Button>(s.Form, "buttonUpload"));
+                Assert.Equal(s.Form.Strings.Msg_Files_Upload + "\r\n" + file, s.Texts.Last());
+                Assert.Equal("notes", Adb("shell cat /sdcard/Download/appjobs-upload.txt"));
+
+                // The phone is gone before the push.
+                Adb("stub state detached");
+                Click(Get<Button>(s.Form, "buttonUpload"));
+                Assert.Equal(s.Form.Strings.Msg_Files_Not_Upload, s.Texts.Last());
+            });
+            File.Delete(file);
         }
 
         [Fact]

@@ -122,6 +122,19 @@ namespace AdbAppControl.Tests
                 Assert.EndsWith("/7.4 GB", Get<Label>(form, "labelProgressRam").Text);
                 Assert.NotEqual(0, Get<DataGridView>(form, "AppsGrid").Rows.Count);
 
+                // A second phone, or the phone in recovery: no device to send commands to.
+                Adb("stub state device 5d3f9a21");
+                Call(form, "MonitoringDevices");
+                Assert.Equal(form.Strings.Msg_MoreThanOneDevice_0 + " " + form.Strings.Msg_MoreThanOneDevice_1, status.Text);
+                Assert.Contains(status.Text, Get<Control>(form, "consoleOutput").Text);
+                Adb("stub state detached 5d3f9a21");
+                Adb("stub mode recovery");
+                Call(form, "MonitoringDevices");
+                Assert.Equal(form.Strings.Status_Waiting + " (recovery [usb])", status.Text);
+                Adb("stub mode device");
+                Call(form, "MonitoringDevices");
+                Assert.StartsWith(form.Strings.Status_Connected + ": samsung", status.Text);
+
                 Adb("stub state unauthorized");
                 Call(form, "MonitoringDevices");
                 Assert.StartsWith(form.Strings.Status_Waiting, status.Text);
@@ -188,13 +201,17 @@ namespace AdbAppControl.Tests
                 Click(connect);
                 Assert.Equal("5555", port.Text);
 
-                // The phone listens on no TCP port until "adb tcpip".
+                // The phone listens on no TCP port until "adb tcpip"; no device answers at .99.
                 Click(connect);
                 Assert.Contains("samsung SM-G975F [usb]", Get<Label>(form, "labelDeviceStatus").Text);
                 Assert.DoesNotContain("192.168.1.57", Adb("devices"));
+                ip.Text = "192.168.1.99";
+                port.Text = "5556";
+                Click(connect);
+                Assert.NotEqual("5556", Settings.WifiAdbPort);
             });
             Localisation strings = Localisation.Locale;
-            Assert.Equal(new[] { strings.Msg_Connect_Invalid_IP, strings.Msg_Connect_Invalid_IP, strings.Msg_Connect_To_IP_Error_10061 },
+            Assert.Equal(new[] { strings.Msg_Connect_Invalid_IP, strings.Msg_Connect_Invalid_IP, strings.Msg_Connect_To_IP_Error_10061, strings.Msg_Connect_To_IP_Error_10060 },
                 // The integrity warning, and the wait question of an adb call an earlier test left running, are not this job's.
                 texts.Where(t => !t.Contains("damaged") && !t.StartsWith(strings.Msg_Operation_Timeout.Split('{')[0])));
         }
@@ -272,6 +289,86 @@ namespace AdbAppControl.Tests
                 Key(box, Keys.Down);
                 Assert.Equal("", box.Text);
             });
+        }
+
+        [Fact]
+        public void ConsoleButtonsCopyClearWidenAndDarkenTheConsoleAndEditTheCommandLine()
+        {
+            string dark = Settings.ConsoleDarkMode;
+            try
+            {
+                OnPhone(form =>
+                {
+                    Control console = Get<Control>(form, "consoleOutput");
+                    TextBox box = Get<TextBox>(form, "commandBox");
+                    Run(form, "devices");
+                    Click(Get<Button>(form, "buttonCopyLog"));
+                    Assert.Equal(console.Text, Clipboard.GetText());
+                    Click(Get<Button>(form, "buttonClearConsole"));
+                    Assert.Equal("", console.Text);
+
+                    // The command box's menu, and x, which empties it.
+                    box.Text = "shell ls";
+                    box.SelectAll();
+                    box.ContextMenuStrip.Items["menuCut"].PerformClick();
+                    Assert.Equal("", box.Text);
+                    box.ContextMenuStrip.Items["menuPaste"].PerformClick();
+                    box.ContextMenuStrip.Items["menuPaste"].PerformClick();
+                    Assert.Equal("shell lsshell ls", box.Text);
+                    box.Select(0, 5);
+                    box.ContextMenuStrip.Items["menuCopy"].PerformClick();
+                    Assert.Equal("shell", Clipboard.GetText());
+                    Click(Get<Button>(form, "buttonConsoleClear"));
+                    Assert.Equal("", box.Text);
+
+                    Click(Get<Button>(form, "buttonConsoleWide"));
+                    int wide = console.Width;
+                    Assert.False(Get<Panel>(form, "panelIpHistory").Visible);
+                    Click(Get<Button>(form, "buttonConsoleWide"));
+                    Assert.True(console.Width < wide);
+
+                    Click(Get<Button>(form, "button4"));
+                    Assert.Equal(System.Drawing.Color.White, console.BackColor);
+                    Assert.Equal("false", Settings.ConsoleDarkMode);
+                });
+                // Kept for the next start.
+                OnPhone(form => Assert.Equal(System.Drawing.Color.White, Get<Control>(form, "consoleOutput").BackColor));
+            }
+            finally
+            {
+                Restore("ConsoleDarkMode", dark);
+            }
+        }
+
+        [Fact]
+        public void FastCommandsAreAddedAndRemovedAfterTheirQuestionAndKeptAcrossStarts()
+        {
+            string stored = Settings.FastCommands;
+            try
+            {
+                List<string> texts = OnPhone(form =>
+                {
+                    // With an empty command line, + says how to add one.
+                    Click(Get<Button>(form, "buttonFastCmdAdd"));
+                    Get<TextBox>(form, "commandBox").Text = "shell wm density";
+                    Click(Get<Button>(form, "buttonFastCmdAdd"));
+                }, (box, text) => text.StartsWith(Localisation.Locale.Msg_FastCmd_Add_Qestion) && Press(box, "Yes"));
+                Assert.Contains(Localisation.Locale.Msg_FastCmd_Add_Help, texts);
+
+                OnPhone(form =>
+                {
+                    ComboBox fast = Get<ComboBox>(form, "comboBoxFastCmd");
+                    Assert.Equal("shell wm density", fast.Items.Cast<string>().Last());
+                    fast.SelectedItem = "shell wm density";
+                    Click(Get<Button>(form, "buttonFastCmdRemove"));
+                    Assert.DoesNotContain("shell wm density", fast.Items.Cast<string>());
+                }, (box, text) => text.StartsWith(Localisation.Locale.Msg_FastCmd_Remove_Qestion) && Press(box, "Yes"));
+                Assert.DoesNotContain("shell wm density", Settings.FastCommands);
+            }
+            finally
+            {
+                Restore("FastCommands", stored);
+            }
         }
 
         [Fact]

@@ -297,7 +297,7 @@ namespace AdbAppControl.Tests
             bool made = !Directory.Exists(folder);
             Directory.CreateDirectory(folder);
             // A language of this version, and one of another version, which the menu leaves out.
-            File.WriteAllText(Path.Combine(folder, "xt.tsv"), "VERSION=" + version + "\r\nLanguage=xt@\r\nBtn_Wizard=Assistent@\r\n");
+            File.WriteAllText(Path.Combine(folder, "xt.tsv"), "VERSION=" + version + "\r\nBtn_Wizard=Assistent@\r\nLanguage=xt@\r\n");
             File.WriteAllText(Path.Combine(folder, "xo.tsv"), "VERSION=0.0.0.1\r\nLanguage=xo@\r\nBtn_Wizard=Alt@\r\n");
             Settings.Locale = "en";
             try
@@ -312,8 +312,10 @@ namespace AdbAppControl.Tests
                     menu.Items[1].PerformClick();
                     var ru = Localisation.SetLocale("ru");
                     Assert.Equal("ru", Settings.Locale);
-                    Assert.Equal(new[] { ru.Btn_Wizard, ru.Btn_Enable_Debug, ru.Tab_EE_Super_Settings, ru.Txt_Process_Manager },
-                        new[] { "ConnectButton", "buttonEnableDebug", "tabPageSettings", "buttonScrcpyWifi" }.Select(n => form.Controls.Find(n, true).Single().Text));
+                    Assert.Equal(new[] { ru.Btn_Wizard, ru.Btn_Enable_Debug, ru.Tab_EE_Super_Settings, ru.Txt_Process_Manager, ru.About_GoodDay, ru.Btn_Apply },
+                        new[] { "ConnectButton", "buttonEnableDebug", "tabPageSettings", "buttonScrcpyWifi", "labelAboutGoodDay", "buttonCheckSelected" }.Select(n => form.Controls.Find(n, true).Single().Text));
+                    // The device status is written again, in the new language.
+                    Assert.StartsWith(ru.Status_Disconnected, Get<Label>(form, "labelDeviceStatus").Text);
                     // The edition stays as it was: a free user's settings stay locked.
                     Assert.False(Get<Panel>(form, "licensePanel").Enabled);
                     Assert.DoesNotContain(ru.Text_Extended_Edition, form.Text);
@@ -407,6 +409,45 @@ namespace AdbAppControl.Tests
                 // The Telegram link opens a browser, which this host lacks: the click ends in its catch.
                 Call(form, "LinkLabel1_LinkClicked_1", null, null);
             }, new List<string>());
+        }
+
+        /// <summary>
+        /// Help and the two site links start the addresses of the language table, Folder the file
+        /// manager on the program's folder. A browser does not start here: the addresses are set
+        /// to a script that notes its name, and explorer is such a script on PATH.
+        /// </summary>
+        [Fact]
+        public void HelpFolderAndSiteLinksOpenTheirAddressesAndTheProgramFolder()
+        {
+            string bin = Path.Combine(Path.GetTempPath(), "screenjobs-open-" + Guid.NewGuid().ToString("N"));
+            string log = Path.Combine(bin, "opened.log");
+            Directory.CreateDirectory(bin);
+            foreach (string name in new[] { "explorer", "help", "site" })
+            {
+                File.WriteAllText(Path.Combine(bin, name), "#!/bin/sh\necho \"$(basename \"$0\") $*\" >> \"" + log + "\"\n");
+                System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(bin, name) + "\"").WaitForExit();
+            }
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + Path.PathSeparator + path);
+            try
+            {
+                FormHost.WithForm(form =>
+                {
+                    form.DocumentationUrl = Path.Combine(bin, "help");
+                    typeof(Form1).GetField("profileUrl", Any).SetValue(form, Path.Combine(bin, "site"));
+                    foreach (string button in new[] { "buttonHelp", "buttonConsoleEnter", "buttonUrlSite" })
+                        Call(Get<Button>(form, button), "OnClick", EventArgs.Empty);
+                    var web = Get<LinkLabel>(form, "linkLabelAboutWeb");
+                    Call(web, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(web.Links[0]));
+                    Pump(() => File.Exists(log) && File.ReadAllLines(log).Length == 4);
+                }, new List<string>());
+                Assert.Equal(new[] { "explorer " + Form1.AppDirectory, "help ", "site ", "site " }, File.ReadAllLines(log).OrderBy(l => l));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(bin, true);
+            }
         }
     }
 }

@@ -176,6 +176,9 @@ namespace AdbAppControl.Tests
                         Get<Button>(form, "ConnectButton").PerformClick();
                         Pump(() => texts.Count > 0);
                         Assert.Empty(Ticked(form));
+                        // The window is as before the wizard: no Cancel over its button, presets can be saved.
+                        Assert.False(Get<Button>(form, "RefreshButton").Visible);
+                        Assert.True(Get<Button>(form, "buttonSave").Enabled);
                         return texts.Single();
                     }
 

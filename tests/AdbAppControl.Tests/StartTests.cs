@@ -11,10 +11,11 @@ namespace AdbAppControl.Tests
     public class StartTests
     {
         [Fact]
-        public void StartBuildsEveryTabWithTheStoredLanguageAndRestoresTheIpHistory()
+        public void StartBuildsEveryTabWithTheStoredLanguageAndRestoresTheIpHistoryAndLastAddress()
         {
-            string locale = Settings.Locale, history = Settings.CustomCommand;
+            string locale = Settings.Locale, history = Settings.CustomCommand, ip = Settings.LastIp;
             Settings.Locale = "ru";
+            Settings.LastIp = "192.168.1.20";
             Settings.CustomCommand = "192.168.1.20 Pixel 7|";
             var boxes = new List<string>();
             try
@@ -29,6 +30,8 @@ namespace AdbAppControl.Tests
                     Assert.False(form.IsLicensed);
                     var history = (ComboBox)form.Controls.Find("comboBoxAppFilter", true).Single();
                     Assert.Equal(new[] { " Pixel 7" }, history.Items.Cast<string>());
+                    // The address connected to last is in the IP box again.
+                    Assert.Equal("192.168.1.20", form.Controls.Find("ipAddressBox", true).Single().Text);
                 }, boxes);
                 // The integrity warning of the stand-in build was shown, and startup went on.
                 Assert.Contains("ADB AppControl", boxes);
@@ -37,6 +40,7 @@ namespace AdbAppControl.Tests
             {
                 FormHost.Restore("Locale", locale);
                 FormHost.Restore("IpHistory", history);
+                FormHost.Restore("LastIP", ip);
             }
         }
     }

@@ -256,6 +256,24 @@ namespace MidaVik.Tests
         }
 
         [Fact]
+        public async Task FailedUpdateLeavesTheRunningProgramAlone()
+        {
+            // A native process named as the program, which Updater.StopAC would end.
+            string program = Path.Combine(dir, "ADBAppControl");
+            Process.Start("cp", "/bin/sleep \"" + program + "\"").WaitForExit();
+            using (Process running = Process.Start(program, "60"))
+            {
+                UsePort(AnswerOnce("none"));
+                var form = OnUi(() => new Form1("update", "missing.zip", "en", false, null));
+                form.Ask = (t, c, b) => Answer(t, c, b, DialogResult.OK);
+
+                Assert.False(await OnUi(() => form.Run()));
+                Assert.False(running.HasExited);
+                running.Kill();
+            }
+        }
+
+        [Fact]
         public async Task FailedDownloadOrWrongChecksumOffersARetry()
         {
             string zip = Zip("good.zip", "readme.txt");
