@@ -3,26 +3,17 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using AdbAppControl.Http;
 using AdbAppControl.Http.Models;
 using AdbAppControl.ProcessManager;
 using Xunit;
+using static AdbAppControl.Tests.FormHost;
 
 namespace AdbAppControl.Tests
 {
     // ApiClient and the process list against the stand-ins of stubs/Server (ADAC_SERVER points the client at them).
     public class ApiClientTests
     {
-        static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void AnAnswerNotInTheApisFormatGivesNeitherDataNorMessage()
         {
