@@ -212,8 +212,7 @@ namespace AdbAppControl.Tests
             });
             Localisation strings = Localisation.Locale;
             Assert.Equal(new[] { strings.Msg_Connect_Invalid_IP, strings.Msg_Connect_Invalid_IP, strings.Msg_Connect_To_IP_Error_10061, strings.Msg_Connect_To_IP_Error_10060 },
-                // The integrity warning, and the wait question of an adb call an earlier test left running, are not this job's.
-                texts.Where(t => !t.Contains("damaged") && !t.StartsWith(strings.Msg_Operation_Timeout.Split('{')[0])));
+                texts.Where(t => !t.Contains("damaged")));
         }
 
         [Fact]

@@ -97,7 +97,10 @@ namespace AdbAppControl.Tests
                 try
                 {
                     using (var form = new Form1())
-                        check(form);
+                        try { check(form); }
+                        // An adb call that never ran (no adb in the folder) leaves its 55-second wait
+                        // question armed: it ends with the form, not in a later test.
+                        finally { form.Adb.TimeoutArmed = false; }
                 }
                 catch (Exception ex) { error = ex; }
                 closer.Stop();
