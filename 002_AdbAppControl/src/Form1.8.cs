@@ -192,9 +192,9 @@ namespace AdbAppControl
                 checkBoxForceStop.Checked = false;
 
             labelRamValue.Text = (Opacity * 100).ToString() + "%";
-            // Opacity is a double, so 0.8 gives trackbar value 80. The cast truncates any
-            // fraction.
-            opacityTrackBar.Value = (int)(Opacity * 100);
+            // Opacity is a double, so 0.8 gives trackbar value 80. It is rounded: 0.57 * 100 is
+            // 56.99..., and the form keeps its opacity only to 1/255.
+            opacityTrackBar.Value = (int)Math.Round(Opacity * 100);
             pictureBoxLogo.Width = GetIconPixelSize((IconSize)trackBarIconSize.Value);
             pictureBoxLogo.Height = pictureBoxLogo.Width;
             // The label shows the trackbar value plus 4, so 0 is shown as 4.
@@ -224,6 +224,8 @@ namespace AdbAppControl
                     if (AddCommandToList.Split(' ')[0] == Commands[i].Split(' ')[0])
                     {
                         Commands.Remove(Commands[i]);
+                        // The next entry has moved to this index.
+                        i--;
                     }
                 }
                 catch
@@ -452,6 +454,7 @@ namespace AdbAppControl
                 FormKeyProtector formKeyProtector = new FormKeyProtector();
                 AdbKeyStore.BackupEnabled = false;
                 formKeyProtector.ShowDialog();
+                formKeyProtector.Dispose();
                 // "true" is stored only when the dialog left the key backed up (encrypted);
                 // otherwise, e.g. when it was closed, the box is unticked again.
                 if (AdbKeyStore.BackupEnabled)
@@ -560,7 +563,8 @@ namespace AdbAppControl
                 Thread.Sleep(2000);
                 if (messageQueue.Count > 0)
                 {
-                    ShowActivationResult(messageQueue.Dequeue());
+                    // Shown on the window's thread, which also fills the queue.
+                    Invoke(new Action(() => ShowActivationResult(messageQueue.Dequeue())));
                 }
             }
         }

@@ -204,7 +204,9 @@ namespace AdbAppControl {
                         localisation.Program_Name_Header );
                     labelBuild.Text = "outdated!";
                     SelectedLevel = -1;
-                    Close( );
+                    // Closed once shown: a close inside the constructor would dispose the form
+                    // before its caller shows it.
+                    Shown += ( s, e ) => Close(  );
                     return;
                 }
                 else if( Settings.LastSeenVersion != null )

@@ -139,7 +139,8 @@ namespace AdbAppControl
 			string text = "";
 			if (IsLocaleAvailable(locale))
 			{
-				text = File.ReadAllText(LangFolder + "\\" + locale + LangExtension);
+				// Read in the code page WriteLocaleFile writes.
+				text = File.ReadAllText(LangFolder + "\\" + locale + LangExtension, Encoding.GetEncoding(1251));
 				text = text.Substring(text.IndexOf('\n') + 1);
 			}
 			return text;

@@ -421,8 +421,8 @@ namespace AdbAppControl
 			Localisation Locale = new Localisation(locale);
 
 			// For each property, the first line whose text before the first '=' equals the
-			// property name sets its value. The value is only the part between the first and
-			// second '=', so "Key=a=b" yields "a". A duplicate key after the first is ignored.
+			// property name sets its value. The value is all that follows the first '=', so
+			// "Key=a=b" yields "a=b". A duplicate key after the first is ignored.
 			// Properties without a line keep their current value.
 			void SetLocale(List<string> strings_list)
 			{
@@ -435,7 +435,7 @@ namespace AdbAppControl
 							// A line with no '=' has no element [1]. That throws inside the try,
 							// shows the message and stops the pass, so later properties keep
 							// whatever they already held.
-							string[] line_array = strings_list[x].Split('=');
+							string[] line_array = strings_list[x].Split(new[] { '=' }, 2);
 							if (property.Name == line_array[0])
 							{
 								Locale.GetType().InvokeMember(property.Name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.SetProperty, null, Locale, new object[] { line_array[1] });

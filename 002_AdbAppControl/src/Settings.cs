@@ -272,6 +272,7 @@ namespace AdbAppControl
 		{
 			RegistryKey reg = Registry.CurrentUser.CreateSubKey(RegistryPath);
 			reg.SetValue(key, value);
+			reg.Close();
 		}
 
 		/// <summary>
@@ -306,6 +307,7 @@ namespace AdbAppControl
 				// The cast requires a string value. A value of another registry type stored under
 				// the same name throws InvalidCastException.
 				value = (string)reg.GetValue(key);
+				reg.Close();
 			}
 			else
 			{

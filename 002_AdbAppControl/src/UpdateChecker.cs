@@ -181,8 +181,9 @@ namespace AdbAppControl
 
 			Console.WriteLine("!!! " + current + " : " + newApp);
 
-			int ver_current = int.Parse((current).Replace(".", string.Empty));
-			int ver_new = int.Parse((newApp).Replace(".", string.Empty));
+			// Compared part by part, so 1.10 is newer than 1.9.
+			Version ver_current = Version.Parse(current);
+			Version ver_new = Version.Parse(newApp);
 
 			if (ver_current >= ver_new)
 			{
@@ -238,7 +239,7 @@ namespace AdbAppControl
 					Infrastructure.Logger.LogException(ex);
 				}
 			}
-			else
+			else if (DownloadUrl != null)
 			{
 				Process.Start(DownloadUrl);
 			}

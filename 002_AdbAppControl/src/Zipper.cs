@@ -75,7 +75,7 @@ namespace AdbAppControl
                         // use by the running process is not written over.
                         if (processSelfReplaceName != null && fileDestinationPath.Contains(processSelfReplaceName))
                         {
-                            fileDestinationPath = fileDestinationPath.Replace(entry.Name, "_" + entry.Name);
+                            fileDestinationPath = Path.Combine(Path.GetDirectoryName(fileDestinationPath), "_" + entry.Name);
                         }
 
                         if (!fileDestinationPath.StartsWith(destDirectoryPrefix, StringComparison.OrdinalIgnoreCase))
@@ -197,10 +197,12 @@ namespace AdbAppControl
                     try
                     {
 
+                        // An image needs its stream as long as it lives, so a copy is kept: the
+                        // entry's stream closes with the archive.
                         using (var entryStream = icon.Open())
+                        using (var image = System.Drawing.Image.FromStream(entryStream))
                         {
-                            var value = System.Drawing.Image.FromStream(entryStream);
-                            list.Add(icon.Name, value);
+                            list.Add(icon.Name, new System.Drawing.Bitmap(image));
                         }
                     }
                     catch (Exception e)

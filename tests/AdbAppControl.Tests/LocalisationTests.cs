@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using AdbAppControl;
 using Xunit;
@@ -26,10 +25,11 @@ namespace AdbAppControl.Tests
                 if (!Directory.EnumerateFileSystemEntries(dir).Any()) Directory.Delete(dir);
         }
 
+        // In the program's own format (LocaleLoader.WriteLocaleFile: code page 1251).
         void WriteLanguage(string version)
         {
-            File.WriteAllText(langFile, "VERSION=" + version + "\r\n#Test language@\r\nLanguage=xt@\r\n" +
-                "Btn_Connect=Verbinden@\r\nBtn_Close=Schließen@\r\nMsg_Wizard_Loaded=Vom Assistenten gewählt: {0}@\r\n", new UTF8Encoding(false));
+            LocaleLoader.WriteLocaleFile("xt", "VERSION=" + version + "\r\n#Test language@\r\nLanguage=xt@\r\n" +
+                "Btn_Connect=Verbinden@\r\nBtn_Close=Закрыть@\r\nMsg_Wizard_Loaded=Выбрано мастером: {0}@\r\n");
         }
 
         [Fact]
@@ -86,8 +86,8 @@ namespace AdbAppControl.Tests
 
             Assert.Equal("xt", xt.Language);
             Assert.Equal("Verbinden", xt.Btn_Connect);
-            Assert.Equal("Schließen", xt.Btn_Close);
-            Assert.Equal("Vom Assistenten gewählt: 3", string.Format(xt.Msg_Wizard_Loaded, 3));
+            Assert.Equal("Закрыть", xt.Btn_Close);
+            Assert.Equal("Выбрано мастером: 3", string.Format(xt.Msg_Wizard_Loaded, 3));
             // Keys the file lacks keep their English text.
             Assert.Equal("Cancel", xt.Btn_Cancel);
         }

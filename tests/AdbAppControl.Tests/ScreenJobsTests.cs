@@ -136,6 +136,7 @@ namespace AdbAppControl.Tests
             string keyPath = AdbKeyStore.AdbKeyPath, pubPath = AdbKeyStore.AdbKeyPubPath;
             string stored = Settings.ADBProtectionEnabled, file = Settings.EncryptedKeyPath;
             byte[] key = null, pub = null;
+            string other = Path.Combine(Path.GetTempPath(), "other-" + Guid.NewGuid().ToString("N") + ".key");
             var passwords = new Queue<string>();
             bool typing = false, protect = false;
             Settings.ADBProtectionEnabled = stored ?? "false";
@@ -160,8 +161,16 @@ namespace AdbAppControl.Tests
                     Assert.Equal("false", Settings.ADBProtectionEnabled);
                     Assert.True(File.Exists(keyPath));
 
-                    // Protect: the key is encrypted, the plain one removed.
+                    // A backup into a folder that does not exist keeps the plain key and protects nothing.
                     protect = true;
+                    Settings.EncryptedKeyPath = "";
+                    AdbKeyStore.AdbEncryptedKeyPath = Path.Combine(Path.GetTempPath(), "missing-" + Guid.NewGuid().ToString("N"), "adb.key");
+                    box.Checked = true;
+                    AdbKeyStore.AdbEncryptedKeyPath = AdbKeyStore._adbEncryptedKeyPathDefault;
+                    Assert.False(box.Checked);
+                    Assert.True(File.Exists(keyPath));
+
+                    // Protect: the key is encrypted, the plain one removed.
                     box.Checked = true;
                     Assert.False(File.Exists(keyPath));
                     Assert.True(File.Exists(Settings.EncryptedKeyPath));
@@ -195,6 +204,16 @@ namespace AdbAppControl.Tests
                     box.Checked = false;
                     Assert.Equal("false", Settings.ADBProtectionEnabled);
                     Assert.False(File.Exists(encrypted));
+
+                    // An encrypted key loaded from another file is read and kept, not the saved one.
+                    box.Checked = true;
+                    File.Copy(Settings.EncryptedKeyPath, other);
+                    File.WriteAllBytes(Settings.EncryptedKeyPath, new byte[80]);
+                    passwords.Enqueue("secret");
+                    var loader = new FormKeyProtector();
+                    ((OpenFileDialog)typeof(FormKeyProtector).GetField("openFileDialogKey", Any).GetValue(loader)).FileName = other;
+                    Call(loader, "LoadExitingKey");
+                    Assert.Equal(other, Settings.EncryptedKeyPath);
                 }, dialog =>
                 {
                     if (dialog is FormKeyProtector && !protect)
@@ -223,6 +242,7 @@ namespace AdbAppControl.Tests
             {
                 if (key != null) { File.WriteAllBytes(keyPath, key); File.WriteAllBytes(pubPath, pub); }
                 File.Delete(AdbKeyStore._adbEncryptedKeyPathDefault);
+                File.Delete(other);
                 if (made && !Directory.EnumerateFileSystemEntries(adbFolder).Any()) Directory.Delete(adbFolder);
                 AdbKeyStore.ProtectionEnabled = true;
                 AdbKeyStore.BackupEnabled = false;

@@ -151,7 +151,7 @@ namespace AdbAppControl.Tests
         {
             string consent = Settings.PrivacyConsent;
             int level = 0;
-            bool agree = false;
+            bool agree = false, outdated = false;
             try
             {
                 if (Settings.PrivacyConsent != null) Settings.Remove("LicenseAgreement");
@@ -172,6 +172,12 @@ namespace AdbAppControl.Tests
                     }
 
                     Assert.Equal(form.Strings.Msg_Cannot_Connect_To_Server, Run(api.Closed, null));
+                    // A wizard of an outdated version says so and closes itself before the server is asked.
+                    outdated = true;
+                    typeof(Form1).GetField("WizardBrand", Any).SetValue(form, "outdated");
+                    Assert.Equal(form.Strings.Msg_Version_Outdated, Run(api.Current, null));
+                    typeof(Form1).GetField("WizardBrand", Any).SetValue(form, null);
+                    outdated = false;
                     Assert.Equal(form.Strings.Msg_Version_Outdated, Run(api.Outdated, null));
                     string phone = form.CommandText;
                     Assert.Equal(form.Strings.Msg_Wizard_Not_Found, Run(api.Current, "Google Pixel 7"));
@@ -195,7 +201,7 @@ namespace AdbAppControl.Tests
                     Assert.Equal("YES", Settings.PrivacyConsent);
                     level = 3;
                     Assert.Equal(form.Strings.Msg_Wizard_Denied, Run(api.Current, phone));
-                }, box => Wizard(level, agree)(box));
+                }, box => outdated && box is FormWizard || Wizard(level, agree)(box));
             }
             finally
             {
@@ -240,6 +246,7 @@ namespace AdbAppControl.Tests
         public void LicenceServerRefusalsAreShownAndNothingIsStored()
         {
             string key = Settings.LicenseKey, id = Settings.MainSSAID;
+            bool offThread = false;
             OnServer(api.Closed, (form, texts) =>
             {
                 // Behind the key check: the activation request itself. Unreachable, the update
@@ -254,6 +261,8 @@ namespace AdbAppControl.Tests
                 Pump(() => activation.IsCompleted && texts.Count > 0);
                 Assert.Equal(new[] { form.Strings.Msg_Cannot_Connect_To_Server }, texts);
                 Assert.False(form.IsLicensed);
+                // The answer is shown on the window's thread.
+                Assert.False(offThread);
 
                 // Deactivation of an extended edition (the state the key check sets): refused, the
                 // stored values stay and the window stays open.
@@ -266,7 +275,7 @@ namespace AdbAppControl.Tests
                 Assert.False(form.IsDisposed);
                 Assert.Equal(key, Settings.LicenseKey);
                 Assert.Equal(id, Settings.MainSSAID);
-            });
+            }, box => (offThread |= box.InvokeRequired) && false);
         }
 
         [Fact]

@@ -119,7 +119,10 @@ namespace AdbAppControl.AdbKeys
                 // written.
                 var decryptedData = Decrypt(data, password);
                 KillAdbProcess();
-                WriteAdbKeyFile(AdbKeyPath, decryptedData);
+                if (!WriteAdbKeyFile(AdbKeyPath, decryptedData))
+                {
+                    return false;
+                }
                 // The derived key stays in memory after a successful restore.
                 _password = password;
                 ProtectionEnabled = true;
@@ -157,8 +160,7 @@ namespace AdbAppControl.AdbKeys
         }
 
         /// <summary>
-        /// Stops every process named adb. Because the try surrounds the loop, one failed Kill skips
-        /// the remaining processes.
+        /// Stops every process named adb. A failed Kill is logged and the others are still stopped.
         /// </summary>
         private static void KillAdbProcess()
         {
@@ -167,7 +169,14 @@ namespace AdbAppControl.AdbKeys
                 var processes = Process.GetProcessesByName("adb");
                 foreach (var p in processes)
                 {
-                    p.Kill();
+                    try
+                    {
+                        p.Kill();
+                    }
+                    catch (Exception e)
+                    {
+                        Console.WriteLine("!!! " + e.Message);
+                    }
                 }
             }
             catch (Exception e)
@@ -217,6 +226,8 @@ namespace AdbAppControl.AdbKeys
             catch (Exception ex)
             {
                 Console.WriteLine("!!! " + ex.Message);
+                // BackupAdbKey then keeps the plain key files.
+                throw;
             }
         }
 

@@ -75,8 +75,8 @@ namespace AdbAppControl.AdbKeys
                     AdbIO.AdbShell.ExecuteCommand("kill-server", false);
                     AdbIO.AdbShell.ExecuteCommand("devices", false);
                 }
-                AdbKeyStore.BackupAdbKey(textBoxPass.Text);
-                AdbKeyStore.BackupEnabled = true;
+                // A backup that failed leaves the plain key and protects nothing.
+                AdbKeyStore.BackupEnabled = AdbKeyStore.BackupAdbKey(textBoxPass.Text);
                 Settings.EncryptedKeyPath = AdbKeyStore._adbEncryptedKeyPathDefault;
                 Close();
             }
@@ -114,14 +114,13 @@ namespace AdbAppControl.AdbKeys
 
         private void LoadExitingKey()
         {
-            // The setter only changes the fallback path. While Settings.EncryptedKeyPath names an
-            // existing file, the getter keeps returning that file and the chosen one is not used.
-            var path = AdbKeyStore.AdbEncryptedKeyPath;
-            AdbKeyStore.AdbEncryptedKeyPath = openFileDialogKey.FileName;
+            // AdbEncryptedKeyPath prefers the saved path over its fallback, so the chosen file is
+            // saved for the dialog. A login keeps it saved; otherwise the previous path is put back.
+            var path = Settings.EncryptedKeyPath;
+            Settings.EncryptedKeyPath = openFileDialogKey.FileName;
             var f = new AdbKeyDialog();
             f.ShowDialog();
-            // The previous fallback is put back whether or not the login succeeded.
-            AdbKeyStore.AdbEncryptedKeyPath = path;
+            f.Dispose();
             if (f.LoggedIn)
             {
                 // adb runs while the key files are still on disk, and they are removed only
@@ -130,6 +129,10 @@ namespace AdbAppControl.AdbKeys
                 AdbKeyStore.DeleteAdbKeyFiles();
                 AdbKeyStore.BackupEnabled = true;
                 Close();
+            }
+            else
+            {
+                Settings.EncryptedKeyPath = path ?? "";
             }
         }
 

@@ -152,7 +152,7 @@ namespace AdbAppControl.Forms
             labelTips.Name = "labelTips";
             labelTips.Size = new System.Drawing.Size(347, 148);
             labelTips.TabIndex = 22;
-            labelTips.Text = "- Devices in the same Wi-Fi network.\\n- VPN should be disabled.";
+            labelTips.Text = "- Devices in the same Wi-Fi network.\n- VPN should be disabled.";
             labelTips.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // buttonPair

@@ -99,7 +99,7 @@ namespace AdbAppControl.Forms
                 return false;
             }
 
-            if (string.IsNullOrEmpty(model.Port) || !model.Port.All(char.IsDigit))
+            if (string.IsNullOrEmpty(model.Port) || !model.Port.All(c => c >= '0' && c <= '9'))
             {
                 textBoxPort.ForeColor = System.Drawing.Color.Red;
                 return false;

@@ -83,11 +83,11 @@ namespace AdbAppControl.Infrastructure
                 if (ex.InnerException != null)
                 {
                     sbLog.AppendLine(ex.InnerException.Message.Trim());
-                    sbLog.AppendLine(ex.InnerException.StackTrace.Trim());
+                    sbLog.AppendLine(ex.InnerException.StackTrace?.Trim());
                 }
 
                 sbLog.AppendLine(ex.Message.Trim());
-                sbLog.AppendLine(ex.StackTrace.Trim());
+                sbLog.AppendLine(ex.StackTrace?.Trim());
             }
 
             Console.WriteLine();
