@@ -19,14 +19,14 @@ namespace MidaVik
                         return true;
                     }
 
-                    string destinationDirectoryFullPath = Path.GetFullPath(extractPath);
+                    string destinationDirectoryFullPath = Path.GetFullPath(extractPath + Path.DirectorySeparatorChar);
                     foreach (ZipArchiveEntry entry in archive.Entries)
                     {
                         string fileDestinationPath = Path.GetFullPath(Path.Combine(destinationDirectoryFullPath, entry.FullName));
 
                         if (processSelfReplaceName != null && fileDestinationPath.Contains(processSelfReplaceName))
                         {
-                            fileDestinationPath = fileDestinationPath.Replace(entry.Name, "_" + entry.Name);
+                            fileDestinationPath = Path.Combine(Path.GetDirectoryName(fileDestinationPath), "_" + entry.Name);
                         }
 
                         if (!fileDestinationPath.StartsWith(destinationDirectoryFullPath,

@@ -52,6 +52,8 @@ namespace MidaVik.Tests
 
             Assert.False(Zipper.Extract(zip, target, true, null));
             Assert.False(File.Exists(Path.Combine(dir, "evil.txt")));
+            Assert.False(Zipper.Extract(MakeZip("sibling.zip", "../apps/evil.txt"), target, true, null));
+            Assert.False(File.Exists(Path.Combine(dir, "apps", "evil.txt")));
         }
 
         [Fact]

@@ -337,5 +337,15 @@ namespace MidaVik.Tests
             Assert.Equal(Path.Combine("a", "b", "3.txt"), File.ReadAllText(Path.Combine(dir, "a", "b", "3.txt")));
             Assert.False(Directory.Exists(updateDir));
         }
+
+        [Fact]
+        public void ExtractIntoAFolderRelativeToTheCurrentOne()
+        {
+            string saved = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try { Assert.True(Zipper.Extract(Zip("rel.zip", "adb/a.txt"), "app", true, null)); }
+            finally { Environment.CurrentDirectory = saved; }
+            Assert.True(File.Exists(Path.Combine(dir, "app", "adb", "a.txt")));
+        }
     }
 }
