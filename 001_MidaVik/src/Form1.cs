@@ -92,13 +92,13 @@ namespace MidaVik
                     {
                         labelStatus.Text = loc.Installing;
                         // The 3-argument Extract empties the folder first, so no file of an earlier run stays.
-                        await Task.Run(() => Zipper.Extract(zip, unpacked, true));
+                        bool extracted = await Task.Run(() => Zipper.Extract(zip, unpacked, true));
                         File.Delete(zip);
                         if (mode == "driver")
                         {
-                            if (File.Exists(Path.Combine(unpacked, "driverinstaller.exe"))) break;
+                            if (extracted && File.Exists(Path.Combine(unpacked, "driverinstaller.exe"))) break;
                         }
-                        else
+                        else if (extracted)
                         {
                             // The running program is stopped only now, when its files are copied over.
                             if (mode == "update") Updater.StopAC();
@@ -107,7 +107,7 @@ namespace MidaVik
                         }
                     }
                 }
-                // Unreachable server, failed download, wrong checksum or an empty package.
+                // Unreachable server, failed download, wrong checksum, failed unpacking or an empty package.
                 if (Ask(loc.Error_Connect_To_Server, loc.Msg_Header_Error, MessageBoxButtons.YesNo) != DialogResult.Yes) return false;
             }
 

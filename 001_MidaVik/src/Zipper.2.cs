@@ -8,19 +8,20 @@ namespace MidaVik
         /// <summary>
         /// Extract compressed zip files
         /// </summary>
-        public static void Extract(string sourceZipPath, string extractPath, bool overwrite = false)
+        public static bool Extract(string sourceZipPath, string extractPath, bool overwrite = false)
         {
             try
             {
                 // With overwrite the whole target folder is removed first, together with any files
                 // not in the archive.
                 if(overwrite && Directory.Exists(extractPath)) Directory.Delete(extractPath, true);
-                // Any failure, including a missing archive, is ignored without a signal to the
-                // caller.
+                // Any failure, including a missing archive, returns false.
                 if (File.Exists(sourceZipPath) && !File.Exists(extractPath)) ZipFile.ExtractToDirectory(sourceZipPath, extractPath);
+                else return false;
 
             }
-            catch { }
+            catch { return false; }
+            return true;
         }
         /// <summary>
         /// Packing files to zip

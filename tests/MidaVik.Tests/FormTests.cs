@@ -274,16 +274,19 @@ namespace MidaVik.Tests
         }
 
         [Fact]
-        public async Task FailedDownloadOrWrongChecksumOffersARetry()
+        public async Task FailedDownloadWrongChecksumOrFailedUnpackingOffersARetry()
         {
             string zip = Zip("good.zip", "readme.txt");
             string md5 = HashUtil.GetFileMD5(zip);
             string closed = "http://127.0.0.1:" + ServerFixture.FreePort() + "/ADBAppControl.zip";
+            string twice = Zip("twice.zip", "readme.txt", "readme.txt");
 
             Assert.False(await Install(AnswerOnce("ok|" + closed + "|" + md5), DialogResult.No));
             Assert.False(await Install(AnswerOnce("ok|" + new Uri(zip).AbsoluteUri + "|" + new string('0', 32)), DialogResult.No));
+            Assert.False(await Install(AnswerOnce("ok|" + new Uri(twice).AbsoluteUri + "|" + HashUtil.GetFileMD5(twice)), DialogResult.No));
+            Directory.Delete(updateDir, true);
 
-            Assert.Equal(new[] { loc.Error_Connect_To_Server, loc.Error_Connect_To_Server }, asked);
+            Assert.Equal(new[] { loc.Error_Connect_To_Server, loc.Error_Connect_To_Server, loc.Error_Connect_To_Server }, asked);
             Assert.False(File.Exists(Path.Combine(dir, "readme.txt")));
         }
 
