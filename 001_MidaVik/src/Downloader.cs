@@ -21,7 +21,7 @@ namespace MidaVik
         public long FileSizeInBytes { get; set; }
         public double FileSizeInKBytes
         {
-            get { return Math.Round((double)(FileSizeInBytes / 1024), 3); }
+            get { return Math.Round(FileSizeInBytes / 1024d, 3); }
         }
 
         public double FileSizeInMBytes
@@ -30,7 +30,7 @@ namespace MidaVik
         }
 
         public long ProgressInBytes { get; set; }
-        public double ProgressInKBytes { get { return Math.Round((double)(ProgressInBytes / 1024), 3); } }
+        public double ProgressInKBytes { get { return Math.Round(ProgressInBytes / 1024d, 3); } }
         public double ProgressInMBytes { get { return Math.Round(ProgressInKBytes / 1024d, 3); } }
         public bool Complete { get; set; }
         public bool DownloadError { get; set; }
@@ -75,6 +75,7 @@ namespace MidaVik
 
         void Completed(object sender, AsyncCompletedEventArgs e)
         {
+            DownloadError = e.Error != null;
             Complete = true;
             if (e.Error != null)
             {

@@ -81,7 +81,13 @@ namespace MidaVik.Tests
             Assert.True(downloader.DownloadFileFromFtp(url, new Downloader.FtpUser("u", "p"), dest));
             for (int i = 0; i < 200 && !downloader.Complete; i++) Thread.Sleep(25);
             Assert.True(downloader.Complete);
+            Assert.False(downloader.DownloadError);
             Assert.Equal(5000, new FileInfo(dest).Length);
+
+            var failing = new Downloader();
+            failing.DownloadFileFromFtp(new Uri(Path.Combine(dir, "missing.bin")).AbsoluteUri, null, Path.Combine(dir, "async", "m.bin"));
+            for (int i = 0; i < 200 && !failing.Complete; i++) Thread.Sleep(25);
+            Assert.True(failing.DownloadError);
         }
     }
 }
