@@ -120,13 +120,15 @@ namespace MidaVik
                 var bytesRec = 0;
 
                 var builder = new StringBuilder();
+                var decoder = Encoding.Unicode.GetDecoder();
+                var chars = new char[msg.Length];
 
                 do
                 {
                     bytesRec = socket.Receive(msg, msg.Length, 0);
-                    builder.Append(Encoding.Unicode.GetString(msg, 0, bytesRec));
+                    builder.Append(chars, 0, decoder.GetChars(msg, 0, bytesRec, chars, 0));
                 }
-                while (socket.Available > 0);
+                while (bytesRec > 0);
 
                 ANSWER = builder.ToString();
 
@@ -136,6 +138,7 @@ namespace MidaVik
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                socket.Close();
             }
             RequestSent = true;
         }

@@ -10,12 +10,14 @@ namespace MidaVik
         public static string Request(string ip, int port, string request)
         {
             var h = "[H3LLO]";
+            TcpClient tcpClient = null;
             try
             {
-                var tcpClient = new TcpClient();
+                tcpClient = new TcpClient();
                 var asyncResult = tcpClient.BeginConnect(ip, port, null, null);
                 if (!asyncResult.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(5)))
                 {
+                    tcpClient.Close();
                     return null;
                 }
 
@@ -28,13 +30,15 @@ namespace MidaVik
                 {
                     ns.Write(bytes, 0, bytes.Length);
                     byte[] bytesr = new byte[256];
+                    var decoder = Encoding.Unicode.GetDecoder();
+                    var chars = new char[bytesr.Length];
                     int read = 0;
                     do
                     {
                         read = ns.Read(bytesr, 0, bytesr.Length);
-                        incomingMessage += Encoding.Unicode.GetString(bytesr, 0, read);
+                        incomingMessage += new string(chars, 0, decoder.GetChars(bytesr, 0, read, chars, 0));
                         Thread.Sleep(10);
-                    } while (ns.DataAvailable);
+                    } while (read > 0);
                 }
                 catch (Exception ex)
                 {
@@ -50,6 +54,7 @@ namespace MidaVik
             catch (Exception ex)
             {
                 Logger.Log(ex);
+                tcpClient?.Close();
                 return null;
             }
         }

@@ -129,9 +129,10 @@ namespace MidaVik.Tests
         }
 
         /// <summary>
-        /// A server that answers one request with the given text; returns its port.
+        /// A server that answers one request with the given text, the first split bytes a moment
+        /// before the rest; returns its port.
         /// </summary>
-        static int AnswerOnce(string answer)
+        static int AnswerOnce(string answer, int split = 0)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -143,7 +144,9 @@ namespace MidaVik.Tests
                     var buffer = new byte[4096];
                     do { stream.Read(buffer, 0, buffer.Length); Thread.Sleep(50); } while (stream.DataAvailable);
                     byte[] reply = Encoding.Unicode.GetBytes(answer);
-                    stream.Write(reply, 0, reply.Length);
+                    stream.Write(reply, 0, split);
+                    if (split > 0) Thread.Sleep(200);
+                    stream.Write(reply, split, reply.Length - split);
                 }
                 listener.Stop();
             });
@@ -339,6 +342,13 @@ namespace MidaVik.Tests
             Assert.Equal(100, seen.Last());
             Assert.Equal(Path.Combine("a", "b", "3.txt"), File.ReadAllText(Path.Combine(dir, "a", "b", "3.txt")));
             Assert.False(Directory.Exists(updateDir));
+        }
+
+        [Fact]
+        public void ClientsReadAnAnswerThatComesInParts()
+        {
+            Assert.Equal("ok|url|md5", new ClientTCP("127.0.0.1", "get", AnswerOnce("ok|url|md5", 3)).GetServerAnswer());
+            Assert.Equal("ok|url|md5", ClientTcp.Request("127.0.0.1", AnswerOnce("ok|url|md5", 3), "get"));
         }
 
         [Fact]
