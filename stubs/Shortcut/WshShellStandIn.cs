@@ -21,6 +21,9 @@ namespace MidaVik
             public string TargetPath { get; set; }
             public int WindowStyle { get; set; }
             public string WorkingDirectory { get; set; }
+            public void _VtblGap1_2() { }
+            public void _VtblGap2_5() { }
+            public void _VtblGap3_1() { }
 
             public void Save()
             {

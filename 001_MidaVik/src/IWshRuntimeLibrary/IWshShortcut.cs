@@ -28,6 +28,10 @@ namespace IWshRuntimeLibrary
             get;
         }
 
+        // The dual interface is called by vtable slot: each gap keeps the slots of the members
+        // not declared here (Arguments get/set).
+        void _VtblGap1_2();
+
         /// <summary>
         /// Tooltip text of the shortcut.
         /// </summary>
@@ -44,6 +48,9 @@ namespace IWshRuntimeLibrary
             [param: MarshalAs(UnmanagedType.BStr)]
             set;
         }
+
+        // Hotkey get/set, IconLocation get/set, RelativePath set.
+        void _VtblGap2_5();
 
         /// <summary>
         /// Path of the file the shortcut opens.
@@ -93,6 +100,9 @@ namespace IWshRuntimeLibrary
             [param: MarshalAs(UnmanagedType.BStr)]
             set;
         }
+
+        // Load.
+        void _VtblGap3_1();
 
         /// <summary>
         /// Writes the shortcut to disk; property changes are lost until this is called.
