@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 
 namespace MidaVik
 {
@@ -24,10 +25,10 @@ namespace MidaVik
         string folderUpdate = "update";
         string updateDir = Path.GetTempPath() + "adac";
         /// <summary>
-        /// Removing "\adb" lets an updater that runs from the adb subfolder target the main install
-        /// folder.
+        /// Removing the trailing "\adb" lets an updater that runs from the adb subfolder target the
+        /// main install folder.
         /// </summary>
-        string currentDir  = Path.GetDirectoryName(Application.ExecutablePath).Replace(Path.DirectorySeparatorChar + "adb", "");
+        string currentDir  = Regex.Replace(Path.GetDirectoryName(Application.ExecutablePath), Regex.Escape(Path.DirectorySeparatorChar + "adb") + "$", "");
         string InstallPath { get; set; }
 
         /// <summary>
@@ -120,7 +121,7 @@ namespace MidaVik
                 // If update exe file, rename old exe file.
                 if (destPath.Contains(Application.ProductName + ".exe"))
                 {
-                    destPath = destPath.Replace(Application.ProductName + ".exe", "_" + Application.ProductName + ".exe");
+                    destPath = Path.Combine(Path.GetDirectoryName(destPath), "_" + Path.GetFileName(destPath));
                 }
                 try
                 {

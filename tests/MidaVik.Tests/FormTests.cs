@@ -208,12 +208,14 @@ namespace MidaVik.Tests
         [Fact]
         public void M2_UpdateModeReplacesTheProgramBesideItsAdbFolderAndRestartsIt()
         {
-            string adb = Path.Combine(dir, "adb");
+            // A folder above the program's whose name begins with "adb" stays in its path.
+            string app = Path.Combine(dir, "adbtools", "app");
+            string adb = Path.Combine(app, "adb");
             Directory.CreateDirectory(adb);
             string exe = Path.Combine(adb, "midavik.exe");
             File.Copy(typeof(Form1).Assembly.Location, exe);
             File.WriteAllText(exe + ".config", File.ReadAllText(Path.Combine(Path.GetDirectoryName(server.Launched), "stub-midavik.exe.config")).Replace("18005", server.Port.ToString()));
-            File.WriteAllText(Path.Combine(dir, "readme.txt"), "old");
+            File.WriteAllText(Path.Combine(app, "readme.txt"), "old");
 
             var start = new ProcessStartInfo("mono", "\"" + exe + "\" update ADBAppControl.zip en") { UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
@@ -222,9 +224,9 @@ namespace MidaVik.Tests
                 Assert.True(process.WaitForExit(60000), "midavik did not finish");
             }
 
-            Assert.Equal("readme", File.ReadAllText(Path.Combine(dir, "readme.txt")));
+            Assert.Equal("readme", File.ReadAllText(Path.Combine(app, "readme.txt")));
             Assert.True(File.Exists(Path.Combine(adb, "_midavik.exe")));
-            Assert.StartsWith("ADBAppControl.exe", WaitForFile(Path.Combine(dir, "started.log")));
+            Assert.StartsWith("ADBAppControl.exe", WaitForFile(Path.Combine(app, "started.log")));
         }
 
         [Fact]
@@ -342,6 +344,9 @@ namespace MidaVik.Tests
             Assert.Equal(100, seen.Last());
             Assert.Equal(Path.Combine("a", "b", "3.txt"), File.ReadAllText(Path.Combine(dir, "a", "b", "3.txt")));
             Assert.False(Directory.Exists(updateDir));
+            Assert.Equal(0, new Updater(loc, "install", dir).GetProgress());
+            Directory.CreateDirectory(updateDir);
+            Assert.Equal(100, new Updater(loc, "install", dir).GetProgress());
         }
 
         [Fact]
