@@ -152,6 +152,7 @@ namespace MidaVik
                 MessageBoxResult.Yes)
             {
                 _downloader = new Downloader();
+                successInstall = true;
                 labelStatus.Foreground = Brushes.Black;
                 StartUpdate();
             }
