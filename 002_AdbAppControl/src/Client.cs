@@ -67,7 +67,7 @@ namespace AdbAppControl
             IP = ip;
             PrepareReport();
             // The reply to a report is discarded, so ANSWER stays null after this constructor.
-            SendRequest(Report, 5000);
+            SendRequest(Report, timeout);
         }
 
         /// <summary>
@@ -105,6 +105,7 @@ namespace AdbAppControl
                 var result = client.ConnectAsync(ip, port).Wait(timeout);
                 if (!result)
                 {
+                    client.Close();
                     return null;
                 }
                 client.ReceiveTimeout = timeout;
@@ -133,25 +134,19 @@ namespace AdbAppControl
                 byte[] buffer = new byte[128];
                 List<byte> response_buffer = new List<byte>();
                 int read_bytes = 0;
-                StringBuilder sb = new StringBuilder();
 
+                // The server closes the connection after its answer, which may come in parts.
                 do
                 {
                     read_bytes = stream.Read(buffer, 0, buffer.Length);
-                    // The short pause gives the server time to send more, because the loop ends as
-                    // soon as DataAvailable is false.
-                    System.Threading.Thread.Sleep(25);
 
                     for (int i = 0; i < read_bytes; i++)
                         response_buffer.Add(buffer[i]);
 
-                    // Each chunk is decoded separately; the 128-byte buffer is even, but a short
-                    // read of odd length can split a UTF-16 char.
-                    sb.Append(Encoding.Unicode.GetString(buffer, 0, read_bytes));
+                } while (read_bytes > 0);
 
-                } while (stream.DataAvailable);
-
-                builder = sb.ToString();
+                // Decoded whole, so a UTF-16 char split between two reads stays one char.
+                builder = Encoding.Unicode.GetString(response_buffer.ToArray());
                 ANSWER_BYTES = response_buffer.ToArray();
 
             }

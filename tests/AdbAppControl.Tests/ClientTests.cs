@@ -10,8 +10,9 @@ namespace AdbAppControl.Tests
 {
     public class ClientTests
     {
-        // Reads one length-prefixed UTF-16 request and answers with the given text.
-        static Task<string> ServeOnce(TcpListener listener, string answer)
+        // Reads one length-prefixed UTF-16 request and answers with the given texts, a pause
+        // between them.
+        static Task<string> ServeOnce(TcpListener listener, params string[] answer)
         {
             return Task.Run(() =>
             {
@@ -23,8 +24,12 @@ namespace AdbAppControl.Tests
                     var data = new byte[BitConverter.ToInt32(size, 0)];
                     int read = 0;
                     while (read < data.Length) read += stream.Read(data, read, data.Length - read);
-                    var reply = Encoding.Unicode.GetBytes(answer);
-                    stream.Write(reply, 0, reply.Length);
+                    for (int i = 0; i < answer.Length; i++)
+                    {
+                        if (i > 0) System.Threading.Thread.Sleep(200);
+                        var reply = Encoding.Unicode.GetBytes(answer[i]);
+                        stream.Write(reply, 0, reply.Length);
+                    }
                     return Encoding.Unicode.GetString(data);
                 }
             });
@@ -42,6 +47,10 @@ namespace AdbAppControl.Tests
 
             Assert.Equal("ok:1.2.3", client.ANSWER);
             Assert.Equal("[H3LLO]version", served.Result);
+
+            // An answer that comes in parts is read until the server closes.
+            served = ServeOnce(listener, "ok:", "1.2.3");
+            Assert.Equal("ok:1.2.3", new Client("127.0.0.1", port, "version").ANSWER);
 
             served = ServeOnce(listener, "");
             new Client("127.0.0.1", port, "1.0", "key", "data", "uid", 1000);
