@@ -28,11 +28,11 @@ namespace AdbAppControl
 
 		public Process StartProcess(string args = "")
 		{
-			Process p41 = new Process();
+			Process p41 = new Process { StartInfo = AdbInfo(args) };
 
 			try
 			{
-				p41 = Process.Start(AdbInfo(""));
+				p41 = Process.Start(AdbInfo(args));
 			}
 			catch
 			{

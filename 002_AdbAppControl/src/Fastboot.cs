@@ -49,12 +49,12 @@ namespace AdbAppControl
 
         public Process FastbootProcess(string args = "")
         {
-            Process p = new Process();
+            Process p = new Process { StartInfo = GetFastbootProcessInfo(args) };
             try
             {
-                // Always started without arguments; a failed start shows a message and returns an
-                // unstarted Process.
-                p = Process.Start(GetFastbootProcessInfo(""));
+                // A failed start shows a message and returns the Process unstarted, with its start
+                // info, so that a later Start can run it.
+                p = Process.Start(GetFastbootProcessInfo(args));
             }
             catch
             {
@@ -74,12 +74,12 @@ namespace AdbAppControl
 
             void OnOutput(string data)
             {
-                // A null line marks end of stream, after which OnCompleted fires.
-                _output = sb.ToString();
+                // A null line marks end of stream, after which OnCompleted fires. The lines of
+                // standard output and standard error come on two threads.
+                lock (sb) _output = sb.ToString();
                 if (data != null)
                 {
-                    sb.AppendLine(data);
-                    _output = sb.ToString();
+                    lock (sb) _output = sb.AppendLine(data).ToString();
                     OutputReceived?.Invoke(data);
                 }
                 else
@@ -96,19 +96,11 @@ namespace AdbAppControl
             try
             {
                 Process prc = new Process {StartInfo = GetFastbootProcessInfo(args)};
-                // Any non-blank error line stops output reading and kills the process, so
-                // fastboot's first stderr line ends the run.
+                // fastboot prints its status and progress on standard error: output like the rest.
                 prc.ErrorDataReceived += (s, e) =>
                 {
                     Console.WriteLine("! " + e.Data);
                     OnOutput(e.Data);
-                    if (!string.IsNullOrWhiteSpace(e.Data))
-                    {
-                        prc.CancelOutputRead();
-                        try { prc.Kill(); }
-                        catch { };
-                        Console.WriteLine("! fastboot disposed");
-                    }
                 };
                 prc.OutputDataReceived += (s, e) => { OnOutput(e.Data); };
                 // Disposed also raises OnCompleted, so handlers may be invoked more than once.
@@ -128,7 +120,7 @@ namespace AdbAppControl
         }
 
         /// <summary>
-        /// Standard error is redirected but never read here.
+        /// Standard error, fastboot's messages, goes to OutputReceived only.
         /// </summary>
         public void Execute1(string args)
         {
@@ -149,8 +141,10 @@ namespace AdbAppControl
                     else
                         OutputReceived?.Invoke(e.Data);
                 };
+                prc.ErrorDataReceived += (s, e) => { if (e.Data != null) OutputReceived?.Invoke(e.Data); };
                 prc.Start();
                 prc.BeginOutputReadLine();
+                prc.BeginErrorReadLine();
             }
             catch (Exception exp)
             {
@@ -171,13 +165,15 @@ namespace AdbAppControl
         }
 
         /// <summary>
-        /// Requires StartAdb first; ReadToEnd blocks until fastboot closes its output.
+        /// Requires StartAdb first; ReadToEnd blocks until fastboot closes its output. Standard
+        /// error, fastboot's messages, is read beside it and follows the output.
         /// </summary>
         string FastbootRun(string args)
         {
             FASTBOOT.StartInfo.Arguments = args;
             FASTBOOT.Start();
-            return FASTBOOT.StandardOutput.ReadToEnd();
+            var error = FASTBOOT.StandardError.ReadToEndAsync();
+            return FASTBOOT.StandardOutput.ReadToEnd() + error.Result;
         }
 
         public string FastbootCMD(string args)

@@ -54,7 +54,7 @@ namespace DeviceStub
                     if (phones.Count == 1)
                     {
                         // The status lines are held until the state is saved and the lock is
-                        // released: 002 ends fastboot at its first line on standard error.
+                        // released.
                         System.IO.TextWriter error = Console.Error;
                         Console.SetError(held);
                         try

@@ -388,6 +388,19 @@ namespace AdbAppControl.Tests
                 Run(form, "flash");
                 Pump(() => console.Text.Contains("unknown command"));
                 Assert.Contains("fastboot: usage: unknown command flash", console.Text);
+
+                // fastboot's messages come on standard error, also where the call waits for its end.
+                var fastboot = new Fastboot { AdbFolder = form.Adb.AdbFolder };
+                fastboot.StartAdb();
+                Assert.Contains("product: beyond2", fastboot.FastbootCMD("getvar product"));
+
+                // A command typed before the phone is in its bootloader waits for it.
+                Adb("stub mode device");
+                Run(form, "getvar serialno");
+                Pump(() => console.Text.Contains("< waiting for any device >"));
+                Adb("stub mode bootloader");
+                Pump(() => console.Text.Contains("serialno: R58M40ABCDE"));
+                Assert.Contains("serialno: R58M40ABCDE", console.Text);
             });
         }
 
