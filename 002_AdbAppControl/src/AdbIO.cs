@@ -99,10 +99,10 @@ namespace AdbAppControl
 
         public Process StartAdb(string args = "")
         {
-            Process cmd = new Process();
+            Process cmd = new Process { StartInfo = GetAdbStartInfo(args) };
             try
             {
-                cmd = Process.Start(GetAdbStartInfo());
+                cmd = Process.Start(GetAdbStartInfo(args));
             }
             catch
             {
@@ -143,12 +143,13 @@ namespace AdbAppControl
         private async void TimeOut(int timeInSeconds)
         {
             // Guard so that only one wait loop and one dialog are active at a time; a second
-            // StartTimeout while a wait is running does nothing.
+            // StartTimeout while a wait is running starts that wait again, with its own length.
             if (timer_already_run) { return; }
             timer_already_run = true;
             for (int i = 0; i < timeInSeconds * 10; i++)
             {
                 if(!TimeoutArmed) { break; }
+                if (timeoutSeconds != 0) { timeInSeconds = timeoutSeconds; timeoutSeconds = 0; i = 0; }
                 await Task.Delay(100);
             }
             if (TimeoutArmed)
@@ -178,6 +179,7 @@ namespace AdbAppControl
         private void StartTimeout(int timeInSeconds)
         {
             TimeoutArmed = true;
+            timeoutSeconds = timeInSeconds;
             Thread timeOutThread = new Thread(t =>
             {
                 TimeOut(timeInSeconds);
@@ -273,7 +275,7 @@ namespace AdbAppControl
             }
 
             // Remembers the address so RunLogcat can reconnect after it kills the server.
-            if(command.Contains("connect "))
+            if(command.StartsWith("connect "))
             {
                 ConnectedAddress = command.Replace("connect ", "");
             }
@@ -815,6 +817,7 @@ namespace AdbAppControl
                 }
                 catch
                 {
+                    Log("[Error]:failed to save:" + apks[i]);
                 }
             }
             return r;
@@ -981,8 +984,13 @@ namespace AdbAppControl
             if (reboot)
             {
                 await Task.Delay(1000);
-                ShellProcess.CloseMainWindow();
-                ShellProcess.Kill();
+                // The window may have closed by itself already: then there is nothing to end.
+                try
+                {
+                    ShellProcess.CloseMainWindow();
+                    ShellProcess.Kill();
+                }
+                catch { }
                 ExecuteCommand("disconnect");
                 Form1.Fe849Nv5BC2uYToX7HdNJkhnF.wtNJQhniel4pXG5cC3uYHdbJk();
             }

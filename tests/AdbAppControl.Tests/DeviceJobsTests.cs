@@ -261,7 +261,7 @@ namespace AdbAppControl.Tests
         [Fact]
         public void ConsoleRunsTypedAndFastCommandsWalksItsHistoryAndKeepsInternalCommandsFromAdb()
         {
-            OnPhone(form =>
+            List<string> texts = OnPhone(form =>
             {
                 TextBox box = Get<TextBox>(form, "commandBox");
                 string output = Run(form, "adb shell getprop ro.product.model");
@@ -287,7 +287,17 @@ namespace AdbAppControl.Tests
                 Assert.Equal("devices -l", box.Text);
                 Key(box, Keys.Down);
                 Assert.Equal("", box.Text);
+
+                // Commands back to back: each waits its own time, so the second is not asked about.
+                form.Adb.CommandTimeout = 2;
+                Thread.Sleep(300); // the wait of the commands above has ended
+                form.Adb.CMD_LIN_WIN("shell sleep 1", false);
+                form.Adb.CMD_LIN_WIN("shell sleep 1", false);
+                form.Adb.CommandTimeout = 55;
+                DateTime end = DateTime.Now.AddSeconds(1);
+                Pump(() => DateTime.Now > end);
             });
+            Assert.DoesNotContain(string.Format(Localisation.Locale.Msg_Operation_Timeout, 2), texts);
         }
 
         [Fact]

@@ -120,6 +120,8 @@ namespace AdbAppControl.Tests
                 Get<ComboBox>(form, "comboBoxReboot").SelectedIndex = 1;
                 Click(form, "buttonReboot");
                 Until(() => Adb("get-state") == "recovery");
+                // The command window has closed by itself within the second it is given.
+                Until(() => Get<Control>(form, "consoleOutput").Text.Contains("[Info]:Shell stopped"));
             }, box => Answer(box, asked, DialogResult.Yes));
             Environment.SetEnvironmentVariable("PATH", path);
             Assert.Contains(asked, a => a.Contains("recovery?"));
