@@ -142,9 +142,10 @@ namespace AdbAppControl.Tools
             process.StartInfo.RedirectStandardOutput = true;
             process.Start();
 
-            // The process is never disposed or awaited; reading to the end returns once scrcpy
-            // closes its output.
+            // Reading to the end returns once scrcpy closes its output; then the process is
+            // released (it is not awaited).
             var output = await process.StandardOutput.ReadToEndAsync();
+            process.Dispose();
             string version = "??";
 
             if (output != null)
@@ -253,11 +254,12 @@ namespace AdbAppControl.Tools
         /// <param name="onClosed">Called when scrcpy is no longer running.</param>
         public static void StartAndMonitor(string arguments, System.Action onClosed)
         {
-            // Set before the process starts so the UI sees the running state at once;
-            // MonitorProcess clears it.
-            IsRunning = true;
             var process = CreateScrcpyProcess(arguments);
             process.Start();
+            process.Dispose();
+            // Set once scrcpy has started (a failed start leaves it false), before the monitor
+            // runs; MonitorProcess clears it.
+            IsRunning = true;
             // Fire-and-forget: MonitorProcess is async void, so this returns immediately.
             MonitorProcess(onClosed);
         }
