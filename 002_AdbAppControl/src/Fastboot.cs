@@ -96,11 +96,19 @@ namespace AdbAppControl
             try
             {
                 Process prc = new Process {StartInfo = GetFastbootProcessInfo(args)};
-                // fastboot prints its status and progress on standard error: output like the rest.
+                // fastboot prints its status and progress on standard error too: only an error line
+                // stops output reading and kills the process.
                 prc.ErrorDataReceived += (s, e) =>
                 {
                     Console.WriteLine("! " + e.Data);
                     OnOutput(e.Data);
+                    if (e.Data != null && e.Data.StartsWith("fastboot: error"))
+                    {
+                        prc.CancelOutputRead();
+                        try { prc.Kill(); }
+                        catch { };
+                        Console.WriteLine("! fastboot disposed");
+                    }
                 };
                 prc.OutputDataReceived += (s, e) => { OnOutput(e.Data); };
                 // Disposed also raises OnCompleted, so handlers may be invoked more than once.
