@@ -275,7 +275,7 @@ namespace AdbAppControl.Tests
                 Assert.False(form.IsDisposed);
                 Assert.Equal(key, Settings.LicenseKey);
                 Assert.Equal(id, Settings.MainSSAID);
-            }, box => (offThread |= box.InvokeRequired) && false);
+            }, box => { offThread |= box.InvokeRequired; return false; });
         }
 
         [Fact]
