@@ -102,7 +102,7 @@ namespace AdbAppControl
             Process cmd = new Process { StartInfo = GetAdbStartInfo(args) };
             try
             {
-                cmd = Process.Start(GetAdbStartInfo(args));
+                cmd.Start();
             }
             catch
             {

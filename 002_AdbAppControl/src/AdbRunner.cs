@@ -32,7 +32,7 @@ namespace AdbAppControl
 
 			try
 			{
-				p41 = Process.Start(AdbInfo(args));
+				p41.Start();
 			}
 			catch
 			{

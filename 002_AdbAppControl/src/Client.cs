@@ -145,9 +145,9 @@ namespace AdbAppControl
 
                 } while (read_bytes > 0);
 
-                // Decoded whole, so a UTF-16 char split between two reads stays one char.
-                builder = Encoding.Unicode.GetString(response_buffer.ToArray());
                 ANSWER_BYTES = response_buffer.ToArray();
+                // Decoded whole, so a UTF-16 char split between two reads stays one char.
+                builder = Encoding.Unicode.GetString(ANSWER_BYTES);
 
             }
             catch (Exception ex)

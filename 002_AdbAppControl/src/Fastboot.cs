@@ -54,7 +54,7 @@ namespace AdbAppControl
             {
                 // A failed start shows a message and returns the Process unstarted, with its start
                 // info, so that a later Start can run it.
-                p = Process.Start(GetFastbootProcessInfo(args));
+                p.Start();
             }
             catch
             {
