@@ -70,7 +70,7 @@ namespace MidaVik
             try
             {
                 result = _socket.BeginConnect(ip, Port, null, null);
-                bool success = result.AsyncWaitHandle.WaitOne(5000, true);
+                result.AsyncWaitHandle.WaitOne(5000, true);
 
                 if (_socket.Connected)
                 {

@@ -9,7 +9,7 @@ namespace MidaVik
     {
         public static string Request(string ip, int port, string request)
         {
-            var h = "[H3LLO]";
+            var hello = "[H3LLO]";
             TcpClient tcpClient = null;
             try
             {
@@ -23,20 +23,20 @@ namespace MidaVik
 
                 tcpClient.EndConnect(asyncResult);
 
-                var bytes = Encoding.Unicode.GetBytes(h + request);
+                var bytes = Encoding.Unicode.GetBytes(hello + request);
                 var ns = tcpClient.GetStream();
                 string incomingMessage = string.Empty;
                 try
                 {
                     ns.Write(bytes, 0, bytes.Length);
-                    byte[] bytesr = new byte[256];
+                    byte[] buffer = new byte[256];
                     var decoder = Encoding.Unicode.GetDecoder();
-                    var chars = new char[bytesr.Length];
+                    var chars = new char[buffer.Length];
                     int read = 0;
                     do
                     {
-                        read = ns.Read(bytesr, 0, bytesr.Length);
-                        incomingMessage += new string(chars, 0, decoder.GetChars(bytesr, 0, read, chars, 0));
+                        read = ns.Read(buffer, 0, buffer.Length);
+                        incomingMessage += new string(chars, 0, decoder.GetChars(buffer, 0, read, chars, 0));
                         Thread.Sleep(10);
                     } while (read > 0);
                 }

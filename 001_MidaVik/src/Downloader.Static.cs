@@ -40,10 +40,10 @@ namespace MidaVik
         {
             try
             {
-                using (WebClient _WebClient = new WebClient())
+                using (WebClient webClient = new WebClient())
                 {
-                    _WebClient.DownloadFile(url, localName);
-                    _WebClient.Dispose();
+                    webClient.DownloadFile(url, localName);
+                    webClient.Dispose();
                 }
             }
             catch { return false; }

@@ -17,9 +17,8 @@ namespace MidaVik
             Type t = Type.GetTypeFromCLSID(new Guid("72C24DD5-D70A-438B-8A42-98424B88AFB8"));
             // Mono has no WScript.Shell and aborts when asked for it: off Windows the stand-in
             // (stubs/Shortcut) writes the shortcut.
-            object o = Environment.OSVersion.Platform == PlatformID.Win32NT ? Activator.CreateInstance(t) : new WshShellStandIn();
+            WshShell shell = Environment.OSVersion.Platform == PlatformID.Win32NT ? (WshShell)Activator.CreateInstance(t) : new WshShellStandIn();
 
-            WshShell shell = (WshShell)o;
             IWshShortcut shortcut = shell.CreateShortcut(Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\ADB AppControl.lnk") as IWshShortcut;
 
             shortcut.TargetPath = exePath;
