@@ -180,7 +180,7 @@ namespace MidaVik.Tests
         }
 
         [Fact]
-        public void M1_InstallerInstallsIntoTheCurrentFolderAndStartsTheProgram()
+        public void InstallerInstallsIntoTheCurrentFolderAndStartsTheProgram()
         {
             string saved = Environment.CurrentDirectory;
             Environment.CurrentDirectory = dir;
@@ -206,7 +206,7 @@ namespace MidaVik.Tests
         }
 
         [Fact]
-        public void M2_UpdateModeReplacesTheProgramBesideItsAdbFolderAndRestartsIt()
+        public void UpdateModeReplacesTheProgramBesideItsAdbFolderAndRestartsIt()
         {
             // A folder above the program's whose name begins with "adb" stays in its path.
             string app = Path.Combine(dir, "adbtools", "app");
@@ -230,7 +230,7 @@ namespace MidaVik.Tests
         }
 
         [Fact]
-        public async Task M3_DriverModeDownloadsAndStartsTheDriverInstaller()
+        public async Task DriverModeDownloadsAndStartsTheDriverInstaller()
         {
             string log = Path.Combine(Path.GetTempPath(), "adac", "driver", "started.log");
             File.Delete(log);
