@@ -131,7 +131,7 @@ namespace AdbAppControl
             MinimumSize = new Size(1000, 650);
             Name = "Form1";
             StartPosition = FormStartPosition.CenterScreen;
-            // ComboActions (Form1.6.cs) compares this tag with ReorderChars(Separators), using AppsGrid.Tag.
+            // ComboActions (Form1.ConsoleAndConnection.cs) compares this tag with ReorderChars(Separators), using AppsGrid.Tag.
             Tag = "ADB AppControl";
             Text = "ADB AppControl";
             DragDrop += Form1_DragDrop;
@@ -1860,7 +1860,7 @@ namespace AdbAppControl
             AppsGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             AppsGrid.Size = new Size(840, 434);
             AppsGrid.TabIndex = 4;
-            // ComboActions (Form1.6.cs) reads this tag as an integer offset into Separators.
+            // ComboActions (Form1.ConsoleAndConnection.cs) reads this tag as an integer offset into Separators.
             AppsGrid.Tag = "3";
             AppsGrid.MouseEnter += DataGridView1_MouseEnter;
             // 

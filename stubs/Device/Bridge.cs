@@ -6,7 +6,7 @@
 // phone's package table, and ends; without that permission it writes nothing.
 //
 // File formats (Form1's readers follow them):
-// settings   Written by the program before the start (Form1.2.cs LoadAppData). Lines key=value separated by
+// settings   Written by the program before the start (Form1.AppData.cs LoadAppData). Lines key=value separated by
 //            new lines; a literal two-character "\n" separates too. Keys, each true or false (any other value
 //            or a missing key counts as the default):
 //              showicons   default true:  write icons.zip
