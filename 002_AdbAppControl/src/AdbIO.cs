@@ -156,7 +156,7 @@ namespace AdbAppControl
             {
                 // Yes starts a fresh wait of the same length. No kills the adb server, which ends
                 // the blocked command.
-                if (MessageBox.Show(string.Format(Form1.Fe849Nv5BC2uYToX7HdNJkhnF.HmO6AtPzWMUiElj1SygcL3qxH.Msg_Operation_Timeout, timeInSeconds), Form1.Fe849Nv5BC2uYToX7HdNJkhnF.HmO6AtPzWMUiElj1SygcL3qxH.Program_Name_Header, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                if (MessageBox.Show(string.Format(Form1.Instance.Strings.Msg_Operation_Timeout, timeInSeconds), Form1.Instance.Strings.Program_Name_Header, MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     // The flag must be cleared before the recursive call, otherwise the guard
                     // above would return at once.
@@ -204,7 +204,7 @@ namespace AdbAppControl
             
             if (ShowBusyIndicator)
             {
-            	Form1.Fe849Nv5BC2uYToX7HdNJkhnF.xAtNvQhViEl41XGscf3uxHdOJ();
+            	Form1.Instance.ShowWaitCursor();
             }
             
             string r = "";
@@ -213,31 +213,31 @@ namespace AdbAppControl
             if (command.Contains("logcat") && !command.Contains(">"))
             {
                 RunShell(command);
-                Form1.Fe849Nv5BC2uYToX7HdNJkhnF.WMU5Bl21SygbLZqDHtOzWRUaK = true;
+                Form1.Instance.CommandDone = true;
                 return "";
             }
             else if (command.Contains("logcat") && command.Contains(">"))
             {
                 RunLogcat(command);
-                Form1.Fe849Nv5BC2uYToX7HdNJkhnF.WMU5Bl21SygbLZqDHtOzWRUaK = true;
+                Form1.Instance.CommandDone = true;
                 return "";
             }
             else if (command.Contains(">") && !onDevice)
             {
                 RunShell(command);
                 Log("[Info]:command output redirected");
-                Form1.Fe849Nv5BC2uYToX7HdNJkhnF.WMU5Bl21SygbLZqDHtOzWRUaK = true;
+                Form1.Instance.CommandDone = true;
                 return "";
             }
             else if(command == "shell" || command.Contains("shell top"))
             {
-                Form1.Fe849Nv5BC2uYToX7HdNJkhnF.WMU5Bl21SygbLZqDHtOzWRUaK = true;
+                Form1.Instance.CommandDone = true;
                 RunShell(command);
                 return "";
             }
             else if (command.StartsWith("reboot ") || command.Contains("shell reboot"))
             {
-                Form1.Fe849Nv5BC2uYToX7HdNJkhnF.WMU5Bl21SygbLZqDHtOzWRUaK = true;
+                Form1.Instance.CommandDone = true;
                 RunShell(command, true);
                 return "";
             }
@@ -265,13 +265,13 @@ namespace AdbAppControl
             
             if (ShowBusyIndicator)
             {
-            	Form1.Fe849Nv5BC2uYToX7HdNJkhnF.WMU5Bl21SygbLZqDHtOzWRUaK = true;
+            	Form1.Instance.CommandDone = true;
             }
 
             // A non-empty TimeoutMarker means CmdKillServer ran during this command.
             if (TimeoutMarker != "")
             {
-                Form1.Fe849Nv5BC2uYToX7HdNJkhnF.OzWRUaeI41SvgrVZEDHoO6sRf();
+                Form1.Instance.RecoverAfterTimeout();
             }
 
             // Remembers the address so RunLogcat can reconnect after it kills the server.
@@ -376,7 +376,7 @@ namespace AdbAppControl
                     }
                     if (debug[2] == options[2])
                     {
-                        Log("###:" + options[2] + " = " + Form1.Fe849Nv5BC2uYToX7HdNJkhnF.MGZcDjm7ydbJkKIAtPzpMU5El);
+                        Log("###:" + options[2] + " = " + Form1.Instance.MGZcDjm7ydbJkKIAtPzpMU5El);
                     }
                     if (debug[2] == options[3])
                     {
@@ -428,8 +428,8 @@ namespace AdbAppControl
                     }
                     if (debug[2] == options[2])
                     {
-                        Form1.Fe849Nv5BC2uYToX7HdNJkhnF.MGZcDjm7ydbJkKIAtPzpMU5El = debug[3];
-                        Log(options[2] + " = " + Form1.Fe849Nv5BC2uYToX7HdNJkhnF.MGZcDjm7ydbJkKIAtPzpMU5El);
+                        Form1.Instance.MGZcDjm7ydbJkKIAtPzpMU5El = debug[3];
+                        Log(options[2] + " = " + Form1.Instance.MGZcDjm7ydbJkKIAtPzpMU5El);
                     }
                     if (debug[2] == options[3] && debug[3] == "CLEAR")
                     {
@@ -490,7 +490,7 @@ namespace AdbAppControl
                     }
                     if (debug[2] == options[9])
                     {
-                        Localisation strings = Form1.Fe849Nv5BC2uYToX7HdNJkhnF.HmO6AtPzWMUiElj1SygcL3qxH;
+                        Localisation strings = Form1.Instance.Strings;
                         if (debug[3] == "TRUE")
                         {
                             Settings.SavedSession = "true";
@@ -700,7 +700,7 @@ namespace AdbAppControl
             int r = 0;
             for (int i = 0; i < apps.Count; i++)
             {
-                Form1.Fe849Nv5BC2uYToX7HdNJkhnF.bJkhnFe8z9MG5BC20YTobLkqD.SetProgress($"{i + 1}/{apps.Count}");
+                Form1.Instance.loadingForm.SetProgress($"{i + 1}/{apps.Count}");
                 string str = "";
                 str = ExecuteCommand("shell cmd package install-existing " + apps[i]);
                 if(str.Contains("installed for user"))
@@ -750,7 +750,7 @@ namespace AdbAppControl
                     string path = "";
                     string fileName = apks[i];
                     string progress = $"{i + 1}/{apks.Count}";
-                    Form1.Fe849Nv5BC2uYToX7HdNJkhnF.bJkhnFe8z9MG5BC20YTobLkqD.SetProgress(progress);
+                    Form1.Instance.loadingForm.SetProgress(progress);
 
                     if (CheckedAppsNames[i] != null && CheckedAppsNames[i] != apks[i])
                     {
@@ -833,7 +833,7 @@ namespace AdbAppControl
             for (int i = 0; i < apks.Count; i++)
             {
                 string progress = $"{i + 1}/{apks.Count}";
-                Form1.Fe849Nv5BC2uYToX7HdNJkhnF.bJkhnFe8z9MG5BC20YTobLkqD.SetProgress(progress);
+                Form1.Instance.loadingForm.SetProgress(progress);
                 // "[DIR]" is a display marker in the list entry and is removed before the path is
                 // used.
                 // A folder given in full stays as it is; a relative one is under the current folder.
@@ -942,7 +942,7 @@ namespace AdbAppControl
                 (
                     GetCmdProcess(args, false, false, true)
                 );
-            Form1.Fe849Nv5BC2uYToX7HdNJkhnF.WMU5Bl21SygbLZqDHtOzWRUaK = true;
+            Form1.Instance.CommandDone = true;
             while (!LogcatStopRequested)
             {
                 await Task.Delay(100);
@@ -950,7 +950,7 @@ namespace AdbAppControl
 
             // The link type is read before kill-server, and a network link is reconnected
             // afterwards using the address saved by the last connect.
-            int x = Form1.Fe849Nv5BC2uYToX7HdNJkhnF.Hdb8w9NJQhIi0YTpXG5cD3m7w == NetworkSuffix ? 1 : 0;
+            int x = Form1.Instance.LinkSuffix == NetworkSuffix ? 1 : 0;
 
             ExecuteCommand("kill-server", false);
             Log("[Info]:logcat stopped");
@@ -958,11 +958,11 @@ namespace AdbAppControl
             if(x != 0)
             {
                 ExecuteCommand("connect " + ConnectedAddress);
-                Form1.Fe849Nv5BC2uYToX7HdNJkhnF.wtNJQhniel4pXG5cC3uYHdbJk();
+                Form1.Instance.MonitoringDevices();
             }
             else
             {
-                Form1.Fe849Nv5BC2uYToX7HdNJkhnF.wtNJQhniel4pXG5cC3uYHdbJk();
+                Form1.Instance.MonitoringDevices();
             }
 
             // The flag is reset so that the next logcat session is not stopped at once.
@@ -992,7 +992,7 @@ namespace AdbAppControl
                 }
                 catch { }
                 ExecuteCommand("disconnect");
-                Form1.Fe849Nv5BC2uYToX7HdNJkhnF.wtNJQhniel4pXG5cC3uYHdbJk();
+                Form1.Instance.MonitoringDevices();
             }
 
             while (!ShellStopRequested && !ShellProcess.HasExited)
@@ -1028,7 +1028,7 @@ namespace AdbAppControl
 
         private void Log(string text, bool writeToConsole = true, bool writeToFile = true)
         {
-            Form1.Fe849Nv5BC2uYToX7HdNJkhnF.eP4pMG5cC2u7ydbJkqnFt8zpM(text, writeToConsole, writeToFile);
+            Form1.Instance.WriteLog(text, writeToConsole, writeToFile);
         }
     }
 }

@@ -53,7 +53,7 @@ namespace AdbAppControl
         /// Reads the attached device and shows its state, name, Android version and RAM. A device
         /// that has just come online gets its app list; one that went away clears it.
         /// </summary>
-        private void MonitoringDevices()
+        internal void MonitoringDevices()
         {
             if (InvokeRequired)
             {
@@ -75,7 +75,7 @@ namespace AdbAppControl
             bool online = device != "" && !several && mode == "" && !device.StartsWith("unauthorized")
                 && !device.StartsWith("authorizing") && !device.StartsWith("offline");
 
-            Hdb8w9NJQhIi0YTpXG5cD3m7w = device.EndsWith(Adb.NetworkSuffix) ? Adb.NetworkSuffix
+            LinkSuffix = device.EndsWith(Adb.NetworkSuffix) ? Adb.NetworkSuffix
                 : device.EndsWith(Adb.UsbSuffix) ? Adb.UsbSuffix : "";
 
             bool wasOnline = isDeviceOnline;
@@ -100,9 +100,9 @@ namespace AdbAppControl
                 labelDeviceStatus.ForeColor = Color.DarkOrange;
             }
 
-            if (online && (!wasOnline || CommandText != device.Replace(Hdb8w9NJQhIi0YTpXG5cD3m7w, "")))
+            if (online && (!wasOnline || CommandText != device.Replace(LinkSuffix, "")))
             {
-                CommandText = device.Replace(Hdb8w9NJQhIi0YTpXG5cD3m7w, "");
+                CommandText = device.Replace(LinkSuffix, "");
                 ReadDeviceInfo();
                 labelDeviceStatus.Text = Strings.Status_Connected + ": " + device
                     + (androidRelease != "" ? ", Android " + androidRelease : "");
@@ -137,7 +137,7 @@ namespace AdbAppControl
                     + (androidRelease != "" ? ", Android " + androidRelease : "");
             }
             toolTipMain.SetToolTip(labelDeviceStatus, labelDeviceStatus.Text);
-            buttonDeviceConnect.Text = Hdb8w9NJQhIi0YTpXG5cD3m7w == Adb.NetworkSuffix ? Strings.Btn_Disconnect : Strings.Btn_Connect;
+            buttonDeviceConnect.Text = LinkSuffix == Adb.NetworkSuffix ? Strings.Btn_Disconnect : Strings.Btn_Connect;
         }
 
         /// <summary>

@@ -428,7 +428,7 @@ namespace AdbAppControl
                 {
                     Logger.LogException(ex, null);
                 }
-                bool network = Hdb8w9NJQhIi0YTpXG5cD3m7w == Adb.NetworkSuffix;
+                bool network = LinkSuffix == Adb.NetworkSuffix;
                 Adb.ExecuteCommand("kill-server", false);
                 if (network)
                     Adb.ExecuteCommand("connect " + Adb.ConnectedAddress);
@@ -447,7 +447,7 @@ namespace AdbAppControl
         /// </summary>
         private void buttonDeviceConnect_Click(object sender, EventArgs e)
         {
-            if (Hdb8w9NJQhIi0YTpXG5cD3m7w == Adb.NetworkSuffix)
+            if (LinkSuffix == Adb.NetworkSuffix)
                 DisconnectDevice();
             else
                 ConnectToDevice();

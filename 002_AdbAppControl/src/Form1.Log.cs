@@ -11,7 +11,7 @@ namespace AdbAppControl
         /// <summary>
         /// Writes a line to the console view and/or the log file. Safe from any thread.
         /// </summary>
-        private void WriteLog(string text, bool toConsole, bool toFile)
+        internal void WriteLog(string text, bool toConsole, bool toFile)
         {
             if (text == null)
                 return;
@@ -49,11 +49,11 @@ namespace AdbAppControl
         }
 
         /// <summary>
-        /// Busy cursor for the running command; WMU5Bl21… (set after the command) takes it away.
+        /// Busy cursor for the running command; CommandDone (set after the command) takes it away.
         /// </summary>
-        private void ShowWaitCursor()
+        internal void ShowWaitCursor()
         {
-            WMU5Bl21SygbLZqDHtOzWRUaK = false;
+            CommandDone = false;
             Cursor.Current = Cursors.WaitCursor;
         }
 
@@ -92,7 +92,7 @@ namespace AdbAppControl
             if (loadingForm.Visible)
                 loadingForm.Hide();
             Enabled = true;
-            WMU5Bl21SygbLZqDHtOzWRUaK = true;
+            CommandDone = true;
         }
 
         /// <summary>

@@ -57,7 +57,7 @@ namespace AdbAppControl
         /// <summary>
         /// Info messages from the server; the one on screen is currentAdvInfo.
         /// </summary>
-        private List<InfoMsg> AFQnquAspY1ImytCSSjJtreAZ = new List<InfoMsg>();
+        private List<InfoMsg> infoMessages = new List<InfoMsg>();
 
         private bool autoCheckUpdates;
         private bool AutoRefreshEnabled;
@@ -106,25 +106,15 @@ namespace AdbAppControl
         #region Names the other classes use for Form1 members
 
         public static Form1 Fe849Nv5BC2uYToX7HdNJkhnF => Instance;
-        public Localisation HmO6AtPzWMUiElj1SygcL3qxH => Strings;
-        public FormLoading bJkhnFe8z9MG5BC20YTobLkqD => loadingForm;
 
         public bool EDjm7ydbLkKnAtPzWMU5Blj1S(string key, bool checkUid) => IsValidKey(key, checkUid);
 
         public void XG5cDjm7wdbJkKnA0PzpMU5BC(string key) => _ = ActivateLicenseAsync(key);
 
-        public void eP4pMG5cC2u7ydbJkqnFt8zpM(string text, bool toConsole, bool toFile) => WriteLog(text, toConsole, toFile);
-
-        public void wtNJQhniel4pXG5cC3uYHdbJk() => MonitoringDevices();
-
-        public void xAtNvQhViEl41XGscf3uxHdOJ() => ShowWaitCursor();
-
-        public void PfGliJBXn1pz0lpzKNdHdANg6(object o) => ShowDemoNotice();
-
         /// <summary>
         /// The link suffix of the connected device (" [usb]" or " [ip]"), empty when none.
         /// </summary>
-        public string Hdb8w9NJQhIi0YTpXG5cD3m7w = "";
+        public string LinkSuffix = "";
 
         /// <summary>
         /// Debug option read and set through the console's ###:GET/SET commands.
@@ -134,7 +124,7 @@ namespace AdbAppControl
         /// <summary>
         /// Set after every adb command: the command is done, so the busy cursor goes.
         /// </summary>
-        public bool WMU5Bl21SygbLZqDHtOzWRUaK
+        public bool CommandDone
         {
             get { return !clientMouseWait; }
             set
@@ -149,19 +139,19 @@ namespace AdbAppControl
         /// Runs after a command ended by the timeout's kill-server: the marker is cleared, the
         /// window is unlocked and the device list read again.
         /// </summary>
-        public void OzWRUaeI41SvgrVZEDHoO6sRf()
+        public void RecoverAfterTimeout()
         {
             Adb.TimeoutMarker = "";
             WriteLog("[Error]:adb server was stopped after a timeout.", true, true);
             if (InvokeRequired)
             {
-                BeginInvoke(new MethodInvoker(OzWRUaeI41SvgrVZEDHoO6sRf_Ui));
+                BeginInvoke(new MethodInvoker(RecoverAfterTimeoutOnUi));
                 return;
             }
-            OzWRUaeI41SvgrVZEDHoO6sRf_Ui();
+            RecoverAfterTimeoutOnUi();
         }
 
-        private void OzWRUaeI41SvgrVZEDHoO6sRf_Ui()
+        private void RecoverAfterTimeoutOnUi()
         {
             Adb.IsIdle = true;
             CloseLoading();

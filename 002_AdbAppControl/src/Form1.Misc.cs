@@ -238,10 +238,10 @@ namespace AdbAppControl
         /// Shows the next enabled message of the user's language; the panel appears when its icon
         /// has loaded (or at once without an icon).
         /// </summary>
-        private void xbX6APpV1stagRz5907FQtdhz()
+        private void ShowNextInfoMessage()
         {
-            int start = currentAdvInfo == null ? 0 : AFQnquAspY1ImytCSSjJtreAZ.IndexOf(currentAdvInfo) + 1;
-            InfoMsg next = AFQnquAspY1ImytCSSjJtreAZ.Skip(start).FirstOrDefault(m => m.Enabled
+            int start = currentAdvInfo == null ? 0 : infoMessages.IndexOf(currentAdvInfo) + 1;
+            InfoMsg next = infoMessages.Skip(start).FirstOrDefault(m => m.Enabled
                 && (string.IsNullOrEmpty(m.Language) || m.Language == "all"
                     || string.Equals(m.Language, DefaultLanguage, StringComparison.OrdinalIgnoreCase)));
             if (next == null)
@@ -290,7 +290,7 @@ namespace AdbAppControl
         private void InitializeThemeManager()
         {
             HelperService.SetLightColors();
-            ApplyThemeToSwitches(SwitchButton.KV52TPKoZOD8Uzn0wN26QrJxu.WXVqexALZzAYdIHaCxTvwu8bA.RxXVNJotlwHXVXVPr8A01MtE2);
+            ApplyThemeToSwitches(SwitchButton.SwitchStyle.SwitchTheme.Current);
         }
 
         /// <summary>
@@ -326,7 +326,7 @@ namespace AdbAppControl
                 box.BackColor = c.TextBoxBackColor;
                 box.ForeColor = c.TextBoxForeColor;
             }
-            ApplyThemeToSwitches(SwitchButton.KV52TPKoZOD8Uzn0wN26QrJxu.WXVqexALZzAYdIHaCxTvwu8bA.RxXVNJotlwHXVXVPr8A01MtE2);
+            ApplyThemeToSwitches(SwitchButton.SwitchStyle.SwitchTheme.Current);
         }
 
         /// <summary>

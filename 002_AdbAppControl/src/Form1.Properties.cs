@@ -136,17 +136,17 @@ namespace AdbAppControl
                             // The dismissed-id list is a comma-terminated string such as "3,7,".
                             // Matching on the id between commas keeps "3" from matching "13,"
                             // and "13" from matching "113,".
-                            if (Settings.OeSgbgZDoG7mVudfC8dSz5YZ6 != null && ("," + Settings.OeSgbgZDoG7mVudfC8dSz5YZ6).Contains("," + msg.Id + ","))
+                            if (Settings.InfoHidden != null && ("," + Settings.InfoHidden).Contains("," + msg.Id + ","))
                                 msg.Enabled = false;
 
-                            AFQnquAspY1ImytCSSjJtreAZ.Add(msg);
+                            infoMessages.Add(msg);
                             
                         }
                     }
                 }
                 catch (Exception ex) { Logger.LogException(ex, null); }
 
-                xbX6APpV1stagRz5907FQtdhz();
+                ShowNextInfoMessage();
             }
         }
 
@@ -167,7 +167,7 @@ namespace AdbAppControl
                 // Appends this message's id with a trailing comma, keeping the format that the
                 // Contains check in LoadInfoMessages expects. Repeated clicks add the same id
                 // again.
-                Settings.OeSgbgZDoG7mVudfC8dSz5YZ6 = Settings.OeSgbgZDoG7mVudfC8dSz5YZ6 + currentAdvInfo.Id + ",";
+                Settings.InfoHidden = Settings.InfoHidden + currentAdvInfo.Id + ",";
                 HideAdvertisement(currentAdvInfo);
             }
             catch (Exception ex)
@@ -176,13 +176,13 @@ namespace AdbAppControl
             }
         }
 
-        private void ApplyThemeToSwitches(SwitchButton.KV52TPKoZOD8Uzn0wN26QrJxu.WXVqexALZzAYdIHaCxTvwu8bA theme)
+        private void ApplyThemeToSwitches(SwitchButton.SwitchStyle.SwitchTheme theme)
         {
             foreach (var item in appSwitches)
-                item.SQoiJlctz4MF2yd8KemPIk73Y(theme);
+                item.ApplyTheme(theme);
         }
 
-        private void InitializeSwitchButtons(SwitchButton.KV52TPKoZOD8Uzn0wN26QrJxu.WXVqexALZzAYdIHaCxTvwu8bA theme)
+        private void InitializeSwitchButtons(SwitchButton.SwitchStyle.SwitchTheme theme)
         {
             darkThemeSwitch = new SwitchButton(buttonEeDarkTheme, checkBoxShowSystemApps, theme);
             autoUpdateSwitch = new SwitchButton(buttonEeAutoUpdate, autoUpdateCheckBox, theme);
@@ -204,10 +204,10 @@ namespace AdbAppControl
 
             // Every switch gets the same fixed value here, whatever theme was passed in.
             foreach (var item in appSwitches)
-                item.NH5rtP3cFyI9PdQlqlBJt5CfN = new SwitchButton.KV52TPKoZOD8Uzn0wN26QrJxu(SwitchButton.KV52TPKoZOD8Uzn0wN26QrJxu.WXVqexALZzAYdIHaCxTvwu8bA.RxXVNJotlwHXVXVPr8A01MtE2);
+                item.Style = new SwitchButton.SwitchStyle(SwitchButton.SwitchStyle.SwitchTheme.Current);
         }
 
-        public static string AppDirectory => FormStartup.Cx3dmOJiyZO44P9Ipjs3XDBx8;
+        public static string AppDirectory => FormStartup.AppDirectory;
 
         /// <summary>
         /// Per-user roaming folder, separate from AppDirectory where the tool, icon and preset

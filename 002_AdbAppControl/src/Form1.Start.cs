@@ -46,7 +46,7 @@ namespace AdbAppControl
 
             BuildAppBase();
 
-            InitializeSwitchButtons(SwitchButton.KV52TPKoZOD8Uzn0wN26QrJxu.WXVqexALZzAYdIHaCxTvwu8bA.RxXVNJotlwHXVXVPr8A01MtE2);
+            InitializeSwitchButtons(SwitchButton.SwitchStyle.SwitchTheme.Current);
             ApplyExtendedState();
             RestoreControlsFromSettings();
             RestoreConsoleSettings();

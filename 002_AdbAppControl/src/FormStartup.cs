@@ -12,6 +12,6 @@ namespace AdbAppControl
         /// The folder of the running executable (Form1.AppDirectory); the adb, icon and preset
         /// folders live under it.
         /// </summary>
-        public static string Cx3dmOJiyZO44P9Ipjs3XDBx8 => Path.GetDirectoryName(Application.ExecutablePath);
+        public static string AppDirectory => Path.GetDirectoryName(Application.ExecutablePath);
     }
 }

@@ -190,7 +190,7 @@ namespace AdbAppControl
 		/// <summary>
 		/// The search engines' state, "id,enabled,position|..." (Search/SearchEngineCatalog).
 		/// </summary>
-		public static string O2kEHWB0dr0XA0pW7h23YXFxE
+		public static string SearchEngines
 		{ 
 			get { return ReadValue("SearchEngines"); }
 			set { WriteValue("SearchEngines", value); }
@@ -199,7 +199,7 @@ namespace AdbAppControl
 		/// <summary>
 		/// Ids of the info messages the user closed for good, each followed by a comma.
 		/// </summary>
-		public static string OeSgbgZDoG7mVudfC8dSz5YZ6
+		public static string InfoHidden
 		{ 
 			get { return ReadValue("InfoHidden"); }
 			set { WriteValue("InfoHidden", value); }

@@ -281,8 +281,8 @@ namespace AdbAppControl.Tests
         [Fact]
         public void InfoPanelShowsTheNextMessageAndRemembersDontShowAgain()
         {
-            string hidden = Settings.OeSgbgZDoG7mVudfC8dSz5YZ6;
-            Settings.OeSgbgZDoG7mVudfC8dSz5YZ6 = "113,";
+            string hidden = Settings.InfoHidden;
+            Settings.InfoHidden = "113,";
             try
             {
                 OnServer(api.Current, (form, texts) =>
@@ -295,7 +295,7 @@ namespace AdbAppControl.Tests
                     Get<Button>(form, "buttonAdvClose").PerformClick();
                     Get<Button>(form, "buttonAdvDontShow").PerformClick();
                     Assert.False(panel.Visible);
-                    Assert.Equal("113,13,", Settings.OeSgbgZDoG7mVudfC8dSz5YZ6);
+                    Assert.Equal("113,13,", Settings.InfoHidden);
                 });
             }
             finally

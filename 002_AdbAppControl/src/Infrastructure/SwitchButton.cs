@@ -23,22 +23,22 @@ namespace AdbAppControl.Infrastructure
         }
 
         /// <summary>
-        /// The switch's look for a theme. RxXV… follows the program's current colour scheme
+        /// The switch's look for a theme. Current follows the program's current colour scheme
         /// (ThemeColors.Instance), so a redraw after a scheme change takes the new colours.
         /// </summary>
-        public class KV52TPKoZOD8Uzn0wN26QrJxu
+        public class SwitchStyle
         {
-            public enum WXVqexALZzAYdIHaCxTvwu8bA
+            public enum SwitchTheme
             {
-                RxXVNJotlwHXVXVPr8A01MtE2
+                Current
             }
 
-            public KV52TPKoZOD8Uzn0wN26QrJxu(WXVqexALZzAYdIHaCxTvwu8bA theme)
+            public SwitchStyle(SwitchTheme theme)
             {
                 Theme = theme;
             }
 
-            public WXVqexALZzAYdIHaCxTvwu8bA Theme { get; }
+            public SwitchTheme Theme { get; }
 
             public Color OnColor => ThemeColors.Instance?.ActiveColor ?? Color.SpringGreen;
             public Color OffColor => ThemeColors.Instance?.InactiveColor ?? Color.Gray;
@@ -48,13 +48,13 @@ namespace AdbAppControl.Infrastructure
 
         private readonly Button button;
         private readonly CheckBox checkBox;
-        private KV52TPKoZOD8Uzn0wN26QrJxu style;
+        private SwitchStyle style;
 
-        public SwitchButton(Button button, CheckBox checkBox, KV52TPKoZOD8Uzn0wN26QrJxu.WXVqexALZzAYdIHaCxTvwu8bA theme)
+        public SwitchButton(Button button, CheckBox checkBox, SwitchStyle.SwitchTheme theme)
         {
             this.button = button;
             this.checkBox = checkBox;
-            style = new KV52TPKoZOD8Uzn0wN26QrJxu(theme);
+            style = new SwitchStyle(theme);
             button.Enabled = checkBox.Enabled;
             button.Click += (s, e) =>
             {
@@ -73,7 +73,7 @@ namespace AdbAppControl.Infrastructure
         /// <summary>
         /// The look the switch is drawn with; setting it redraws the switch.
         /// </summary>
-        public KV52TPKoZOD8Uzn0wN26QrJxu NH5rtP3cFyI9PdQlqlBJt5CfN
+        public SwitchStyle Style
         {
             get => style;
             set
@@ -86,9 +86,9 @@ namespace AdbAppControl.Infrastructure
         /// <summary>
         /// Applies a theme and redraws with the current colour scheme.
         /// </summary>
-        public void SQoiJlctz4MF2yd8KemPIk73Y(KV52TPKoZOD8Uzn0wN26QrJxu.WXVqexALZzAYdIHaCxTvwu8bA theme)
+        public void ApplyTheme(SwitchStyle.SwitchTheme theme)
         {
-            NH5rtP3cFyI9PdQlqlBJt5CfN = new KV52TPKoZOD8Uzn0wN26QrJxu(theme);
+            Style = new SwitchStyle(theme);
         }
 
         private void Draw()

@@ -46,7 +46,7 @@ namespace AdbAppControl.Search
             // URL targets Google Play.
             if (url.Contains("_demo") && !enableGp)
             {
-                Form1.Instance.PfGliJBXn1pz0lpzKNdHdANg6(null);
+                Form1.Instance.ShowDemoNotice();
                 return;
             }
 
@@ -91,7 +91,7 @@ namespace AdbAppControl.Search
             // Stored as "id,enabled,position" records joined by '|', for example
             // "0,True,0|1,False,1"; the list is sorted by Position first so the saved order
             // matches.
-            Settings.O2kEHWB0dr0XA0pW7h23YXFxE = SearchEngineCatalog.Engines.Aggregate("", (result, engine) => result + string.Format("{0},{1},{2}|", engine.Id, engine.Enable, engine.Position)).TrimEnd('|');
+            Settings.SearchEngines = SearchEngineCatalog.Engines.Aggregate("", (result, engine) => result + string.Format("{0},{1},{2}|", engine.Id, engine.Enable, engine.Position)).TrimEnd('|');
         }
 
         public static void LoadEngines(string data)
@@ -107,11 +107,11 @@ namespace AdbAppControl.Search
 
             Dictionary<string, SavedEngineState> savedStates = new Dictionary<string, SavedEngineState>();
 
-            if (Settings.O2kEHWB0dr0XA0pW7h23YXFxE != null)
+            if (Settings.SearchEngines != null)
             {
                 // A record that fails to parse, or repeats an id, is logged and skipped; the
                 // engine it names then counts as new.
-                foreach (string state in Settings.O2kEHWB0dr0XA0pW7h23YXFxE.Split('|'))
+                foreach (string state in Settings.SearchEngines.Split('|'))
                 {
                     try
                     {
@@ -156,7 +156,7 @@ namespace AdbAppControl.Search
 
                         // With no saved settings every engine starts enabled at position -1, so
                         // the list keeps its input order.
-                        if (Settings.O2kEHWB0dr0XA0pW7h23YXFxE == null)
+                        if (Settings.SearchEngines == null)
                         {
                             engine.Enable = true;
                         }
