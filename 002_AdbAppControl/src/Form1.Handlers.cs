@@ -288,7 +288,7 @@ namespace AdbAppControl
 
         private void comboBoxReboot_SelectedIndexChanged(object sender, EventArgs e)
         {
-            toolTip1.SetToolTip(buttonReboot, comboBoxReboot.Text);
+            toolTipMain.SetToolTip(buttonReboot, comboBoxReboot.Text);
         }
 
         /// <summary>

@@ -362,7 +362,7 @@ namespace AdbAppControl
             {
                 labelKeyFile.ForeColor = Color.Gray;
                 labelKeyFile.Text = Settings.EncryptedKeyPath;
-                JjvEZ5F5pQQGLa6JikIegucaW.SetToolTip(labelKeyFile, Settings.EncryptedKeyPath);
+                toolTipMain.SetToolTip(labelKeyFile, Settings.EncryptedKeyPath);
                 labelKeyFile.Visible = true;
                 if (labelKeyFile.Text.Length > 1)
                     buttonExportKey.Visible = true;

@@ -123,7 +123,7 @@ namespace AdbAppControl
                 checkBoxAutoStart.Text = Strings.Cbx_Select_All;
                 checkBoxUseSystemAdb.Text = Strings.Cbx_Keep_Data;
                 checkBox1.Text = Strings.Cbx_Full_Names;
-                checkBoxShowIcons.Text = Strings.Cbx_Show_Icons;
+                checkBoxOption.Text = Strings.Cbx_Show_Icons;
                 checkBoxForceStop.Text = Strings.Cbx_EE_Save_Cache;
                 autoUpdateCheckBox.Text = Strings.Cbx_Names_Auto_Update;
                 checkBoxIpSaveOnExit.Text = Strings.Cbx_EE_Silent_Mode;
@@ -182,7 +182,7 @@ namespace AdbAppControl
                 buttonToolResetScreen.Text = Strings.Btn_EE_Default;
                 buttonToolSetScreenResolution.Text = Strings.Btn_Apply;
                 labelToolStatusBarDesk.Text = Strings.Txt_Tools_StatusBar_Desk;
-                labelToolsCaptureDesk.Text = Strings.Txt_License_Key;
+                labelCaptureHint.Text = Strings.Txt_License_Key;
                 buttonToolStatusBarHide.Text = Strings.Btn_Tools_StatusBar_Hide;
                 buttonToolStatusBarReset.Text = Strings.Btn_EE_Default;
                 labelScrcpyInstalled.Text = Strings.Msg_Scrcpy_Txt_Installed;
@@ -209,49 +209,49 @@ namespace AdbAppControl
 
                 // SetToolTip replaces any earlier tooltip for the same control. Calling it again
                 // on every language switch therefore does not stack duplicates.
-                toolTip1.SetToolTip(buttonRefresh, Strings.ToolTip_Refresh);
-                toolTip1.SetToolTip(button4, Strings.ToolTip_Console_Dark_Mode);
-                toolTip1.SetToolTip(buttonConsoleWide, Strings.ToolTip_Wide_Console);
-                toolTip1.SetToolTip(buttonEnter, Strings.ToolTip_Press_Enter);
-                toolTip1.SetToolTip(buttonConsoleClear, Strings.ToolTip_Clear_Command_Line);
-                toolTip1.SetToolTip(buttonFastCmdAdd, Strings.ToolTip_Fast_Cmd_Add);
-                toolTip1.SetToolTip(buttonFastCmdRemove, Strings.ToolTip_Fast_Cmd_Remove);
-                toolTip1.SetToolTip(buttonScreenshot, Strings.Tips_Console_Screenshot);
-                toolTip1.SetToolTip(buttonDeviceConnect, Strings.Btn_Connect);
-                toolTip1.SetToolTip(buttonScrcpyWifi, Strings.Tip_Process_Manager);
-                toolTip1.SetToolTip(buttonPair, Strings.Tip_Pairing);
-                toolTip1.SetToolTip(AutoRadio, Strings.Tips_Rb_All);
-                toolTip1.SetToolTip(radioAppTypeSystem, Strings.Tips_Rb_System);
-                toolTip1.SetToolTip(radioThemeLight, Strings.Tips_Rb_User);
-                toolTip1.SetToolTip(radioAppTypeAll, Strings.Tips_Rb_Disabled);
-                toolTip1.SetToolTip(installRadio, Strings.Tips_Rb_Install);
-                toolTip1.SetToolTip(radioLocaleAuto, Strings.Tips_Rb_Deleted);
-                toolTip1.SetToolTip(autoUpdateCheckBox, Strings.ToolTip_Cbx_Names_Auto_Update);
-                toolTip1.SetToolTip(linkLabelAbout3, Strings.Menu_Copy_Text);
-                toolTip1.SetToolTip(linkLabelTransEmail, Strings.Menu_Copy_Text);
-                toolTip1.SetToolTip(checkBoxKeyProtector, Strings.Txt_AdbKey_Protect_Description);
-                toolTip1.SetToolTip(buttonEeKeyProtector, Strings.Txt_AdbKey_Protect_Description);
-                toolTip1.SetToolTip(buttonIpConnect, Strings.Tips_Apps_Update_Data);
-                toolTip1.SetToolTip(buttonLoad, Strings.Tips_Apps_Load_Preset);
-                toolTip1.SetToolTip(buttonSave, Strings.Tips_Apps_Save_Preset);
-                toolTip1.SetToolTip(buttonAutoPermissions, Strings.Tips_Apps_Auto_Permissions);
-                toolTip1.SetToolTip(buttonUpload, Strings.Tips_Apps_Upload_File);
-                toolTip1.SetToolTip(buttonQuickInstall, Strings.Tips_Apps_Install_Apk);
-                toolTip1.SetToolTip(activatedCheckBox, Strings.Tips_Ee_Save_Ip);
-                toolTip1.SetToolTip(checkBoxShowSystemApps, Strings.Tips_Ee_Dark_Theme);
-                toolTip1.SetToolTip(checkBoxIpSaveOnExit, Strings.Tips_Ee_Silent_Mode);
-                toolTip1.SetToolTip(checkBoxShowIcons, Strings.Tips_Ee_Show_Icons);
-                toolTip1.SetToolTip(checkBoxForceStop, Strings.Tips_Ee_Save_Cache);
+                toolTipMain.SetToolTip(buttonRefresh, Strings.ToolTip_Refresh);
+                toolTipMain.SetToolTip(button4, Strings.ToolTip_Console_Dark_Mode);
+                toolTipMain.SetToolTip(buttonConsoleWide, Strings.ToolTip_Wide_Console);
+                toolTipMain.SetToolTip(buttonEnter, Strings.ToolTip_Press_Enter);
+                toolTipMain.SetToolTip(buttonConsoleClear, Strings.ToolTip_Clear_Command_Line);
+                toolTipMain.SetToolTip(buttonFastCmdAdd, Strings.ToolTip_Fast_Cmd_Add);
+                toolTipMain.SetToolTip(buttonFastCmdRemove, Strings.ToolTip_Fast_Cmd_Remove);
+                toolTipMain.SetToolTip(buttonScreenshot, Strings.Tips_Console_Screenshot);
+                toolTipMain.SetToolTip(buttonDeviceConnect, Strings.Btn_Connect);
+                toolTipMain.SetToolTip(buttonScrcpyWifi, Strings.Tip_Process_Manager);
+                toolTipMain.SetToolTip(buttonPair, Strings.Tip_Pairing);
+                toolTipMain.SetToolTip(AutoRadio, Strings.Tips_Rb_All);
+                toolTipMain.SetToolTip(radioAppTypeSystem, Strings.Tips_Rb_System);
+                toolTipMain.SetToolTip(radioThemeLight, Strings.Tips_Rb_User);
+                toolTipMain.SetToolTip(radioAppTypeAll, Strings.Tips_Rb_Disabled);
+                toolTipMain.SetToolTip(installRadio, Strings.Tips_Rb_Install);
+                toolTipMain.SetToolTip(radioLocaleAuto, Strings.Tips_Rb_Deleted);
+                toolTipMain.SetToolTip(autoUpdateCheckBox, Strings.ToolTip_Cbx_Names_Auto_Update);
+                toolTipMain.SetToolTip(linkLabelAbout3, Strings.Menu_Copy_Text);
+                toolTipMain.SetToolTip(linkLabelTransEmail, Strings.Menu_Copy_Text);
+                toolTipMain.SetToolTip(checkBoxKeyProtector, Strings.Txt_AdbKey_Protect_Description);
+                toolTipMain.SetToolTip(buttonEeKeyProtector, Strings.Txt_AdbKey_Protect_Description);
+                toolTipMain.SetToolTip(buttonIpConnect, Strings.Tips_Apps_Update_Data);
+                toolTipMain.SetToolTip(buttonLoad, Strings.Tips_Apps_Load_Preset);
+                toolTipMain.SetToolTip(buttonSave, Strings.Tips_Apps_Save_Preset);
+                toolTipMain.SetToolTip(buttonAutoPermissions, Strings.Tips_Apps_Auto_Permissions);
+                toolTipMain.SetToolTip(buttonUpload, Strings.Tips_Apps_Upload_File);
+                toolTipMain.SetToolTip(buttonQuickInstall, Strings.Tips_Apps_Install_Apk);
+                toolTipMain.SetToolTip(activatedCheckBox, Strings.Tips_Ee_Save_Ip);
+                toolTipMain.SetToolTip(checkBoxShowSystemApps, Strings.Tips_Ee_Dark_Theme);
+                toolTipMain.SetToolTip(checkBoxIpSaveOnExit, Strings.Tips_Ee_Silent_Mode);
+                toolTipMain.SetToolTip(checkBoxOption, Strings.Tips_Ee_Show_Icons);
+                toolTipMain.SetToolTip(checkBoxForceStop, Strings.Tips_Ee_Save_Cache);
                 // The same tooltip is set a second time. It has no effect because SetToolTip
                 // overwrites the earlier one.
-                toolTip1.SetToolTip(checkBoxIpSaveOnExit, Strings.Tips_Ee_Silent_Mode);
-                toolTip1.SetToolTip(useSystemAdbCheckBox, Strings.Tips_Ee_System_Adb);
-                toolTip1.SetToolTip(buttonIPHistory, Strings.Tips_Apps_History);
-                toolTip1.SetToolTip(checkBoxBridgeSizes, Strings.Tips_Ee_Accurate_Sizes);
-                toolTip1.SetToolTip(buttonScreenClose, Strings.Menu_Context_Delete_Apk); // "Delete Application APK"
+                toolTipMain.SetToolTip(checkBoxIpSaveOnExit, Strings.Tips_Ee_Silent_Mode);
+                toolTipMain.SetToolTip(useSystemAdbCheckBox, Strings.Tips_Ee_System_Adb);
+                toolTipMain.SetToolTip(buttonIPHistory, Strings.Tips_Apps_History);
+                toolTipMain.SetToolTip(checkBoxBridgeSizes, Strings.Tips_Ee_Accurate_Sizes);
+                toolTipMain.SetToolTip(buttonScreenClose, Strings.Menu_Context_Delete_Apk); // "Delete Application APK"
                 // The "RAM" prefix and the slash are fixed text. Only the used and total words are
                 // translated, e.g. "RAM Used/Total".
-                toolTip1.SetToolTip(labelProgressRam, "RAM " + Strings.Txt_Ram_Used + "/" + Strings.Txt_Ram_Total);
+                toolTipMain.SetToolTip(labelProgressRam, "RAM " + Strings.Txt_Ram_Used + "/" + Strings.Txt_Ram_Total);
 
                 buttonHelp.AccessibleName = Strings.Menu_Top_Descr_Help;
                 buttonConsoleEnter.AccessibleName = Strings.Menu_Top_Descr_Open_Folder;

@@ -92,13 +92,6 @@ namespace AdbAppControl
 
         #region Controls the code uses under several names
 
-        private ToolTip toolTip1 => toolTipMain;
-        private ToolTip toolTip => toolTipMain;
-        private ToolTip JjvEZ5F5pQQGLa6JikIegucaW => toolTipMain;
-        private CheckBox checkBoxShowIcons => checkBoxOption;
-        private CheckBox comboBoxUseMd5 => checkBoxOption;
-        private CheckBox mMGogHokmCks5TseCmvdIsYP0 => checkBoxOption;
-        private Label labelToolsCaptureDesk => labelCaptureHint;
         private Label MawMDnenY4hT4GnQ3FMgeByev => labelCaptureHint;
 
         #endregion

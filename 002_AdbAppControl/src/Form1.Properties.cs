@@ -186,7 +186,7 @@ namespace AdbAppControl
         {
             darkThemeSwitch = new SwitchButton(buttonEeDarkTheme, checkBoxShowSystemApps, theme);
             autoUpdateSwitch = new SwitchButton(buttonEeAutoUpdate, autoUpdateCheckBox, theme);
-            showIconsSwitch = new SwitchButton(buttonEeShowIcons, mMGogHokmCks5TseCmvdIsYP0, theme);
+            showIconsSwitch = new SwitchButton(buttonEeShowIcons, checkBoxOption, theme);
             saveCacheSwitch = new SwitchButton(buttonEeSaveCache, checkBoxForceStop, theme);
             saveIpSwitch = new SwitchButton(buttonEeSaveIp, activatedCheckBox, theme);
             silentModeSwitch = new SwitchButton(buttonEeSilentMode, checkBoxIpSaveOnExit, theme);

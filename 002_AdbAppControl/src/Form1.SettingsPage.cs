@@ -98,7 +98,7 @@ namespace AdbAppControl
             Settings.AutoUpdateCheck = autoUpdateCheckBox.Checked ? "true" : "false";
 
             Settings.terminalEnabled = activatedCheckBox.Checked ? "true" : "false";
-            Settings.ShowIcons = comboBoxUseMd5.Checked ? "true" : "false";
+            Settings.ShowIcons = checkBoxOption.Checked ? "true" : "false";
 
             if (adbSettingsChanged)
                 MessageBox.Show(Strings.Msg_EE_Restart_Program, Strings.Program_Name_Header);
@@ -172,9 +172,9 @@ namespace AdbAppControl
 
 
             if (Settings.ShowIcons != null)
-                comboBoxUseMd5.Checked = Convert.ToBoolean(Settings.ShowIcons);
+                checkBoxOption.Checked = Convert.ToBoolean(Settings.ShowIcons);
             else
-                comboBoxUseMd5.Checked = true;
+                checkBoxOption.Checked = true;
 
             if (Settings.ADBProtectionEnabled != null)
                 checkBoxKeyProtector.Checked = Convert.ToBoolean(Settings.ADBProtectionEnabled);
@@ -430,7 +430,7 @@ namespace AdbAppControl
         {
             checkBoxShowSystemApps.Checked = false;
             autoUpdateCheckBox.Checked = true;
-            comboBoxUseMd5.Checked = true;
+            checkBoxOption.Checked = true;
             checkBoxForceStop.Checked = false;
             activatedCheckBox.Checked = true;
             checkBoxIpSaveOnExit.Checked = false;
@@ -536,12 +536,12 @@ namespace AdbAppControl
                 if (AdbKeyStore.ProtectionEnabled)
                 {
                     buttonTopKeyIndicator.BackgroundImage = Properties.Resources.nokey_icon_ok;
-                    toolTip.SetToolTip(buttonTopKeyIndicator, Strings.Tips_Protect_Protected);
+                    toolTipMain.SetToolTip(buttonTopKeyIndicator, Strings.Tips_Protect_Protected);
                 }
                 else
                 {
                     buttonTopKeyIndicator.BackgroundImage = Properties.Resources.nokey_icon;
-                    toolTip.SetToolTip(buttonTopKeyIndicator, Strings.Tips_Protect_Unprotected);
+                    toolTipMain.SetToolTip(buttonTopKeyIndicator, Strings.Tips_Protect_Unprotected);
                 }
             }
         }
