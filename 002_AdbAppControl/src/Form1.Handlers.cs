@@ -179,7 +179,7 @@ namespace AdbAppControl
 
         /// <summary>
         /// Opens the resolution panel filled with the device's current size and density. The
-        /// boxes are used by position (S29 in the notes): textBoxDensity and
+        /// boxes are used by position: textBoxDensity and
         /// textBoxResolutionHeight are the width and height row, textBoxResolutionWidth is the
         /// density under its label.
         /// </summary>
@@ -604,7 +604,7 @@ namespace AdbAppControl
 
         /// <summary>
         /// Applies and stores the language, then the edition again: ApplyLocalisation writes the
-        /// free-edition texts (S15 in the notes).
+        /// free-edition texts.
         /// </summary>
         private void SwitchLanguage(string locale)
         {

@@ -14,7 +14,7 @@ using static AdbAppControl.Tests.FormHost;
 namespace AdbAppControl.Tests
 {
     /// <summary>
-    /// The jobs of the app list (A6-A10) on the device stand-in, through Form1's controls and
+    /// The jobs of the app list on the device stand-in, through Form1's controls and
     /// handlers.
     /// </summary>
     public class AppJobsTests

@@ -13,7 +13,7 @@ using static AdbAppControl.Tests.FormHost;
 namespace AdbAppControl.Tests
 {
     /// <summary>
-    /// The device jobs (A2-A5) and the console jobs (A12-A15) on the device stand-in, through
+    /// The device jobs and the console jobs on the device stand-in, through
     /// Form1's controls and handlers.
     /// </summary>
     public class DeviceJobsTests

@@ -15,8 +15,8 @@ using static AdbAppControl.Tests.FormHost;
 namespace AdbAppControl.Tests
 {
     /// <summary>
-    /// The jobs of the other screens (A20 process manager, A22 adb key protection, A23 settings,
-    /// A24 language, A25 IP history, A27 about), through Form1 on the device and API stand-ins.
+    /// The jobs of the other screens (process manager, adb key protection, settings,
+    /// language, IP history, about), through Form1 on the device and API stand-ins.
     /// </summary>
     public class ScreenJobsTests : IClassFixture<ApiFixture>
     {

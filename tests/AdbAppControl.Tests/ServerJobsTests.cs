@@ -41,7 +41,7 @@ namespace AdbAppControl.Tests
     }
 
     /// <summary>
-    /// The jobs that ask the maker's server (A11 wizard, A21 licence, A26 info messages, A28
+    /// The jobs that ask the maker's server (wizard, licence, info messages,
     /// captcha), through Form1 on the device stand-in and the API stand-in.
     /// </summary>
     public class ServerJobsTests : IClassFixture<ApiFixture>

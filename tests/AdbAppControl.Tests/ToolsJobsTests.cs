@@ -15,7 +15,7 @@ using static AdbAppControl.Tests.FormHost;
 namespace AdbAppControl.Tests
 {
     /// <summary>
-    /// The Tools tab (A16-A19) on the device stand-in, through the controls' own Click wiring.
+    /// The Tools tab on the device stand-in, through the controls' own Click wiring.
     /// </summary>
     public class ToolsJobsTests
     {
@@ -26,7 +26,7 @@ namespace AdbAppControl.Tests
         /// </summary>
         static void WithTools(Action<Form1> check, Func<Form, bool> answer = null)
         {
-            string state = Path.Combine(Path.GetTempPath(), "7c-" + Guid.NewGuid().ToString("N"));
+            string state = Path.Combine(Path.GetTempPath(), "toolsjobs-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("DEVICE_STUB_STATE", state);
             try
             {
@@ -191,7 +191,7 @@ namespace AdbAppControl.Tests
         /// </summary>
         static string Releases()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "7c-releases-" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Path.GetTempPath(), "toolsjobs-releases-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             int port = FreePort();
             new StubServer.ReleaseService(port, folder).Start();
