@@ -94,15 +94,12 @@ namespace AdbAppControl
             // before encoding.
             msg = hello + msg;
 
-            string ip = IP;
-            int port = Port;
-
             TcpClient client = new TcpClient();
             try
             {
                 // Wait returns false when the connect does not finish within the timeout, and null
                 // is returned without sending anything.
-                var result = client.ConnectAsync(ip, port).Wait(timeout);
+                var result = client.ConnectAsync(IP, Port).Wait(timeout);
                 if (!result)
                 {
                     client.Close();

@@ -78,7 +78,7 @@ namespace AdbAppControl
             DrawItemEventArgs ev = new DrawItemEventArgs(e.Graphics, e.Font,
                                                          new Rectangle(e.Bounds.Location, e.Bounds.Size),
                                                          e.Index,
-                                                         (System.Windows.Forms.DrawItemState)((e.State & DrawItemState.Focus) == DrawItemState.Focus ? DrawItemState.Focus : 0),  // Remove other DrawItemStates
+                                                         (e.State & DrawItemState.Focus) == DrawItemState.Focus ? DrawItemState.Focus : 0,  // Remove other DrawItemStates
                                                          foreColor,
                                                          BackColor);
             base.OnDrawItem(ev);

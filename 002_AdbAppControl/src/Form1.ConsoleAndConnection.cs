@@ -47,7 +47,6 @@ namespace AdbAppControl
             }
             else if (IsFastbootEnabled)
             {
-                Fastboot cmdFast = new Fastboot();
                 AddResult(">> fastboot " + commandBox.Text + "\r\n");
                 ExecuteFastbootCommand(commandBox.Text);
             }
@@ -418,18 +417,17 @@ namespace AdbAppControl
                         // Dividing by 1048576.0 gives mebibytes as a double, rounded to two
                         // places; a 5,242,880-byte file shows as 5. If the file can't be read, the
                         // size stays 0 rather than aborting the list.
-                        size = Math.Round((Double)(new FileInfo(files[i]).Length / 1048576.0), 2);
+                        size = Math.Round(new FileInfo(files[i]).Length / 1048576.0, 2);
                     }
                     catch { }
 
-                    bool IsSel = false;
                     Bitmap icon = fileStrip.Contains(".apks") ? apksIcon : apkIcon;
                     if (Settings.AnimIconAPK != null && int.Parse(Settings.AnimIconAPK) < -1)
                     {
                         icon = fileStrip.Contains(".apks") ? apksErr : apkErr;
                     }
 
-                    AppsGrid.Rows.Add(IsSel, icon, fileStrip, fileStrip, size, "MB");
+                    AppsGrid.Rows.Add(false, icon, fileStrip, fileStrip, size, "MB");
                 }
             }
 
@@ -482,8 +480,7 @@ namespace AdbAppControl
             Adb.CMD_LIN_WIN("shell setprop service.adb.tcp.port 5555", Logger.LoggingEnabled);
             Thread.Sleep(2000);
 
-            string portadbinfo = Adb.CMD_LIN_WIN("shell getprop service.adb.tcp.port", Logger.LoggingEnabled);
-            string port = portadbinfo.Trim();
+            string port = Adb.CMD_LIN_WIN("shell getprop service.adb.tcp.port", Logger.LoggingEnabled).Trim();
 
             try
             {

@@ -367,15 +367,14 @@ namespace AdbAppControl
 
                     // The cast does not check the enum, so values outside -3..2 are forced back to
                     // M here.
-                    if ((int)iconSize > 2 || (int)iconSize < -3)
+                    if (iconSize > IconSize.XL || iconSize < IconSize.XXS)
                         iconSize = IconSize.M;
                 }
 
-                var mode = GetIconPixelSize(iconSize);
                 // The column must be resizable while its width is set, and it is locked again
                 // straight after.
                 Icons.Resizable = DataGridViewTriState.True;
-                Icons.Width = mode;
+                Icons.Width = GetIconPixelSize(iconSize);
                 Icons.Resizable = DataGridViewTriState.False;
                 LayoutControls();
             }
@@ -437,7 +436,7 @@ namespace AdbAppControl
             useSystemAdbCheckBox.Checked = false;
             trackBarIconSize.Value = 0;
             // 14 becomes the default font size, and 100 below means fully opaque.
-            numericRefreshInterval.Value = Convert.ToDecimal(14);
+            numericRefreshInterval.Value = 14;
             opacityTrackBar.Value = 100;
             UpdateFontPreview();
             // A step of 0 only refreshes the label, the preview and the enabled state of the

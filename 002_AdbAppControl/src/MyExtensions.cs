@@ -16,14 +16,12 @@ namespace AdbAppControl
             textBox.Text = prompt;
             textBox.GotFocus += (object source, EventArgs ex) =>
             {
-                TextBox tb = (TextBox)source;
                 // Text equal to the prompt is cleared on focus even if it was typed by the user.
                 if (textBox.Text == prompt)
                     textBox.Text = "";
             };
             textBox.LostFocus += (object source, EventArgs ex) =>
             {
-                TextBox tb = (TextBox)source;
                 if (string.IsNullOrEmpty(textBox.Text))
                     textBox.Text = prompt;
             };

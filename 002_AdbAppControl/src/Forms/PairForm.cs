@@ -80,10 +80,7 @@ namespace AdbAppControl.Forms
         
         private PairingModel GetModel()
         {
-            var ip = textBoxIP.Text;
-            var port = textBoxPort.Text;
-            var code = textBoxCode.Text;
-            return new PairingModel() { Ip = ip, Port = port, Code = code };
+            return new PairingModel() { Ip = textBoxIP.Text, Port = textBoxPort.Text, Code = textBoxCode.Text };
         }
 
         /// <summary>
