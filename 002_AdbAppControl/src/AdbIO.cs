@@ -950,12 +950,12 @@ namespace AdbAppControl
 
             // The link type is read before kill-server, and a network link is reconnected
             // afterwards using the address saved by the last connect.
-            int x = Form1.Instance.LinkSuffix == NetworkSuffix ? 1 : 0;
+            int networkLink = Form1.Instance.LinkSuffix == NetworkSuffix ? 1 : 0;
 
             ExecuteCommand("kill-server", false);
             Log("[Info]:logcat stopped");
             
-            if(x != 0)
+            if(networkLink != 0)
             {
                 ExecuteCommand("connect " + ConnectedAddress);
                 Form1.Instance.MonitoringDevices();

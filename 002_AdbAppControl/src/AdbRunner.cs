@@ -28,18 +28,18 @@ namespace AdbAppControl
 
 		public Process StartProcess(string args = "")
 		{
-			Process p41 = new Process { StartInfo = AdbInfo(args) };
+			Process process = new Process { StartInfo = AdbInfo(args) };
 
 			try
 			{
-				p41.Start();
+				process.Start();
 			}
 			catch
 			{
 				MessageBox.Show("Error. Can't start ADB.");
 			}
 
-			return p41;
+			return process;
 		}
 
 		public void StartAdb()

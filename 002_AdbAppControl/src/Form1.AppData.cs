@@ -28,9 +28,9 @@ namespace AdbAppControl
             // A missing bridgeSizes setting or the text "false" turns app sizes off, and any other
             // value turns them on.
             if (Settings.bridgeSizes == null || Settings.bridgeSizes == "false")
-                IsAdbConnected = false;
+                IsAppSizesEnabled = false;
             else
-                IsAdbConnected = true;
+                IsAppSizesEnabled = true;
 
             this.Adb.IsIdle = false;
 
@@ -70,7 +70,7 @@ namespace AdbAppControl
                 IconsCache = Convert.ToBoolean(Settings.forceStop);
             }
 
-            if (IsAdbConnected)
+            if (IsAppSizesEnabled)
                 bridgeSettings += "appsizes=true" + newLine;
 
 
@@ -257,7 +257,7 @@ namespace AdbAppControl
                 // Stopping the bridge and deleting its old output makes the polling below wait for
                 // a new file instead of seeing a stale one.
                 this.Adb.Execute("shell am force-stop com.zalvavik.acbridge", context.LoggingEnabled);
-                this.Adb.Execute($"shell rm {DeviceStoragePath}/.adac/{BridgeFolderName}", context.LoggingEnabled);
+                this.Adb.Execute($"shell rm {DeviceStoragePath}/.adac/{BridgeNamesFile}", context.LoggingEnabled);
             }
 
 
@@ -302,7 +302,7 @@ namespace AdbAppControl
             do
             {
                 await Task.Delay(1000);
-                if (this.Adb.Execute($"shell ls -a {DeviceStoragePath}/.adac/", context.LoggingEnabled).Contains(BridgeFolderName))
+                if (this.Adb.Execute($"shell ls -a {DeviceStoragePath}/.adac/", context.LoggingEnabled).Contains(BridgeNamesFile))
                 {
                     listReady = true;
                     break;
@@ -399,7 +399,7 @@ namespace AdbAppControl
 
             //--------------------
             // Show names
-            string catCommand = "shell cat " + DeviceStoragePath + "/.adac/" + BridgeFolderName;
+            string catCommand = "shell cat " + DeviceStoragePath + "/.adac/" + BridgeNamesFile;
 
             string namesData = this.Adb.Execute(catCommand, context.LoggingEnabled);
             if (!string.IsNullOrWhiteSpace(namesData))
@@ -487,7 +487,7 @@ namespace AdbAppControl
             Settings.DataLoaded = "true";
             if (updateView)
             {
-                if (IsAdbConnected)
+                if (IsAppSizesEnabled)
                     LoadUsageStats();
                 ShowNames(true);
             }

@@ -38,14 +38,14 @@ namespace AdbAppControl
 
             string cmdResult = "";
 
-            if (!IsFastbootEnabled)
+            if (!consoleModeFastboot)
             {
                 if (!commandBox.Text.StartsWith("#"))
                     AddResult(">> adb " + commandBox.Text + "\r\n");
 
                 cmdResult = Adb.CMD_LIN_WIN(commandBox.Text, false);
             }
-            else if (IsFastbootEnabled)
+            else if (consoleModeFastboot)
             {
                 AddResult(">> fastboot " + commandBox.Text + "\r\n");
                 ExecuteFastbootCommand(commandBox.Text);
@@ -167,9 +167,9 @@ namespace AdbAppControl
 
                 panelIpHistory.Left = mainTabs.Width - panelIpHistory.Width - 25;
 
-                // The IP history panel is hidden when auto update is on, and the console then
+                // The IP history panel is hidden when the console is wide, and the console then
                 // takes the full width.
-                if (IsAutoUpdateEnabled)
+                if (IsConsoleWide)
                 {
                     consoleOutput.Width = mainTabs.Width - 35;
                     panelIpHistory.Visible = false;
@@ -298,16 +298,16 @@ namespace AdbAppControl
 
         private void ShowNextHistoryItem()
         {
-            if (selectedApps.Count > 0 && lastSearchIndex < selectedApps.Count)
+            if (commandHistory.Count > 0 && historyIndex < commandHistory.Count)
             {
-                commandBox.Text = selectedApps[lastSearchIndex];
+                commandBox.Text = commandHistory[historyIndex];
                 // The index points one past the item just shown, so the next call shows the
                 // following entry.
-                lastSearchIndex++;
+                historyIndex++;
                 commandBox.Select(commandBox.Text.Length, 0);
-                if (lastSearchIndex > selectedApps.Count + 1)
+                if (historyIndex > commandHistory.Count + 1)
                 {
-                    lastSearchIndex = 0;
+                    historyIndex = 0;
                     commandBox.Text = "";
                 }
             }
@@ -315,25 +315,25 @@ namespace AdbAppControl
 
         private void ShowPreviousHistoryItem()
         {
-            if (selectedApps.Count > 0)
+            if (commandHistory.Count > 0)
             {
                 // Stepping back two undoes the increment that ShowNextHistoryItem made after
                 // showing the current item. From 1 this lands on -1 and shows the first item; from
                 // 0 it lands on -2 or lower and clears the box.
-                lastSearchIndex -= 2;
-                if (lastSearchIndex == -1)
+                historyIndex -= 2;
+                if (historyIndex == -1)
                 {
-                    lastSearchIndex = 0;
-                    commandBox.Text = selectedApps[0];
+                    historyIndex = 0;
+                    commandBox.Text = commandHistory[0];
                 }
                 else
-                if (lastSearchIndex <= -2)
+                if (historyIndex <= -2)
                 {
-                    lastSearchIndex = 0;
+                    historyIndex = 0;
                     commandBox.Text = "";
                 }
                 else
-                    commandBox.Text = selectedApps[lastSearchIndex];
+                    commandBox.Text = commandHistory[historyIndex];
                 commandBox.Select(commandBox.Text.Length, 0);
             }
         }
@@ -358,11 +358,11 @@ namespace AdbAppControl
 
             PrepareFileList();
 
-            string downloadsPath = Path.Combine(AppDirectory, "downloads\\" + CommandText);
+            string downloadsPath = Path.Combine(AppDirectory, "downloads\\" + DeviceName);
             string folderPath = pendingInstall ? Locale : downloadsPath;
-            lastError = Path.Combine(AppDirectory, folderPath);
+            installFolder = Path.Combine(AppDirectory, folderPath);
 
-            string dirPath = lastError;
+            string dirPath = installFolder;
             // File.Exists is false for a directory, so this branch runs whether or not the folder
             // exists. CreateDirectory does nothing when the folder is already there, so every call
             // is harmless.

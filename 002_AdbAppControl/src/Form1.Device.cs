@@ -100,9 +100,9 @@ namespace AdbAppControl
                 labelDeviceStatus.ForeColor = Color.DarkOrange;
             }
 
-            if (online && (!wasOnline || CommandText != device.Replace(LinkSuffix, "")))
+            if (online && (!wasOnline || DeviceName != device.Replace(LinkSuffix, "")))
             {
-                CommandText = device.Replace(LinkSuffix, "");
+                DeviceName = device.Replace(LinkSuffix, "");
                 ReadDeviceInfo();
                 labelDeviceStatus.Text = Strings.Status_Connected + ": " + device
                     + (androidRelease != "" ? ", Android " + androidRelease : "");
@@ -117,7 +117,7 @@ namespace AdbAppControl
             }
             else if (!online && wasOnline)
             {
-                CommandText = "";
+                DeviceName = "";
                 AndroidVersion = null;
                 labelProgressRam.Text = "";
                 installedApps.Clear();
@@ -158,15 +158,15 @@ namespace AdbAppControl
 
             string kind = Adb.ExecuteCommand("shell getprop ro.build.characteristics", false).ToLower();
             if (kind.Contains("tv"))
-                TargetPlatform = AndroidType.Tv;
+                androidType = AndroidType.Tv;
             else if (kind.Contains("watch"))
-                TargetPlatform = AndroidType.Watch;
+                androidType = AndroidType.Watch;
             else if (kind.Contains("automotive"))
-                TargetPlatform = AndroidType.Auto;
+                androidType = AndroidType.Auto;
             else if (kind.Contains("tablet"))
-                TargetPlatform = AndroidType.Tablet;
+                androidType = AndroidType.Tablet;
             else
-                TargetPlatform = AndroidType.Phone;
+                androidType = AndroidType.Phone;
 
             // "MemTotal:  5812396 kB" and "MemAvailable: 2100000 kB" give used/total in GB.
             long total = 0, available = 0;
@@ -200,7 +200,7 @@ namespace AdbAppControl
             string storage = Adb.ExecuteCommand("shell echo $EXTERNAL_STORAGE", false).Trim();
             DeviceStoragePath = storage.StartsWith("/") && !storage.Contains(" ") ? storage : "/sdcard";
 
-            BridgeFolderName = Modes.GetBridgeFileName(Modes.BridgeFile.Names);
+            BridgeNamesFile = Modes.GetBridgeFileName(Modes.BridgeFile.Names);
         }
 
         /// <summary>

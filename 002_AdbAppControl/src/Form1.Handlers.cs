@@ -72,7 +72,7 @@ namespace AdbAppControl
             string arguments = textBoxScrcpyArgs.Text.Replace("\r", " ").Replace("\n", " ").Trim();
             if (checkBoxScrcpyRecord.Checked)
             {
-                string folder = System.IO.Path.Combine(AppDirectory, "downloads", CommandText ?? "");
+                string folder = System.IO.Path.Combine(AppDirectory, "downloads", DeviceName ?? "");
                 Directory.CreateDirectory(folder);
                 arguments += " --record \"" + System.IO.Path.Combine(folder, "video_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".mp4") + "\"";
             }
@@ -296,7 +296,7 @@ namespace AdbAppControl
         /// </summary>
         private void buttonScreenshot_Click(object sender, EventArgs e)
         {
-            string folder = System.IO.Path.Combine(AppDirectory, "downloads", CommandText ?? "");
+            string folder = System.IO.Path.Combine(AppDirectory, "downloads", DeviceName ?? "");
             Directory.CreateDirectory(folder);
             string file = System.IO.Path.Combine(folder, "screenshot_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".png");
             string deviceFile = DeviceStoragePath + "/adac_screenshot.png";
@@ -501,8 +501,8 @@ namespace AdbAppControl
         /// </summary>
         private void buttonConsoleMode_Click(object sender, EventArgs e)
         {
-            IsFastbootEnabled = !IsFastbootEnabled;
-            buttonConsoleMode.Text = IsFastbootEnabled ? "fastboot" : "adb";
+            consoleModeFastboot = !consoleModeFastboot;
+            buttonConsoleMode.Text = consoleModeFastboot ? "fastboot" : "adb";
             label1ADB.Text = buttonConsoleMode.Text;
             LayoutControls();
         }
@@ -630,7 +630,7 @@ namespace AdbAppControl
             Directory.CreateDirectory(PresetsFolder);
             openFileDialogPreset.InitialDirectory = PresetsFolder;
             if (openFileDialogPreset.ShowDialog(this) != DialogResult.OK) return;
-            ProcessProtecteListFile(openFileDialogPreset.FileName);
+            ProcessPackageListFile(openFileDialogPreset.FileName);
             MessageBox.Show(Strings.Msg_PresetLoaded_0 + "\r\n" + Strings.Msg_PresetLoaded_1 + " " + CountChecked(), Strings.Msg_PresetLoaded_Title);
         }
 
@@ -691,7 +691,7 @@ namespace AdbAppControl
             {
                 loading = Strings.Loading_Install;
                 message = Strings.Msg_ActionComplete_Installed;
-                action = () => Adb.InstallApk(packages, lastError);
+                action = () => Adb.InstallApk(packages, installFolder);
             }
             else if (radioLocaleAuto.Checked)
             {
@@ -825,7 +825,7 @@ namespace AdbAppControl
         /// </summary>
         private void buttonConsoleWide_Click(object sender, EventArgs e)
         {
-            IsAutoUpdateEnabled = !IsAutoUpdateEnabled;
+            IsConsoleWide = !IsConsoleWide;
             LayoutControls();
         }
 

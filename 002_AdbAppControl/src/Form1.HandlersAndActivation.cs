@@ -104,7 +104,7 @@ namespace AdbAppControl
                 {
                     // Dropped in files
                     foreach (var file in files)
-                        ProcessProtecteListFile(file);
+                        ProcessPackageListFile(file);
                     return;
                 }
 
@@ -264,7 +264,7 @@ namespace AdbAppControl
             if (WizardLoaded)
             {
                 panelSearchBar.Enabled = true;
-                ButtonDeland();
+                RestoreWizardButtons();
                 ProgressMessage(false);
                 RefreshButton.Visible = false;
                 // Switching back to auto mode reloads the list through the radio's handler; when
@@ -383,9 +383,9 @@ namespace AdbAppControl
             else
             {
                 DialogResult rs = DialogResult.None;
-                // Over Wi-Fi no confirmation is asked. Otherwise disabling protection needs OK
+                // In silent mode no confirmation is asked. Otherwise disabling protection needs OK
                 // because the adb server is killed.
-                if (!IsWirelessAdb)
+                if (!IsSilentMode)
                     rs = MessageBox.Show(Strings.Msg_AdbKey_Protect_Disable, Strings.Program_Name_Header,
                         MessageBoxButtons.OKCancel);
                 else
@@ -440,7 +440,7 @@ namespace AdbAppControl
 
         private void ButtonPortAuto_Click(object sender, EventArgs e)
         {
-            portAutoDetected = false;
+            isPortAutoDetected = false;
             buttonPortAuto.Visible = false;
             // Restores the saved port; with none stored the box keeps its current text.
             if (Settings.WifiAdbPort != null)

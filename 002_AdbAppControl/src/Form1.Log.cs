@@ -125,7 +125,7 @@ namespace AdbAppControl
         /// Gives back the buttons the wizard took (connect is off while a request runs, saving a
         /// preset is off while the wizard's ticks are shown).
         /// </summary>
-        private void ButtonDeland()
+        private void RestoreWizardButtons()
         {
             ConnectButton.Enabled = true;
             buttonSave.Enabled = true;

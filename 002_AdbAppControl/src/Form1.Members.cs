@@ -30,7 +30,6 @@ namespace AdbAppControl
         public bool WizardLoaded { get => _isWizardApplied; set => _isWizardApplied = value; }
         public string DocumentationUrl;
         public string AboutText;
-        public int ServerPort { get => Timeout; set => Timeout = value; }
 
         private string primaryText;
         private string defaultLanguage;
@@ -47,7 +46,7 @@ namespace AdbAppControl
         /// <summary>
         /// The console command history, newest first, stepped through with Up and Down.
         /// </summary>
-        private List<string> selectedApps = new List<string>();
+        private List<string> commandHistory = new List<string>();
         private List<List<string>> WizardLevels = new List<List<string>>
         {
             new List<string>(), new List<string>(), new List<string>(), new List<string>()
@@ -66,12 +65,7 @@ namespace AdbAppControl
         private bool showWarnings = true;
         private bool TimerActive;
         private double UiScale = 1.0;
-        private string lastError;
-
-        private int _currentConsoleSearchResult { get => searchMatchIndex; set => searchMatchIndex = value; }
-        private bool IsFastbootEnabled { get => consoleModeFastboot; set => consoleModeFastboot = value; }
-        private bool portAutoDetected { get => isPortAutoDetected; set => isPortAutoDetected = value; }
-        private AndroidType TargetPlatform { get => androidType; set => androidType = value; }
+        private string installFolder;
 
         /// <summary>
         /// Device storage root, the user id for pm/install, and the bridge's output file; set by
@@ -79,7 +73,7 @@ namespace AdbAppControl
         /// </summary>
         private string DeviceStoragePath = "/sdcard";
         private string UserId = "0";
-        private string BridgeFolderName = Modes.GetBridgeFileName(Modes.BridgeFile.Names);
+        private string BridgeNamesFile = Modes.GetBridgeFileName(Modes.BridgeFile.Names);
 
         /// <summary>
         /// icons.zip is pulled beside the icons folder, because that folder is deleted before

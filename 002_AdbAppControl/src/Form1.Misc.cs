@@ -25,12 +25,12 @@ namespace AdbAppControl
             string command = commandBox.Text.Trim();
             if (command.Length > 0 && !command.StartsWith("#"))
             {
-                selectedApps.Remove(command);
-                selectedApps.Insert(0, command);
-                if (selectedApps.Count > 100)
-                    selectedApps.RemoveAt(selectedApps.Count - 1);
+                commandHistory.Remove(command);
+                commandHistory.Insert(0, command);
+                if (commandHistory.Count > 100)
+                    commandHistory.RemoveAt(commandHistory.Count - 1);
             }
-            lastSearchIndex = 0;
+            historyIndex = 0;
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace AdbAppControl
 
         private string InstallFolderPath()
         {
-            return lastError ?? System.IO.Path.Combine(AppDirectory, "downloads\\" + CommandText);
+            return installFolder ?? System.IO.Path.Combine(AppDirectory, "downloads\\" + DeviceName);
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace AdbAppControl
         /// A dropped text file lists packages (one per line, or separated by ',' or '|'); their
         /// rows are ticked.
         /// </summary>
-        private void ProcessProtecteListFile(string file)
+        private void ProcessPackageListFile(string file)
         {
             try
             {
@@ -213,7 +213,7 @@ namespace AdbAppControl
         /// <summary>
         /// Hover effect of the info panel: underlines the text while the mouse is over it.
         /// </summary>
-        private void fx()
+        private void ToggleInfoHoverEffect()
         {
             labelAdvText.Font = new Font(labelAdvText.Font, labelAdvText.Font.Style ^ FontStyle.Underline);
             labelAdvText.Cursor = Cursors.Hand;

@@ -20,10 +20,10 @@ namespace AdbAppControl
         public string ServerUrl { get; set; }
         public string AppName { get; set; }
         public string Revision { get; set; }
-        public string CommandText { get; set; }
+        public string DeviceName { get; set; }
         public string Description { get; set; }
-        public string Signature { get; set; }
-        public int Timeout { get; set; }
+        public string ServerIp { get; set; }
+        public int ServerPort { get; set; }
         public string FilePath { get; set; }
         public string Output { get; private set; }
         public Version AndroidVersion { get; set; }
@@ -90,11 +90,11 @@ namespace AdbAppControl
             // the handlers below from being attached a second time.
             if (currentAdvInfo != null) return;
 
-            labelAdvText.MouseEnter += (s, e) => { fx(); };
-            labelAdvText.MouseLeave += (s, e) => { fx(); };
+            labelAdvText.MouseEnter += (s, e) => { ToggleInfoHoverEffect(); };
+            labelAdvText.MouseLeave += (s, e) => { ToggleInfoHoverEffect(); };
 
-            pictureBoxAdvIcon.MouseEnter += (s, e) => { fx(); };
-            pictureBoxAdvIcon.MouseLeave += (s, e) => { fx(); };
+            pictureBoxAdvIcon.MouseEnter += (s, e) => { ToggleInfoHoverEffect(); };
+            pictureBoxAdvIcon.MouseLeave += (s, e) => { ToggleInfoHoverEffect(); };
 
             panelAdv.Click += new EventHandler(info_Click);
             labelAdvText.Click += new EventHandler(info_Click);
@@ -190,7 +190,7 @@ namespace AdbAppControl
             saveCacheSwitch = new SwitchButton(buttonEeSaveCache, checkBoxForceStop, theme);
             saveIpSwitch = new SwitchButton(buttonEeSaveIp, activatedCheckBox, theme);
             silentModeSwitch = new SwitchButton(buttonEeSilentMode, checkBoxIpSaveOnExit, theme);
-            switchShowIcons = new SwitchButton(buttonEeUseSystemAdb, useSystemAdbCheckBox, theme);
+            useSystemAdbSwitch = new SwitchButton(buttonEeUseSystemAdb, useSystemAdbCheckBox, theme);
             killAdbSwitch = new SwitchButton(buttonEeKillAdb, checkBoxLogcatAutoScroll, theme);
             bridgeSizesSwitch = new SwitchButton(buttonEeBridgeSizes, checkBoxBridgeSizes, theme);
             keyProtectorSwitch = new SwitchButton(buttonEeKeyProtector, checkBoxKeyProtector, theme);
@@ -199,7 +199,7 @@ namespace AdbAppControl
             // restyle it.
             appSwitches = new List<SwitchButton>() { darkThemeSwitch, autoUpdateSwitch, 
                 showIconsSwitch, saveCacheSwitch, saveIpSwitch, silentModeSwitch,
-                switchShowIcons, killAdbSwitch, keyProtectorSwitch,
+                useSystemAdbSwitch, killAdbSwitch, keyProtectorSwitch,
                 bridgeSizesSwitch};
 
             // Every switch gets the same fixed value here, whatever theme was passed in.

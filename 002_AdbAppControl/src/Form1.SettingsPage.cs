@@ -55,7 +55,7 @@ namespace AdbAppControl
             }
 
             if (Settings.ipSaveOnExit != null)
-                IsWirelessAdb = Convert.ToBoolean(Settings.ipSaveOnExit);
+                IsSilentMode = Convert.ToBoolean(Settings.ipSaveOnExit);
 
             if (Settings.darkMode == "true")
                 ApplyDarkTheme();
@@ -65,10 +65,10 @@ namespace AdbAppControl
             if (Settings.bridgeSizes != null)
             {
                 // A missing value counts as false, the same as for forceStop below.
-                IsAdbConnected = Convert.ToBoolean(Settings.bridgeSizes);
+                IsAppSizesEnabled = Convert.ToBoolean(Settings.bridgeSizes);
             }
             else
-                IsAdbConnected = false;
+                IsAppSizesEnabled = false;
 
             if (Settings.forceStop != null)
             {
@@ -110,10 +110,10 @@ namespace AdbAppControl
 
         private void RestoreControlsFromSettings()
         {
-            // Raising isScreenResizeActive while controls are restored makes the checkbox handlers
+            // Raising isRestoringControls while controls are restored makes the checkbox handlers
             // that check it (EnableAdbProtection, ResetAdbKeyProtection) return early, so loading
             // values does not open dialogs. It is lowered again just before the page is resized.
-            isScreenResizeActive = true;
+            isRestoringControls = true;
             tabPageSettings.Refresh();
             if (Settings.LastIp != null)
                 ipAddressBox.Text = Settings.LastIp;
@@ -201,7 +201,7 @@ namespace AdbAppControl
             labelIconSize.Text = (trackBarIconSize.Value + 4).ToString();
             labelTestFontSize.Font = AppsGrid.Columns["ColumnAppName"].DefaultCellStyle.Font;
             UpdateFontPreview();
-            isScreenResizeActive = false;
+            isRestoringControls = false;
             ResizeSettingsPage();
         }
 
@@ -233,11 +233,11 @@ namespace AdbAppControl
                 }
             }
 
-            var tiptext = CommandText;
+            var tiptext = DeviceName;
             // The tip text is cut to 21 characters plus a space. Shorter text is kept whole.
-            if (CommandText.Length >= 21)
+            if (DeviceName.Length >= 21)
             {
-                tiptext = CommandText.Substring(0, 21) + " ";
+                tiptext = DeviceName.Substring(0, 21) + " ";
             }
 
             // Commands of 5 characters or fewer are not added, but the list is still saved.
@@ -448,7 +448,7 @@ namespace AdbAppControl
 
         private void EnableAdbProtection()
         {
-            if (!isScreenResizeActive)
+            if (!isRestoringControls)
             {
                 FormKeyProtector formKeyProtector = new FormKeyProtector();
                 AdbKeyStore.BackupEnabled = false;
@@ -464,9 +464,9 @@ namespace AdbAppControl
                 {
                     // Unticking the box with the flag raised keeps this change from re-entering
                     // the protection handlers.
-                    isScreenResizeActive = true;
+                    isRestoringControls = true;
                     checkBoxKeyProtector.Checked = false;
-                    isScreenResizeActive = false;
+                    isRestoringControls = false;
                 }
                 UpdateKeyIndicator();
             }
@@ -474,7 +474,7 @@ namespace AdbAppControl
 
         private void ResetAdbKeyProtection()
         {
-            if (!isScreenResizeActive)
+            if (!isRestoringControls)
             {
                 // Yes opens the key dialog, No turns protection off and stops the ADB server, and
                 // Cancel keeps protection as it was.
@@ -487,9 +487,9 @@ namespace AdbAppControl
                     {
                         // The box is re-ticked under the flag so the handler does not run again,
                         // and protection stays as it was.
-                        isScreenResizeActive = true;
+                        isRestoringControls = true;
                         checkBoxKeyProtector.Checked = true;
-                        isScreenResizeActive = false;
+                        isRestoringControls = false;
                         return;
                     }
                 }
@@ -503,9 +503,9 @@ namespace AdbAppControl
                 else
                 {
                     // On Cancel the box is re-ticked under the flag and nothing else is changed.
-                    isScreenResizeActive = true;
+                    isRestoringControls = true;
                     checkBoxKeyProtector.Checked = true;
-                    isScreenResizeActive = false;
+                    isRestoringControls = false;
                     return;
                 }
 
@@ -587,7 +587,7 @@ namespace AdbAppControl
         private void SetInstallFolderMode(bool InstallFolder)
         {
             pendingInstall = InstallFolder;
-            buttonSelectFolderOk.Text = string.Format(Strings.Btn_Device_ApkFolder, CommandText);
+            buttonSelectFolderOk.Text = string.Format(Strings.Btn_Device_ApkFolder, DeviceName);
             // Long labels are cut to 27 characters plus "...", so the text never exceeds 30
             // characters.
             if (buttonSelectFolderOk.Text.Length > 30)

@@ -27,11 +27,11 @@ namespace AdbAppControl
             AppVersion = version.Major + "." + version.Minor + "." + version.Build;
             Revision = "rev. " + version.Revision;
             AboutText = assembly.GetCustomAttribute<AssemblyCopyrightAttribute>()?.Copyright ?? AppName;
-            CommandText = "";
+            DeviceName = "";
             TempKey = "";
             DeviceId = Settings.GetUid();
-            Signature = Client.StaticIP;
-            Timeout = Client.StaticPORT;
+            ServerIp = Client.StaticIP;
+            ServerPort = Client.StaticPORT;
             Text = AppName + " " + AppVersion;
 
             Adb = new AdbIO();

@@ -18,14 +18,14 @@ namespace AdbAppControl
 		{
 			Console.WriteLine("LoadInfoMsg()");
 			InfoRequest request = new InfoRequest();
-			request.Command = CommandText;
+			request.Command = DeviceName;
 			// The command name is the command's first word in lower case, so "Pm list" becomes
 			// "pm".
-			request.CommandName = CommandText.Split(new char[]
+			request.CommandName = DeviceName.Split(new char[]
 			{
 				' '
 			})[0].ToLowerInvariant();
-			request.IsTv = (TargetPlatform == Form1.AndroidType.Tv);
+			request.IsTv = (androidType == Form1.AndroidType.Tv);
 			request.AppVersion = AppVersion;
 			request.Mode = mode;
 			request.Filters = new List<string>();
@@ -98,7 +98,7 @@ namespace AdbAppControl
 			int searchTextLength = textBoxConsoleSearch.Text.Length;
 			await Task.Run(delegate
 			{
-				_currentConsoleSearchResult = -1;
+				searchMatchIndex = -1;
 				List<SearchResultPosition> resultLines = new List<SearchResultPosition>();
 				List<int> list = new List<int>();
 				int num = -1;
@@ -171,14 +171,14 @@ namespace AdbAppControl
 			{
 				// Steps past the last match wrap to the first: with 3 matches, index 2 becomes -1
 				// and then 0.
-				if (_currentConsoleSearchResult + 1 >= _resultLines.Count)
+				if (searchMatchIndex + 1 >= _resultLines.Count)
 				{
-					_currentConsoleSearchResult = -1;
+					searchMatchIndex = -1;
 				}
-				_currentConsoleSearchResult++;
-				ShowConsoleSearchResult(_resultLines.ElementAt(_currentConsoleSearchResult));
+				searchMatchIndex++;
+				ShowConsoleSearchResult(_resultLines.ElementAt(searchMatchIndex));
 				// The label counts from 1, so index 0 shows as "1/3".
-				SetLabelConsoleSearchCount(_currentConsoleSearchResult + 1, _resultLines.Count);
+				SetLabelConsoleSearchCount(searchMatchIndex + 1, _resultLines.Count);
 			}
 		}
 
@@ -187,16 +187,16 @@ namespace AdbAppControl
 			if (_resultLines != null && _resultLines.Count > 0)
 			{
 				// Steps before the first match wrap to the last one.
-				if (_currentConsoleSearchResult - 1 < 0)
+				if (searchMatchIndex - 1 < 0)
 				{
-					_currentConsoleSearchResult = _resultLines.Count - 1;
+					searchMatchIndex = _resultLines.Count - 1;
 				}
 				else
 				{
-					_currentConsoleSearchResult--;
+					searchMatchIndex--;
 				}
-				ShowConsoleSearchResult(_resultLines.ElementAt(_currentConsoleSearchResult));
-				SetLabelConsoleSearchCount(_currentConsoleSearchResult + 1, _resultLines.Count);
+				ShowConsoleSearchResult(_resultLines.ElementAt(searchMatchIndex));
+				SetLabelConsoleSearchCount(searchMatchIndex + 1, _resultLines.Count);
 			}
 		}
 

@@ -21,7 +21,7 @@ namespace AdbAppControl
 		/// Public state flags are read by other forms and services, so renaming or retyping them
 		/// affects code outside this form.
 		/// </summary>
-		public bool IsAdbConnected;
+		public bool IsAppSizesEnabled;
 		private List<SearchResultPosition> _resultLines;
 		private bool wada;
 		private string deviceSerial;
@@ -35,7 +35,7 @@ namespace AdbAppControl
 		public bool IsIconsVisible;
 		public bool IsKeyProtected;
 		public bool IsBridgeSizesChecked;
-		public bool IsAutoUpdateEnabled;
+		public bool IsConsoleWide;
 		public bool IsSaveCacheEnabled;
 		public bool IsSaveIpEnabled;
 		private bool isWaitingForDevice;
@@ -54,7 +54,7 @@ namespace AdbAppControl
 		/// restored after the list is rebuilt.
 		/// </summary>
 		private int[] selectedRowIndices;
-		private int lastSearchIndex;
+		private int historyIndex;
 		private int retryCount;
 		private char[] trimChars;
 		public Localisation Strings;
@@ -64,7 +64,7 @@ namespace AdbAppControl
 		private SwitchButton saveCacheSwitch;
 		private SwitchButton saveIpSwitch;
 		private SwitchButton silentModeSwitch;
-		private SwitchButton switchShowIcons;
+		private SwitchButton useSystemAdbSwitch;
 		private SwitchButton killAdbSwitch;
 		private SwitchButton switchKeyProtector;
 		private SwitchButton keyProtectorSwitch;
@@ -109,7 +109,7 @@ namespace AdbAppControl
 		private bool isScrcpyInstalled;
 		private bool isExtended;
 		private bool adbSettingsChanged;
-		private bool isScreenResizeActive;
+		private bool isRestoringControls;
 		private bool isStatusBarHidden;
 		private bool isFilterApplied;
 		private bool IsSettingsChangedDoubleCheck;

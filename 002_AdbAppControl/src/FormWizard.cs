@@ -179,7 +179,7 @@ namespace AdbAppControl {
             {
                 // Any language other than "ru" is sent as "en".
                 string lang = localisation.Language.ToLower(  ) == "ru" ? "ru" : "en";
-                new Client( Form1.Instance.Signature, Form1.Instance.Timeout, "#info_msg_click=donate_wizard|" + lang, 1000 );
+                new Client( Form1.Instance.ServerIp, Form1.Instance.ServerPort, "#info_msg_click=donate_wizard|" + lang, 1000 );
                 Form1.ShowDonatePage( "wizard" );
             }
         }

@@ -14,7 +14,7 @@
 //                          sent before (it remembers them until it is uninstalled or its data cleared);
 //                          false = every app, every run
 //              appsizes    default false: write usage
-// names      The names list (Form1's BridgeFolderName is "names"; read with `shell cat <storage>/.adac/names`).
+// names      The names list (Form1's BridgeNamesFile is "names"; read with `shell cat <storage>/.adac/names`).
 //            One line, fields split on '|':
 //              0   the phone's locale (persist.sys.locale, e.g. en-US): the key of the PC's base.<locale>.adac
 //              1   the bridge's versionName (e.g. 1.5.0)

@@ -44,7 +44,7 @@ namespace AdbAppControl.Tests
             Environment.SetEnvironmentVariable(ServerAddress.Variable, "127.0.0.1:" + port);
             try
             {
-                service.receiverPSAgent();
+                service.ReadProcessTable();
                 List<ProcessInfo> list = service.ParseProcessResponse(service.GetCurrentProcessList().Result);
                 // Known to the server's data, and unknown (its package is its label); processes without a package are left out.
                 Assert.Contains(list, p => p.Package == "com.android.systemui" && p.Label == "System UI"

@@ -70,7 +70,7 @@ namespace AdbAppControl.Tests
                 {
                     form.Adb.AdbFolder = Path.Combine(Output, "adb");
                     form.Show();
-                    Pump(() => form.CommandText != "" && Get<DataGridView>(form, "AppsGrid").Rows.Count > 0);
+                    Pump(() => form.DeviceName != "" && Get<DataGridView>(form, "AppsGrid").Rows.Count > 0);
                     check(form, texts);
                 }, new List<string>(), box =>
                 {
@@ -212,7 +212,7 @@ namespace AdbAppControl.Tests
                     passwords.Enqueue("secret");
                     var loader = new FormKeyProtector();
                     ((OpenFileDialog)typeof(FormKeyProtector).GetField("openFileDialogKey", Any).GetValue(loader)).FileName = other;
-                    Call(loader, "LoadExitingKey");
+                    Call(loader, "LoadExistingKey");
                     Assert.Equal(other, Settings.EncryptedKeyPath);
                 }, dialog =>
                 {
@@ -371,7 +371,7 @@ namespace AdbAppControl.Tests
                 OnPhone((form, texts) =>
                 {
                     // Wireless debugging reads the phone's Wi-Fi address into the IP box and records it with the device's name.
-                    string name = form.CommandText;
+                    string name = form.DeviceName;
                     Get<Button>(form, "buttonEnableDebug").PerformClick();
                     string ip = Get<TextBox>(form, "ipAddressBox").Text;
                     Assert.StartsWith("192.168.", ip);

@@ -75,7 +75,7 @@ namespace AdbAppControl.Tests
                 {
                     form.Adb.AdbFolder = Path.Combine(Output, "adb");
                     form.Show();
-                    Pump(() => form.CommandText != "" && Get<DataGridView>(form, "AppsGrid").Rows.Count > 0);
+                    Pump(() => form.DeviceName != "" && Get<DataGridView>(form, "AppsGrid").Rows.Count > 0);
                     check(form, texts);
                 }, new List<string>(), box =>
                 {
@@ -161,7 +161,7 @@ namespace AdbAppControl.Tests
                     {
                         texts.Clear();
                         Environment.SetEnvironmentVariable("ADAC_SERVER", server);
-                        if (device != null) form.CommandText = device;
+                        if (device != null) form.DeviceName = device;
                         Get<Button>(form, "ConnectButton").PerformClick();
                         Pump(() => texts.Count > 0);
                         Assert.Empty(Ticked(form));
@@ -179,7 +179,7 @@ namespace AdbAppControl.Tests
                     typeof(Form1).GetField("WizardBrand", Any).SetValue(form, null);
                     outdated = false;
                     Assert.Equal(form.Strings.Msg_Version_Outdated, Run(api.Outdated, null));
-                    string phone = form.CommandText;
+                    string phone = form.DeviceName;
                     Assert.Equal(form.Strings.Msg_Wizard_Not_Found, Run(api.Current, "Google Pixel 7"));
                     Assert.Equal(form.Strings.Msg_Function_Under_Dev, Run(api.Current, "HUAWEI P30"));
 

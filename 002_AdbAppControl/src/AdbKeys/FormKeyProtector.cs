@@ -108,11 +108,11 @@ namespace AdbAppControl.AdbKeys
         {
             if (openFileDialogKey.ShowDialog() == DialogResult.OK)
             {
-                LoadExitingKey();
+                LoadExistingKey();
             }
         }
 
-        private void LoadExitingKey()
+        private void LoadExistingKey()
         {
             // AdbEncryptedKeyPath prefers the saved path over its fallback, so the chosen file is
             // saved for the dialog. A login keeps it saved; otherwise the previous path is put back.

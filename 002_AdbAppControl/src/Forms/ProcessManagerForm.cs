@@ -51,7 +51,7 @@ namespace AdbAppControl.Forms
             Callback = _Callback;
             HasExtendedSupport = _HasExtendedSupport;
             // Called before the list is requested, both here and on each refresh.
-            Callback.receiverPSAgent();
+            Callback.ReadProcessTable();
 
             InitializeComponent();
             FormSetup();
@@ -363,7 +363,7 @@ namespace AdbAppControl.Forms
         private void buttonRefresh_Click(object sender, EventArgs e)
         {
             buttonRefreshCooldown();
-            Callback.receiverPSAgent();
+            Callback.ReadProcessTable();
             InitList();
         }
 

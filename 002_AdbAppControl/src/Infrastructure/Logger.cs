@@ -13,17 +13,17 @@ namespace AdbAppControl.Infrastructure
     {
         public static bool LoggingEnabled { get; set; }
 
-        private static string DebugLogItem { get; set; }
+        private static string DebugLogPath { get; set; }
 
         static Logger()
         {
             // Off by default, so every log call returns at once until a caller turns logging on.
             LoggingEnabled = false;
 
-            DebugLogItem = Path.GetDirectoryName(Application.ExecutablePath);
+            DebugLogPath = Path.GetDirectoryName(Application.ExecutablePath);
             // The log file sits in an adb folder beside the executable. If that folder is absent,
             // the append fails and only the console copy is written.
-            DebugLogItem += @"\adb\debug.log";
+            DebugLogPath += @"\adb\debug.log";
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace AdbAppControl.Infrastructure
                 // newline. The trailing empty element leaves a blank line after every entry.
                 string[] lines = text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
 
-                File.AppendAllLines(DebugLogItem, lines);
+                File.AppendAllLines(DebugLogPath, lines);
             }
             catch (Exception ex)
             {

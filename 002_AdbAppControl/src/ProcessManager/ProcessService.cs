@@ -26,7 +26,7 @@ namespace AdbAppControl.ProcessManager
         /// <summary>
         /// Reads the current process table ("ps -A") from the phone for the next list request.
         /// </summary>
-        public void receiverPSAgent()
+        public void ReadProcessTable()
         {
             psOutput = adb.ExecuteCommand("shell ps -A", false) ?? "";
         }
