@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using AdbAppControl.Infrastructure;
-using MidaVik;
 
 namespace AdbAppControl.Validation
 {
@@ -59,7 +58,6 @@ namespace AdbAppControl.Validation
             Text = Locale.Captcha_Head;
             toolTip1.SetToolTip(buttonRefresh, Locale.Captcha_Btn_Refresh);
             toolTip1.SetToolTip(buttonHelp, Locale.Menu_Top_Descr_Help);
-            var r = new RandomGenerator();
             // Next(0,2) yields 0 or 1, so the refresh and help buttons trade places on about half
             // of the loads.
             if (new Random().Next(0,2) == 1)
