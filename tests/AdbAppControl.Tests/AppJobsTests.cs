@@ -64,7 +64,7 @@ namespace AdbAppControl.Tests
                         if (yes.Enabled) yes.PerformClick();
                         return true;
                     }
-                    string text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) as string ?? box.Text;
+                    string text = TextOf(box);
                     if (seen.Add(box)) s.Texts.Add(text);
                     ComboBox name = box.Controls.OfType<ComboBox>().LastOrDefault(c => c.GetType() == typeof(ComboBox));
                     if (name != null && s.File != null)

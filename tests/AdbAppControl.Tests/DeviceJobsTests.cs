@@ -45,7 +45,7 @@ namespace AdbAppControl.Tests
                 }, new List<string>(), box =>
                 {
                     if (box is FormLoading) return true;
-                    string text = box.GetType().GetField("msgbox_text", Any)?.GetValue(box) as string ?? box.Text;
+                    string text = TextOf(box);
                     if (seen.Add(box)) texts.Add(text);
                     return answer != null && answer(box, text);
                 });
@@ -241,7 +241,7 @@ namespace AdbAppControl.Tests
                 pair.Tag = code;
                 pair.Controls.Find("textBoxIP", true).Single().Text = "192.168.1.57";
                 pair.Controls.Find("textBoxCode", true).Single().Text = code;
-                TextBox port = (TextBox)pair.Controls.Find("textBoxPort", true).Single();
+                TextBox port = Get<TextBox>(pair, "textBoxPort");
                 // A port under 30000 is refused before adb is asked.
                 port.Text = "5555";
                 Press(pair, Localisation.Locale.Btn_Pair);

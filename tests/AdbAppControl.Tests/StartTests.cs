@@ -28,7 +28,7 @@ namespace AdbAppControl.Tests
                     Assert.Equal("ru", form.Strings.Language);
                     // A free start: the settings page stays locked, the IP of the history is not shown.
                     Assert.False(form.IsLicensed);
-                    var history = (ComboBox)form.Controls.Find("comboBoxAppFilter", true).Single();
+                    var history = FormHost.Get<ComboBox>(form, "comboBoxAppFilter");
                     Assert.Equal(new[] { " Pixel 7" }, history.Items.Cast<string>());
                     // The address connected to last is in the IP box again.
                     Assert.Equal("192.168.1.20", form.Controls.Find("ipAddressBox", true).Single().Text);
